@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Extensions.Tests
 {
-    public class LoggerTests
+    public class Part008LoggerTests
     {
         [Fact]
         public void Logger_WritesTheExceptionToTheProjectsErrorFile()
@@ -16,7 +16,7 @@ namespace Extensions.Tests
             string config = Path.Combine(folder, "Log4net.config");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log4net.config"), config);
 
-            SyncfusionLogger.Logger(folder, new InvalidOperationException("wizard failed"), LogManager.GetLogger(typeof(LoggerTests)), config, "Sample");
+            SyncfusionLogger.Logger(folder, new InvalidOperationException("wizard failed"), LogManager.GetLogger(typeof(Part008LoggerTests)), config, "Sample");
             LogManager.Shutdown();
 
             string written = File.ReadAllText(Path.Combine(folder, "SampleError"));

@@ -71,24 +71,18 @@ namespace Syncfusion.Update.Checker
         /// </summary>
         public MainWindow()
         {
-            // The worker is started before ShowDialog, because ShowDialog blocks until the window
-            // closes. The busy indicator stays up until the completed handler runs on the UI
-            // thread.
+            // App.xaml's StartupUri shows this window; the busy indicator stays up until the
+            // completed handler runs on the UI thread.
             InitializeComponent();
             synclogo.Source = new BitmapImage(new Uri(GetFullPath("\\Resources\\synclogo.png")));
             this.worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
             this.worker.RunWorkerCompleted += Worker_RunWorkerCompleted;
             this.syncBusy.IsBusy = true;
             this.worker.RunWorkerAsync();
-            // DataContext is set before ShowDialog so the BuildNameList binding resolves when the
-            // window first renders.
+            // DataContext is set before the window is shown so the BuildNameList binding resolves
+            // when the window first renders.
             this.DataContext = this;
-            
-            // Application.Current.MainWindow may be this window itself or null if no main window
-            // exists yet; CenterOwner then has no owner to center on.
-            Owner = Application.Current.MainWindow;
-            WindowStartupLocation = WindowStartupLocation.CenterOwner;
-            this.ShowDialog();
+            WindowStartupLocation = WindowStartupLocation.CenterScreen;
 
         }
 
