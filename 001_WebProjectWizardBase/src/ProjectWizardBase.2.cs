@@ -22,7 +22,7 @@ namespace WebProjectWizardBase
         {
             try
             {
-                if (platform == PlatFormName.AspNet45)
+                if (platform == PlatFormName.MVC)
                 {
                     string webConfigPath = configPath;
                     string webConfigStr = File.ReadAllText(webConfigPath).ToString();

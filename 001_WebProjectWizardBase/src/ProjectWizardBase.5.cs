@@ -24,34 +24,6 @@ namespace WebProjectWizardBase
 {
     public partial class ProjectWizardBase
     {
-        #region Variables
-
-        /// <summary>
-        /// Holds the XML element values.
-        /// </summary>
-        public XElement xElement;
-
-        /// <summary>
-        /// Holds the common path of the current extension.
-        /// </summary>
-        public string assemblyPath;
-
-        /// <summary>
-        /// Holds the Build to be used to render the example
-        /// </summary>
-        private string selectedComboVersion;
-
-        #endregion
-
-        #region properties
-
-        public ObservableCollection<Product> ProductListFeatures { get; set; }
-
-        public ObservableCollection<TopLevelProduct> ProductList { get; set; }
-
-        public ObservableCollection<TopLevelProduct> temporaryProductList { get; set; }
-        #endregion
-
         #region Custom method
 
         /// <summary>
@@ -254,11 +226,11 @@ namespace WebProjectWizardBase
                                     {
                                         int version = Convert.ToInt32(nugetVersion.Split('.')[0].ToString() + (nugetVersion.Split('.')[1]).ElementAt(0).ToString() + nugetVersion.Split('.')[2].ToString() + nugetVersion.Split('.')[3].ToString());
                                         // Only an ASP.NET Core 2.0 request above 153026 becomes
-                                        // ASPNET2X. Every other case, including 2.0 at or below
+                                        // ASPNETCore20 (2.x). Every other case, including 2.0 at or below
                                         // the threshold, is treated as ASPNETCore30 for the name
                                         // and version lookups.
                                         aspnetCoreVersion = aspnetCoreVersion == ASPNETCoreVersion.ASPNETCore20 && version > 153026
-                                                           ? ASPNETCoreVersion.ASPNET2X : ASPNETCoreVersion.ASPNETCore30;
+                                                           ? ASPNETCoreVersion.ASPNETCore20 : ASPNETCoreVersion.ASPNETCore30;
                                         nugetVersion = GetNuGetVersion(nugetVersion, aspnetCoreVersion);
                                         nugetName = GetNuGetPackageName(nugetName, aspnetCoreVersion);
                                     }
@@ -799,7 +771,7 @@ namespace WebProjectWizardBase
         {
             try
             {
-                Windows viewcollection = project.DTE.ActiveWindow.Collection;
+                EnvDTE.Windows viewcollection = project.DTE.ActiveWindow.Collection;
                 ObservableCollection<string> oviewcollection = new ObservableCollection<string>();
 
                 foreach (EnvDTE.Window view in viewcollection)

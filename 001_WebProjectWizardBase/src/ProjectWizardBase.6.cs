@@ -244,7 +244,7 @@ namespace WebProjectWizardBase
             {
                 // Blocks until xcopy exits; its exit code is not checked, so a failed copy is not
                 // reported here.
-                using (Process exeProcess = Process.Start(processInfo)) { exeProcess.WaitForExit(); };
+                using (System.Diagnostics.Process exeProcess = System.Diagnostics.Process.Start(processInfo)) { exeProcess.WaitForExit(); };
             }
             catch (Exception ex)
             {
@@ -681,7 +681,7 @@ namespace WebProjectWizardBase
             {
                 string t4Path, tempPath;
                 CustomCmdLineHost host = new CustomCmdLineHost();
-                Engine engine = new Engine();
+                Microsoft.VisualStudio.TextTemplating.Engine engine = new Microsoft.VisualStudio.TextTemplating.Engine();
                 t4Path = new Uri(templatePath).LocalPath;
                 host.TemplateFileValue = t4Path;
                 string input = File.ReadAllText(t4Path);

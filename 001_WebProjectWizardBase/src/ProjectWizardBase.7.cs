@@ -18,7 +18,7 @@ namespace WebProjectWizardBase
     public partial class ProjectWizardBase
     {
         /// <summary>
-        /// Points the default route at Layout/ControlsInLayout. For Version22 the route is in
+        /// Points the default route at Layout/ControlsInLayout. For MVC3 the route is in
         /// Global.asax, and otherwise it is in App_Start/RouteConfig, with an extension for C# or
         /// VB.
         /// </summary>
@@ -27,9 +27,9 @@ namespace WebProjectWizardBase
             try
             {
                 string filepath = string.Empty;
-                filepath = (MVCVersionID == (int)ASPCoreVersion.Version22) ? projectFilePath + "\\Global.asax" : projectFilePath + "\\App_Start\\RouteConfig";
-                filepath += (MVCLanguageID == (int)Language.CSharp) ? ".cs" : ".vb";
-                if (MVCLanguageID == (int)Language.CSharp)
+                filepath = (MVCVersionID == (int)MVCProjectVersions.MVC3) ? projectFilePath + "\\Global.asax" : projectFilePath + "\\App_Start\\RouteConfig";
+                filepath += (MVCLanguageID == (int)MVCProjectLanguage.CSharp) ? ".cs" : ".vb";
+                if (MVCLanguageID == (int)MVCProjectLanguage.CSharp)
                 {
                     // The match is exact text, so the template's default route must have this
                     // spacing.
@@ -61,7 +61,7 @@ namespace WebProjectWizardBase
             try
             {
                 List<XElement> Sproducts = productsNode;
-                string actionString = IsRazor ? (MVCLanguageID == (int)Language.CSharp ? ".cshtml" : ".vbhtml") : ".aspx";
+                string actionString = IsRazor ? (MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cshtml" : ".vbhtml") : ".aspx";
                 string indexPath = projPath + "\\Views\\Home\\Index" + actionString;
                 string findString = "<!--SamplesToBeReplaced-->";
 
@@ -146,7 +146,7 @@ namespace WebProjectWizardBase
             {
                 string indexPath = string.Empty;
                 List<XElement> Sproducts = productsNode;
-                string actionString = IsRazor ? (MVCLanguageID == (int)Language.CSharp ? ".cshtml" : ".vbhtml") : ".aspx";
+                string actionString = IsRazor ? (MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cshtml" : ".vbhtml") : ".aspx";
                 indexPath = ((ASPProjectTemplate)ProjectTemplateID).Equals(ASPProjectTemplate.WebSite)?projPath + "\\" + ProjectName + "\\Default" + actionString:projPath + "\\Default" + actionString;
                 string findString = "<!--SamplesToBeReplaced-->";
 
@@ -242,7 +242,7 @@ namespace WebProjectWizardBase
             }
             try
             {
-                if (MVCLanguageID.Equals((int)Language.CSharp))
+                if (MVCLanguageID.Equals((int)MVCProjectLanguage.CSharp))
                 {
                     link += " \t" + (!IsRazor ? "<% " : "") + ob + "Html.ActionLink(\"" + displayName + "\",\"" + actionName + "\",\"" + controllerName + "\",null, new { Style = \"text-decoration:none;color:#616161;\"})" + (!IsRazor ? "%> " : "") + Environment.NewLine;
                 }
@@ -324,7 +324,7 @@ namespace WebProjectWizardBase
             {
                 Directory.CreateDirectory(tempPath);
             }
-            tempPath += platformName == PlatFormName.ASPNET ? "\\ASPNETSamples.xml" : (platformName == PlatFormName.ASPMVC) ? "\\ASPMVCSamples.xml" : "\\ASPNETCoreSamples.xml";
+            tempPath += platformName == PlatFormName.ASPNET ? "\\ASPNETSamples.xml" : (platformName == PlatFormName.MVC) ? "\\ASPMVCSamples.xml" : "\\ASPNETCoreSamples.xml";
             File.WriteAllText(tempPath, xElement.ToString());
             var productList = XDocument.Load(tempPath).Element("SampleSetting").Elements("Product").ToList();
             File.Delete(tempPath);
@@ -372,13 +372,13 @@ namespace WebProjectWizardBase
                                     if (comboele.Attribute("language").Value.ToString() == MVCLanguageID.ToString() && comboele.Attribute("ViewEngine").Value.ToString() == ViewEngineID.ToString() && selecteditem == comboele.Attribute("Type").Value.ToString())
                                     {
                                         string Replace = comboele.Element("ReplaceString").Value;
-                                        this.FindAndReplace(desfilepath, comboele.Attribute("FindString").Value.ToString(), Replace);
+                                        FindAndReplace(desfilepath, comboele.Attribute("FindString").Value.ToString(), Replace);
                                     }
                                 }
                                 else if (comboele.Attribute("language").Value.ToString() == MVCLanguageID.ToString() && selecteditem == comboele.Attribute("Type").Value.ToString())
                                 {
                                     string Replace = comboele.Element("ReplaceString").Value;
-                                    this.FindAndReplace(desfilepath, comboele.Attribute("FindString").Value.ToString(), Replace);
+                                    FindAndReplace(desfilepath, comboele.Attribute("FindString").Value.ToString(), Replace);
                                 }
                             }
                             // A combo element never goes on to the plain replacements for this
@@ -394,13 +394,13 @@ namespace WebProjectWizardBase
                                     if (xproductEle[i].Attribute("language").Value.ToString() == MVCLanguageID.ToString() && xproductEle[i].Attribute("ViewEngine").Value.ToString() == ViewEngineID.ToString())
                                     {
                                         string Replace = xproductEle[i].Element("ReplaceString").Value;
-                                        this.FindAndReplace(desfilepath, xproductEle[i].Attribute("FindString").Value.ToString(), Replace);
+                                        FindAndReplace(desfilepath, xproductEle[i].Attribute("FindString").Value.ToString(), Replace);
                                     }
                                 }
                                 else if (xproductEle[i].Attribute("language").Value.ToString() == MVCLanguageID.ToString())
                                 {
                                     string Replace = xproductEle[i].Element("ReplaceString").Value;
-                                    this.FindAndReplace(desfilepath, xproductEle[i].Attribute("FindString").Value.ToString(), Replace);
+                                    FindAndReplace(desfilepath, xproductEle[i].Attribute("FindString").Value.ToString(), Replace);
                                 }
                             }
                         }
@@ -449,7 +449,7 @@ namespace WebProjectWizardBase
                                 if (Combocomboele.Attribute("language").Value.ToString() == MVCLanguageID.ToString() && selecteditem == Combocomboele.Attribute("Type").Value.ToString())
                                 {
                                     string Replace = Combocomboele.Element("ReplaceString").Value;
-                                    this.FindAndReplace(filePath + fileName, Combocomboele.Attribute("FindString").Value.ToString(), Replace);
+                                    FindAndReplace(filePath + fileName, Combocomboele.Attribute("FindString").Value.ToString(), Replace);
                                 }
                             }
                             continue;
@@ -461,7 +461,7 @@ namespace WebProjectWizardBase
                                 if (xComboElement[i].Attribute("language").Value.ToString() == MVCLanguageID.ToString())
                                 {
                                     string Replace = xComboElement[i].Element("ReplaceString").Value;
-                                    this.FindAndReplace(filePath + fileName, xComboElement[i].Attribute("FindString").Value.ToString(), Replace);
+                                    FindAndReplace(filePath + fileName, xComboElement[i].Attribute("FindString").Value.ToString(), Replace);
                                 }
                             }
                         }

@@ -19,7 +19,6 @@ namespace WebProjectWizardBase
     using System.Windows.Media;
     using System.Xml;
     using System.Xml.Linq;
-    using WizardBase;
     using Path = System.IO.Path;
     using Syncfusion.VSExtension.Logger;
     using EnvDTE80;
