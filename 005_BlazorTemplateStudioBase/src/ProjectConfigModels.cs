@@ -15,6 +15,15 @@ namespace BlazorTemplateStudioBase
     }
 
     /// <summary>
+    /// Kind of project the wizard creates; 004 passes it where GetTemplatePath takes the language ID
+    /// (1, C#).
+    /// </summary>
+    public enum WizardType
+    {
+        WebApplication = 1
+    }
+
+    /// <summary>
     /// Project Types supported by wizard
     /// </summary>
     public enum ProjectType
@@ -64,7 +73,8 @@ namespace BlazorTemplateStudioBase
         /// </summary>
         None,
 		NET70,
-        NET80
+        NET80,
+        NET90
     }
     /// <summary>
     /// Project ASP.NET Core Framework Types

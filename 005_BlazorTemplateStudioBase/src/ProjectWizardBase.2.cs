@@ -251,7 +251,7 @@ namespace BlazorTemplateStudioBase
         {
             try
             {
-                Windows windowList = project.DTE.ActiveWindow.Collection;
+                EnvDTE.Windows windowList = project.DTE.ActiveWindow.Collection;
                 ObservableCollection<string> activewindowList = new ObservableCollection<string>();
 
                 foreach (Window window in windowList)
@@ -395,6 +395,19 @@ namespace BlazorTemplateStudioBase
             // removed. For example, "a\n\n  \nb" becomes "a\nb".
             content = Regex.Replace(content, @"^(?:[\t ]*(?:\r?\n|\r))+", String.Empty, RegexOptions.Multiline);
             File.WriteAllText(LayoutPagePath, content, GetEncodingFormat(LayoutPagePath));
+        }
+
+        /// <summary>
+        /// Points the jQuery script reference of a layout file extracted from the resources
+        /// (Site.Master, _Layout) at jqueryFileName; nothing changes while that is not set.
+        /// </summary>
+        public void UpdateRequiredJSValues(string layoutFilePath)
+        {
+            if (string.IsNullOrEmpty(jqueryFileName))
+                return;
+            string content = File.ReadAllText(layoutFilePath);
+            content = Regex.Replace(content, @"jquery-[0-9.]+(\.min)?\.js", jqueryFileName);
+            File.WriteAllText(layoutFilePath, content, GetEncodingFormat(layoutFilePath));
         }
 
         #endregion Reslease 14.1.move - productSelectionvm

@@ -95,7 +95,7 @@ namespace BlazorTemplateStudioBase
                 string tempFilePath;
                 CustomCmdLineHost host = new CustomCmdLineHost();
 
-                Engine engine = new Engine();
+                Microsoft.VisualStudio.TextTemplating.Engine engine = new Microsoft.VisualStudio.TextTemplating.Engine();
                 string templateFileName = new Uri(templatePath).LocalPath;
                 host.TemplateFileValue = templateFileName;
                 String template = File.ReadAllText(templateFileName);
@@ -156,7 +156,7 @@ namespace BlazorTemplateStudioBase
                         templatePath = MVCLanguageID == 1 ? assemblyPath + "\\Templates\\ASP.NET\\WebSite\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebSite\\VB";
                     }
                 }
-                else if (platformName == PlatFormName.ASPMVC)
+                else if (platformName == PlatFormName.MVC)
                 {
                     templatePath = MVCLanguageID == 1 ? assemblyPath + "\\Web\\Templates\\ASP.NET MVC\\CSharp" : assemblyPath + "\\Templates\\ASP.NET MVC\\VB";
                 }
@@ -178,7 +178,7 @@ namespace BlazorTemplateStudioBase
                 // Outside the sample creator only MVC and ASP.NET layouts are chosen. Every
                 // platform other than MVC that is not an ASP.NET WebApplication falls through to
                 // the WebSite folder.
-                string sampleTemplatePath = platformName == PlatFormName.ASPMVC ? "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET MVC\\" : platformName.Equals(PlatFormName.ASPNET) && ((ASPProjectTemplate)ProjectTemplateID.Value).Equals(ASPProjectTemplate.WebApplication) ? "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebApplication\\" : "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebSite\\";
+                string sampleTemplatePath = platformName == PlatFormName.MVC ? "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET MVC\\" : platformName.Equals(PlatFormName.ASPNET) && ((ASPProjectTemplate)ProjectTemplateID.Value).Equals(ASPProjectTemplate.WebApplication) ? "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebApplication\\" : "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebSite\\";
 
                 templatePath = MVCLanguageID == 1 ? GetBuildInstalledLocation(platformName) + sampleTemplatePath + "CSharp" : GetBuildInstalledLocation(platformName) + sampleTemplatePath + "VB";
             }
@@ -210,8 +210,8 @@ namespace BlazorTemplateStudioBase
             // The XML file and folder are picked separately. An ASP.NET Core project that is not
             // Blazor reads ASPNETCoreSamples.xml from the ASP.NET folder, unless the call comes
             // from the sample creator.
-            string XMLFileName = platformName == PlatFormName.ASPNET ? "\\ASPNETSamples.xml" : platformName == PlatFormName.ASPMVC ? "\\ASPMVCSamples.xml" : subPlatform == PlatFormName.Blazor.ToString() ? "\\BlazorSamples.xml" : "\\ASPNETCoreSamples.xml";
-            string basePath = platformName == PlatFormName.ASPMVC ? assemblyPath + "\\Resources\\ASP.NET MVC\\XmlFiles" : subPlatform == PlatFormName.Blazor.ToString() ? assemblyPath + "\\Resources\\ASP.NET Core\\XmlFiles" : assemblyPath + "\\Resources\\ASP.NET\\XmlFiles";
+            string XMLFileName = platformName == PlatFormName.ASPNET ? "\\ASPNETSamples.xml" : platformName == PlatFormName.MVC ? "\\ASPMVCSamples.xml" : subPlatform == PlatFormName.Blazor.ToString() ? "\\BlazorSamples.xml" : "\\ASPNETCoreSamples.xml";
+            string basePath = platformName == PlatFormName.MVC ? assemblyPath + "\\Resources\\ASP.NET MVC\\XmlFiles" : subPlatform == PlatFormName.Blazor.ToString() ? assemblyPath + "\\Resources\\ASP.NET Core\\XmlFiles" : assemblyPath + "\\Resources\\ASP.NET\\XmlFiles";
 
             // For sample creator calls, Blazor reads from the ASP.NET Core resources and every
             // other platform reads from Web\Resources; basePath is ignored in both cases.

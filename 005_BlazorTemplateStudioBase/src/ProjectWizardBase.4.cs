@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml.Linq;
 using System.Windows;
 using System.Linq;
-using Syncfusion.VSExtension.Base;
 using Syncfusion.VSExtension.Logger;
 using log4net;
 using Microsoft.VisualStudio.TemplateWizard;
@@ -105,7 +104,7 @@ namespace BlazorTemplateStudioBase
                 Directory.CreateDirectory(temporaryPath);
             }
             // Any platform other than ASPNET and ASPMVC shares the ASP.NET Core file name.
-            temporaryPath = temporaryPath + ((platformName == PlatFormName.ASPNET) ? "\\ASPNETSamples.xml" : ((platformName == PlatFormName.ASPMVC) ? "\\ASPMVCSamples.xml" : "\\ASPNETCoreSamples.xml"));
+            temporaryPath = temporaryPath + ((platformName == PlatFormName.ASPNET) ? "\\ASPNETSamples.xml" : ((platformName == PlatFormName.MVC) ? "\\ASPMVCSamples.xml" : "\\ASPNETCoreSamples.xml"));
             File.WriteAllText(temporaryPath, xElement.ToString());
 
             // The tree is written out and loaded again so the caller gets Product nodes from a

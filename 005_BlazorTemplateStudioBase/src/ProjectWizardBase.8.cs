@@ -507,9 +507,8 @@ namespace BlazorTemplateStudioBase
         public List<string> MissingNuGet(List<string> selectedControls, XElement element,ASPNETCoreVersion aspnetCoreVersion, string nugetVersion,string selecteProjectType)
         {
             var NugetPackageList = new List<string>();
-            // Only the first entry of selectedControls is read. It holds product names separated
-            // by underscores.
-            foreach (string productName in selectedControls[0].Split('_').ToList())
+            // Each entry may hold one product name or several separated by underscores.
+            foreach (string productName in selectedControls.SelectMany(control => control.Split('_')).ToList())
             {
                 var products = from el in element.Elements("Product")
                                where el.Attribute("name").Value.Trim() == productName

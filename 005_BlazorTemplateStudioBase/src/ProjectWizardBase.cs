@@ -77,8 +77,6 @@ namespace BlazorTemplateStudioBase
 
         public string bowerVersion;
 
-        public static List<string> selectedControls;
-
         #endregion
 
         List<XElement> packageList = new List<XElement>();
