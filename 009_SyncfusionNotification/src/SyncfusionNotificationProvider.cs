@@ -153,6 +153,11 @@ namespace Syncfusion.Notification
                 {
                     notificationCount = 0;
                 }
+                else
+                {
+                    // Today's date: a pop-up was already shown today, also by an earlier session.
+                    notificationCount = 1;
+                }
           
 
                 // Needs at least one project and a non-null active project list. Otherwise
@@ -630,7 +635,7 @@ namespace Syncfusion.Notification
                 collection.Add(new KeyValuePair<string, string>("client_secret", clientSecret));
                 request.Content = new FormUrlEncodedContent(collection);
 
-                using (var client = new HttpClient())
+                using (var client = new System.Net.Http.HttpClient())
                 {
                     //Send the request and read the response content
                     var tokenResponse = client.SendAsync(request).Result.Content.ReadAsStringAsync().Result;
@@ -718,7 +723,7 @@ namespace Syncfusion.Notification
                     {
 
                       string assemblyinfo = element.Attribute("Include").Value;
-                      string pattern  = @"\d{1,2}\.\d{1,4 }\.\d{1,3}\.\d{1,3}";
+                      string pattern  = @"\d{1,2}\.\d{1,4}\.\d{1,3}\.\d{1,3}";
                       Match versionInfo = Regex.Match(assemblyinfo, pattern);
                         if (assemblyinfo.ToLower().Contains("syncfusion"))
                       {
@@ -767,7 +772,7 @@ namespace Syncfusion.Notification
                             if (string.IsNullOrEmpty(currentAssemblyversion))
                             {
                                 currentAssemblyversion = !string.IsNullOrEmpty(reference.Version.ToString()) ? reference.Version.ToString() : string.Empty;
-                                currentAssemblyversion = currentAssemblyversion.EndsWith(".0") ? currentAssemblyversion.TrimEnd('0', '.') : currentAssemblyversion;
+                                currentAssemblyversion = currentAssemblyversion.EndsWith(".0") ? currentAssemblyversion.Substring(0, currentAssemblyversion.Length - 2) : currentAssemblyversion;
                                 
                             }
                             if (string.IsNullOrEmpty(currentAssemblyversion))
@@ -1162,17 +1167,17 @@ namespace Syncfusion.Notification
                     // a File.ReadAllText source. Paths built with Path.Combine or "+" are not
                     // followed.
                     Regex reg2 = new Regex(@"\s" + rule + @"\s*=\s*(.*);");
-                    Regex reg4 = new Regex(@"File.ReadAllText\((.*)\)");
-                    Match matchcs = reg2.Match(x);
+                    Regex reg4 = new Regex(@"File.ReadAllText\(@?""(.*)""\)");
+                    Match matchcs = reg2.Match(readFile);
                     if (matchcs.Success)
                     {
                         Match matchfile = reg4.Match(matchcs.Value);
-                        if (matchfile.Success && !matchfile.Value.Contains("Path.Combine") && !matchfile.Value.Contains("+") && File.Exists(matchfile.Value))
+                        if (matchfile.Success && !matchfile.Value.Contains("Path.Combine") && !matchfile.Value.Contains("+") && File.Exists(matchfile.Groups[1].Value))
                         {
-                            if (matchfile.Value.IndexOfAny(Path.GetInvalidPathChars()) == -1)
+                            if (matchfile.Groups[1].Value.IndexOfAny(Path.GetInvalidPathChars()) == -1)
                             {
                                 // The key is the full content of the referenced file.
-                                licenseKey = File.ReadAllText(matchfile.Value);
+                                licenseKey = File.ReadAllText(matchfile.Groups[1].Value);
                                 break;
                             }
                             else
@@ -1198,15 +1203,15 @@ namespace Syncfusion.Notification
                             {
                                 continue;
                             }
-                            Match matchcs2 = reg2.Match(x);
+                            Match matchcs2 = reg2.Match(File.ReadAllText(y));
                             if(matchcs2.Success)
                             {
                                 Match matchfile = reg4.Match(matchcs2.Value);
-                                if(matchfile.Success && !matchfile.Value.Contains("Path.Combine") && !matchfile.Value.Contains("+") && File.Exists(matchfile.Value))
+                                if(matchfile.Success && !matchfile.Value.Contains("Path.Combine") && !matchfile.Value.Contains("+") && File.Exists(matchfile.Groups[1].Value))
                                 {
-                                    if (matchfile.Value.IndexOfAny(Path.GetInvalidPathChars()) == -1)
+                                    if (matchfile.Groups[1].Value.IndexOfAny(Path.GetInvalidPathChars()) == -1)
                                     {
-                                        licenseKey = File.ReadAllText(matchfile.Value);
+                                        licenseKey = File.ReadAllText(matchfile.Groups[1].Value);
                                         break;
                                     }
                                     else

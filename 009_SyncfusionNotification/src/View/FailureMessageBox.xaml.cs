@@ -8,6 +8,7 @@ using System.Windows.Media;
 
 namespace Syncfusion.Notification.View
 {
+    using SfSkinManager = global::Syncfusion.SfSkinManager.SfSkinManager;
     /// <summary>
     /// Interaction logic for FailureMessageBox.xaml
     /// </summary>

@@ -11,6 +11,7 @@ using System.Windows.Media.Imaging;
 
 namespace Syncfusion.Notification.View
 {
+    using SfSkinManager = global::Syncfusion.SfSkinManager.SfSkinManager;
     /// <summary>
     /// Interaction logic for NotificationWindow.xaml
     /// </summary>
@@ -25,6 +26,7 @@ namespace Syncfusion.Notification.View
             // The background check must come before InitializeComponent, and the named image and
             // button must be looked up after it.
             this.InitializeComponent();
+            this.DataContext = new ViewModel.NotificationViewModel();
             Image bellIconName = bellIconGrid.FindName("bellIconImage") as Image;
             Button InstallButton = ButtonsGrid.FindName("InstallButton") as Button;
             // Only the two exact "#AARRGGBB" dark strings choose the dark look; any other solid

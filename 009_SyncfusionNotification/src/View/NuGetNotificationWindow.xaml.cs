@@ -11,6 +11,7 @@ using System.Windows.Media.Imaging;
 
 namespace Syncfusion.Notification.View
 {
+    using SfSkinManager = global::Syncfusion.SfSkinManager.SfSkinManager;
     /// <summary>
     /// Interaction logic for NuGetNotificationWindow.xaml
     /// </summary>
@@ -24,6 +25,7 @@ namespace Syncfusion.Notification.View
             : null;
             // Controls looked up below exist only after InitializeComponent.
             this.InitializeComponent();
+            this.DataContext = new ViewModel.NotificationViewModel();
 			Image bellIconName = bellIconGrid.FindName("bellIconImage") as Image;
 			Button OkButton = OkButtonGrid.FindName("OkButton") as Button;
 			// The match is exact and case-sensitive against Color.ToString output, so a near-black

@@ -11,6 +11,7 @@ using System.Windows.Media.Imaging;
 
 namespace Syncfusion.Notification.View
 {
+    using SfSkinManager = global::Syncfusion.SfSkinManager.SfSkinManager;
 	/// <summary>
 	/// Interaction logic for TrailNotificationWindow.xaml
 	/// </summary>
@@ -24,6 +25,7 @@ namespace Syncfusion.Notification.View
 			: null;
 			// Named lookups need the tree that InitializeComponent builds.
 			this.InitializeComponent();
+			this.DataContext = new ViewModel.NotificationViewModel();
 			Image bellIconName = bellIconGrid.FindName("bellIconImage") as Image;
 			Button OkButton = OkButtonGrid.FindName("OkButton") as Button;
 			// Two exact dark background strings pick FluentDark; everything else, including a null
