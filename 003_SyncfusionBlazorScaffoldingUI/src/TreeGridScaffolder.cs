@@ -84,7 +84,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI
                     foreach (PropertyAttribute property in this.modelProperty.GetProperties(this.viewModel.SelectedModelType.TypeName).Properties)
                     {
                         // CheckboxData column property type Assigning
-                        if (((ISymbol)property.Type).ToString().Contains("int") || ((ISymbol)property.Type).ToString().Contains("float") || ((ISymbol)property.Type).ToString().Contains("Decimal") || ((ISymbol)property.Type).ToString().Contains("Short"))
+                        if (new[] { "int", "long", "short", "float", "double", "decimal" }.Contains(((ISymbol)property.Type).ToString().TrimEnd('?')))
                         {
                             this.propertyType = "Number";
                         }
@@ -152,7 +152,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI
                     }
 
                     // The checks are independent, so one property can be added to several lists.
-                    if (Object.Equals(((ISymbol)prop.Type).Name, typeof(int).Name) || Object.Equals(((ISymbol)prop.Type).Name, typeof(int?).Name) || ((ISymbol)prop.Type).ToString().Contains("int"))
+                    if (Object.Equals(((ISymbol)prop.Type).Name, typeof(int).Name) || Object.Equals(((ISymbol)prop.Type).Name, typeof(int?).Name) || ((ISymbol)prop.Type).ToString() == "int?")
                     {
                         intProperties.Add(name);
                     }

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Syncfusion.Blazor.Scaffolding.PropertyClass;
-using Syncfusion.Blazor.Scaffolding.UI.Templates;
 
 
 namespace Syncfusion.Blazor.Scaffolding.UI.UI

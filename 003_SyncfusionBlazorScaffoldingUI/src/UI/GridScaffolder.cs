@@ -91,10 +91,9 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                 this.entitySetName = this.modelProperty.GetEntitySet(this.viewModel.SelectedDbContextType, this.viewModel.SelectedModelType);
                 foreach (var e in modelProperty.GetProperties(viewModel.SelectedModelType.TypeName).Properties)
                 {
-                    // Matching is by substring of the type's text and case-sensitive, so order
-                    // decides ties: "int" also matches names containing it, and "Int32" or
-                    // "Double" fall through to later tests or to the empty type.
-                    if (e.Type.ToString().Contains("int") || e.Type.ToString().Contains("float") || e.Type.ToString().Contains("Decimal") || e.Type.ToString().Contains("Short"))
+                    // Numbers are matched on the C# keyword (nullable or not); the other types by
+                    // substring of the type's text, so order decides ties.
+                    if (new[] { "int", "long", "short", "float", "double", "decimal" }.Contains(e.Type.ToString().TrimEnd('?')))
                     {
                         propertyType = "Number";
                     }

@@ -1,7 +1,5 @@
 using EnvDTE;
 using Microsoft.AspNet.Scaffolding;
-using Microsoft.AspNet.Scaffolding.Core;
-using Microsoft.AspNet.Scaffolding.Core.Metadata;
 using Microsoft.VisualStudio.Shell;
 using Syncfusion.Windows.Tools.Controls;
 using System;
@@ -333,7 +331,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
             {
                 // Finds the wizard by the x:Name set in the XAML; renaming the window in XAML
                 // stops Cancel from closing it.
-                foreach (Window item in Application.Current.Windows)
+                foreach (System.Windows.Window item in Application.Current.Windows)
                 {
                     if (item.Name == "SyncfusionEJ2Scaffolding")
                     {
@@ -518,7 +516,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
             if (CustomMessageBox.IsProceed)
             {
                 // Labels must match SelectedControlItem exactly; Document Editor and the PDF
-                // viewers land in default and nothing is generated here.
+                // viewers have no features to collect and land in default.
                 switch (SyncfusionViewModel.SelectedControlItem)
                 {
                     case "DataGrid":

@@ -303,7 +303,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                         {
                             if (addedStartTimeZone == MainWindow.selectedStartTimezone)
                             {
-                                StartTimeZone.SelectedItem = Subject.Items.GetItemAt(i6);
+                                StartTimeZone.SelectedItem = StartTimeZone.Items.GetItemAt(i6);
                             }
                             i6++;
                         }

@@ -30,7 +30,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
     /// controller names are static, so every instance shares them and they keep their values while
     /// the IDE process runs.
     /// </summary>
-    public class SyncfusionViewModel
+    public class SyncfusionViewModel : INotifyPropertyChanged
     {        
         #region Constructor
 

@@ -1,0 +1,127 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using EnvDTE;
+using Microsoft.AspNet.Scaffolding;
+using Microsoft.CodeAnalysis;
+using Microsoft.CodeAnalysis.CSharp;
+using Syncfusion.Blazor.Scaffolding.PropertyClass;
+using Syncfusion.Blazor.Scaffolding.UI;
+using Xunit;
+
+namespace Extensions.Tests
+{
+    public class Part003ScaffoldingTests
+    {
+        /// <summary>The host's side: a Visual Studio object whose members answer from a table (name → value).</summary>
+        private class Fake : RealProxy
+        {
+            private readonly Func<string, object[], object> answer;
+
+            private Fake(Type type, Func<string, object[], object> answer) : base(type) { this.answer = answer; }
+
+            public static T Of<T>(Func<string, object[], object> answer) => (T)new Fake(typeof(T), answer).GetTransparentProxy();
+
+            public static T Of<T>(Dictionary<string, object> members) => Of<T>((name, args) => members.TryGetValue(name, out object value) ? value : null);
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                return new ReturnMessage(answer(call.MethodName, call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private static Property Value(object value) => Fake.Of<Property>(new Dictionary<string, object> { { "get_Value", value } });
+
+        private static Properties PropertiesOf(Dictionary<string, object> values) => Fake.Of<Properties>((name, args) => Value(values[(string)args[0]]));
+
+        private static CodeType CodeTypeOf(string name, string nameSpace) => Fake.Of<CodeType>(new Dictionary<string, object>
+        {
+            { "get_Name", name }, { "get_FullName", nameSpace + "." + name },
+            { "get_Namespace", Fake.Of<CodeNamespace>(new Dictionary<string, object> { { "get_FullName", nameSpace } }) },
+        });
+
+        /// <summary>A project folder with Shop.csproj and Models/Order.cs, built into bin/Debug/Shop.dll as Visual Studio would.</summary>
+        private static (Project project, List<string> added) WriteProject(string projectFile)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "scaffold-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "Models"));
+            Directory.CreateDirectory(Path.Combine(folder, "bin", "Debug"));
+            string source = "namespace Shop.Models { public class Order { public int Id { get; set; } public string Customer { get; set; } public decimal Freight { get; set; } } }";
+            File.WriteAllText(Path.Combine(folder, "Models", "Order.cs"), source);
+            File.WriteAllText(Path.Combine(folder, "Shop.csproj"), projectFile);
+            CSharpCompilation.Create("Shop", new[] { CSharpSyntaxTree.ParseText(source) }, new[] { MetadataReference.CreateFromFile(typeof(object).Assembly.Location) },
+                new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary)).Emit(Path.Combine(folder, "bin", "Debug", "Shop.dll"));
+            var added = new List<string>();
+            var items = Fake.Of<ProjectItems>((name, args) => { added.Add((string)args[0]); return null; });
+            var configuration = Fake.Of<Configuration>(new Dictionary<string, object> { { "get_Properties", PropertiesOf(new Dictionary<string, object> { { "OutputPath", Path.Combine("bin", "Debug") } }) } });
+            var project = Fake.Of<Project>(new Dictionary<string, object>
+            {
+                { "get_FullName", Path.Combine(folder, "Shop.csproj") },
+                { "get_Name", "Shop" },
+                { "get_ProjectItems", items },
+                { "get_Properties", PropertiesOf(new Dictionary<string, object> { { "FullPath", folder + Path.DirectorySeparatorChar }, { "OutputFileName", "Shop.dll" }, { "DefaultNamespace", "Shop" } }) },
+                { "get_ConfigurationManager", Fake.Of<ConfigurationManager>(new Dictionary<string, object> { { "get_ActiveConfiguration", configuration } }) },
+            });
+            return (project, added);
+        }
+
+        private static CodeGenerationContext ContextFor(Project project)
+        {
+            var actions = new CodeGeneratorActionsService();
+            return new CodeGenerationContext(project, Fake.Of<IServiceProvider>((name, args) => (Type)args[0] == typeof(ICodeGeneratorActionsService) ? actions : null));
+        }
+
+        [Fact]
+        public void Grid_PageAndServiceAreGeneratedForTheModelsProperties()
+        {
+            var (project, added) = WriteProject("<Project Sdk=\"Microsoft.NET.Sdk.Web\"></Project>");
+            var context = ContextFor(project);
+            var generator = (SyncfusionCodeGenerator)new BeldeLixFactory().CreateInstance(context);
+
+            // The model's properties as the scaffolders read them, from the project's build output.
+            List<string> properties = new ModelProperty(context).GetProperties("Shop.Models.Order").Properties.Select(p => p.Name).ToList();
+            var parameters = new Dictionary<string, object>
+            {
+                { "ModelType", CodeTypeOf("Order", "Shop.Models") }, { "DbContext", CodeTypeOf("ShopContext", "Shop.Data") },
+                { "MethodName", "Orders" }, { "ControllerName", "Order" }, { "NameSpace", project.GetDefaultNamespace() },
+                { "Properties", properties }, { "dbContextPropertyList", "Orders" }, { "FeatureType", "Local Data" },
+                { "HeaderReplacement", "AllowPaging=\"true\"" }, { "BottomReplacement", string.Empty }, { "selectedPrimaryKey", "Id" },
+                { "SelectedIdentiesList", new List<string>() }, { "BeforeHeader", string.Empty }, { "ScriptCode", string.Empty }, { "CheckBoxValue", string.Empty },
+            };
+            generator.AddFiles("DataGrid", "Orders", "Order", false, parameters);
+
+            string folder = Path.GetDirectoryName(project.FullName);
+            string page = File.ReadAllText(Path.Combine(folder, "Pages", "Orders.razor"));
+            Assert.Contains("<SfGrid @ref=\"Grid\" TValue=\"Order\" DataSource=\"@Data\" AllowPaging=\"true\">", page);
+            Assert.Contains("<GridColumn Field=\"Id\" IsPrimaryKey=\"true\"></GridColumn>", page);
+            Assert.Contains("<GridColumn Field=\"Freight\"></GridColumn>", page);
+            Assert.Contains("return this.context.Orders.ToListAsync();", File.ReadAllText(Path.Combine(folder, "Data", "OrderService.cs")));
+            Assert.Equal(new[] { Path.Combine(folder, "Pages", "Orders.razor"), Path.Combine(folder, "Data", "OrderService.cs") }, added);
+        }
+
+        [Theory]
+        [InlineData("<Project Sdk=\"Microsoft.NET.Sdk.Web\"><ItemGroup><PackageReference Include=\"Microsoft.AspNetCore.Components.WebAssembly.Server\" Version=\"7.0.0\" /></ItemGroup></Project>", "Hosted")]
+        [InlineData("<Project Sdk=\"Microsoft.NET.Sdk.BlazorWebAssembly\"><ItemGroup><ProjectReference Include=\"..\\Shared\\Shop.Shared.csproj\" /></ItemGroup></Project>", "Hosted")]
+        [InlineData("<Project Sdk=\"Microsoft.NET.Sdk.BlazorWebAssembly\"></Project>", "WebAssembly")]
+        [InlineData("<Project Sdk=\"Microsoft.NET.Sdk.Web\"></Project>", "ServerSide")]
+        public void ProjectChecker_TellsTheKindOfBlazorProject(string projectFile, string kind)
+        {
+            Assert.Equal(kind, new ProjectChecker().SelectedProject(WriteProject(projectFile).project));
+        }
+
+        [Fact]
+        public void PackageCheck_FindsTheCombinedPackageAndTheControlsOwn()
+        {
+            var (project, _) = WriteProject("<Project Sdk=\"Microsoft.NET.Sdk.Web\"><ItemGroup><PackageReference Include=\"Syncfusion.Blazor\" Version=\"24.1.41\" /></ItemGroup></Project>");
+            var generator = new SyncfusionCodeGenerator(ContextFor(project), BeldeLixFactory._info);
+
+            Assert.Contains(generator.GetExistingNuGetPackageDetails(project), r => r.Key == "Syncfusion.Blazor");
+            Assert.Equal(new KeyValuePair<string, string>("Syncfusion.Blazor.Grid", "24.1.41"), generator.NugetPackageDetails("DataGrid", project).First());
+        }
+    }
+}
