@@ -440,7 +440,7 @@ namespace ObleMex
 
                     // Grid products get extra handling each time any of their combos changes,
                     // before the nested fields are rebuilt.
-                    if (product.Name == "Grid")
+                    if (product.Name == "DataGrid")
                     {
                         product.IsGrid(product, string.Empty);
                     }
@@ -1212,7 +1212,7 @@ namespace ObleMex
                 // Replacing the dictionary swaps the whole rule set; the SelectedItem logic reads
                 // whichever dictionary is current when it runs.
                 isComboMust = value;
-                RaisePropertyChanged("ISComboMust");
+                RaisePropertyChanged("IsComboMust");
             }
         }
         #endregion

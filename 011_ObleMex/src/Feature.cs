@@ -128,10 +128,10 @@ namespace ObleMex
                 // and no PropertyChanged is raised.
                 if (Product != null)
                 {
-                    // For a product named exactly "Grid", IsGrid runs only when ticking, and
+                    // For a product named exactly "DataGrid", IsGrid runs only when ticking, and
                     // before the mandatory-combo check. It runs even if that check then resets the
                     // box to false.
-                    if (product.Name == "Grid")
+                    if (product.Name == "DataGrid")
                     {
                         if (IsChecked == true)
                         {
@@ -454,11 +454,9 @@ namespace ObleMex
                                                 cbxf.SelectedItem = cbxf.ComboSelectedItems[0];
                                                 cbxf.Text = nestedproduct.Name;
                                                 cbxf.Product = product;
-                                                // Duplicates are looked up in UserComboFeatures, but
-                                                // the new combo is added to ComboFeatures. An entry
-                                                // already present only in ComboFeatures is therefore
-                                                // not detected.
-                                                foreach (ComboFeatures feature in product.UserComboFeatures)
+                                                // Duplicates are looked up in ComboFeatures, the list
+                                                // the new combo is added to.
+                                                foreach (ComboFeatures feature in product.ComboFeatures)
                                                 {
                                                     if (feature.Text == cbxf.Text)
                                                     {
@@ -597,9 +595,8 @@ namespace ObleMex
                                                 if (nestedproduct.IsDataBinidng)
                                                 {
                                                     TextBoxFeatures featureds = new TextBoxFeatures();
-                                                    // Only the data-source list is cleared here. The
-                                                    // copy added to DataBindingTextBoxFeatures when
-                                                    // ticking stays in place.
+                                                    // The entry is removed from both lists that
+                                                    // ticking added it to.
                                                     foreach (var featured in product.DataBindingDataSourceTextBoxFeatures)
                                                     {
                                                         if (featured.Text == nestedproduct.Name)
@@ -609,6 +606,7 @@ namespace ObleMex
                                                         }
                                                     }
                                                     product.DataBindingDataSourceTextBoxFeatures.Remove(featureds);
+                                                    product.DataBindingTextBoxFeatures.Remove(featureds);
                                                     // This leaves the NestedFeature split once the
                                                     // option has matched.
                                                     break;

@@ -1,7 +1,5 @@
 using EnvDTE;
 using InsertBlazorCode;
-using InsertBlazorCode.CommonObjects;
-using InsertBlazorCode.CommonObjects.AlertView;
 using log4net;
 using Microsoft.CodeAnalysis;
 using System;

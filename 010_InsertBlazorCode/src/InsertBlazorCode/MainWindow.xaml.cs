@@ -1,7 +1,6 @@
 using EnvDTE;
 using EnvDTE80;
 using InsertBlazorCode.Views;
-using InsertScaffoldingBlazorCode;
 using Microsoft.VisualStudio.Shell.Interop;
 using Syncfusion.VSExtension.Logger;
 using Syncfusion.Windows.Tools.Controls;
@@ -33,6 +32,7 @@ namespace InsertBlazorCode
         {
 
             InitializeComponent();
+            this.DataContext = ControlandFeature.DataContext;
             // The project is kept in the shared TargetProjectConfigurations, so code outside this
             // window can reach it without a reference to the window.
             TargetProjectConfigurations.Project = _project;
@@ -83,6 +83,18 @@ namespace InsertBlazorCode
             res.Source = new System.Uri("pack://application:,,,/BeldeLix;component/Resources/WindowStyle.xaml", UriKind.RelativeOrAbsolute);
             this.Style = null;
             this.Style = res["MetroChromelessWindowStyle"] as Style;
+        }
+        /// <summary>
+        /// Inserts the selected product's markup, with its chosen features, at the caret of the active document.
+        /// </summary>
+        private void button_Insert_Click(object sender, RoutedEventArgs e)
+        {
+            ViewModel viewModel = DataContext as ViewModel;
+            ObleMex.Product product = viewModel.TreeViewSelectedItem as ObleMex.Product;
+            Document document = TargetProjectConfigurations.Project.DTE.ActiveDocument;
+            ((TextSelection)document.Selection).Insert(viewModel.GetCode(product));
+            OutputString(VSConstants.OutputWindowPaneGuid.GeneralPane_guid, product.Name + " code inserted into " + document.Name + Environment.NewLine);
+            Close();
         }
         private void SyncfusionCodeInsert_Closed(object sender, EventArgs e)
         {

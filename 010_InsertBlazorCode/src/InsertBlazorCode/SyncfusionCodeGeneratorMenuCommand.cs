@@ -367,7 +367,6 @@ namespace InsertBlazorCode
                         // the .NET 8 path, and a missing file throws there and is caught below,
                         // leaving the menu hidden.
                         string programFilePath = Path.GetDirectoryName(_project.FullName) + "\\Program.cs";
-                        string programFileContent = File.ReadAllText(_project.DTE.ActiveDocument.FullName);
                         string projectFileContent = File.ReadAllText(_project.FullName);
                         // A Microsoft.AspNetCore.Components.WebAssembly.Server reference is what
                         // sends the project through the IsNET80Project check.

@@ -23,6 +23,7 @@ namespace InsertBlazorCode.Views
         public ControlandFeature()
         {
             this.InitializeComponent();
+            this.DataContext = _refWizardVM;
 
             var result = _refWizardVM.UserInterface.Select(product => product).Count();
             // Shows the first product before the tree has chosen a selection. ElementAt(0) throws

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization;
+using InsertBlazorCode;
+using Xunit;
+
+namespace Extensions.Tests
+{
+    public class Part010Tests
+    {
+        // The command's checks need no package: they run on an instance made without its constructor.
+        private static SyncfusionCodeGeneratorMenuCommand Command()
+        {
+            return (SyncfusionCodeGeneratorMenuCommand)FormatterServices.GetUninitializedObject(typeof(SyncfusionCodeGeneratorMenuCommand));
+        }
+
+        // A Visual Studio project (EnvDTE.Project) that answers only its Name.
+        private class FakeProject : RealProxy
+        {
+            private readonly string name;
+            public FakeProject(string name) : base(typeof(EnvDTE.Project)) { this.name = name; }
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                if (call.MethodName != "get_Name") throw new NotSupportedException(call.MethodName);
+                return new ReturnMessage(name, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Theory]
+        [InlineData("net5.0", true)]
+        [InlineData("netcoreapp3.1", true)]
+        [InlineData("netstandard2.1", true)]
+        [InlineData("net8.0", false)]
+        public void IsNET50Project_HidesTheCommandForTheOlderTargets(string framework, bool older)
+        {
+            Assert.Equal(older, Command().IsNET50Project("<Project><PropertyGroup><TargetFramework>" + framework + "</TargetFramework></PropertyGroup></Project>"));
+        }
+
+        [Theory]
+        [InlineData("net8.0", "builder.Services.AddRazorComponents();", true)]
+        [InlineData("net8.0", "builder.Services.AddRazorComponents().AddInteractiveWebAssemblyComponents();", false)]
+        [InlineData("net7.0", "builder.Services.AddRazorComponents();", false)]
+        public void IsNET80Project_ReadsTheProjectsProgramFile(string framework, string program, bool shown)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "part010-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string programFile = Path.Combine(folder, "Program.cs");
+            File.WriteAllText(programFile, program);
+
+            Assert.Equal(shown, Command().IsNET80Project(programFile, "<Project><PropertyGroup><TargetFramework>" + framework + "</TargetFramework></PropertyGroup></Project>"));
+        }
+
+        [Fact]
+        public void GetDependencyProjects_ListsTheProjectAndItsReferencedProjects()
+        {
+            var project = (EnvDTE.Project)new FakeProject("Shop.Client").GetTransparentProxy();
+            string projectFile = "<Project><ItemGroup><ProjectReference Include=\"..\\Shop.Shared\\Shop.Shared.csproj\" /></ItemGroup></Project>";
+
+            Assert.Equal(new[] { "Shop.Client", "Shop.Shared" }, Command().GetDependencyProjects(projectFile, project));
+        }
+    }
+}
