@@ -1,8 +1,12 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.VisualStudio.Shell;
+using Microsoft.VisualStudio.Shell.Interop;
+using Syncfusion.Notification;
+using Syncfusion.Notification.SolutionEvent;
 using Task = System.Threading.Tasks.Task;
 
 namespace InsertBlazorCode
@@ -31,12 +35,29 @@ namespace InsertBlazorCode
         /// Visual Studio registers.
         /// </summary>
         public const string PackageGuidString = "43b2c4ca-d0e5-42bc-be3a-e685c6da186d";
+
+        /// <summary>
+        /// Relays the solution events to the notifications; kept so it lives as long as the package.
+        /// </summary>
+        private SolutionChecker solutionChecker;
+
         protected override async Task InitializeAsync(CancellationToken cancellationToken, IProgress<ServiceProgressData> progress)
         {
             // Background loading can start initialization off the UI thread, and command
             // registration needs the main thread.
             await this.JoinableTaskFactory.SwitchToMainThreadAsync(cancellationToken);
             await SyncfusionCodeGeneratorMenuCommand.InitializeAsync(this);
+
+            // Notifications for the Blazor startup project of each solution that opens.
+            var dte = await GetServiceAsync(typeof(EnvDTE.DTE)) as EnvDTE.DTE;
+            var solution = await GetServiceAsync(typeof(SVsSolution)) as IVsSolution;
+            var notificationProvider = new SyncfusionNotificationProvider();
+            string notificationFile = Path.Combine(Path.GetTempPath(), "SyncfusionNotification.txt");
+            solutionChecker = new SolutionChecker(solution);
+            solutionChecker.AfterBackgroundSolutionLoadComplete += (sender, e) => notificationProvider.NotificationLauncher(dte, solution, notificationFile, "Blazor", true, true);
+            solutionChecker.OnQuerySolutionClose += (sender, e) => notificationProvider.OnQueryCloseSolution();
+            solutionChecker.AfterCloseSolution += (sender, e) => notificationProvider.OnSolutionClosed();
+            solutionChecker.Activate();
         }
     }
 }
