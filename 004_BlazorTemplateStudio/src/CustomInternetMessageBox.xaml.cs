@@ -30,11 +30,11 @@ namespace BlazorTemplateStudio
             // that is neither AngularApp nor React falls through to the Blazor message.
             if (isConversion) 
             {
-                this.messageText.Text = MigrationConfigurations.platformName == PlatFormName.AngularApp ? "Syncfusion Angular conversion was not performed due to internet connection problems. Please check the internet connection and try again." : (MigrationConfigurations.platformName == PlatFormName.React) ? "Syncfusion React conversion was not performed due to internet connection problems. Please check the internet connection and try again." : "Syncfusion Blazor conversion was not performed due to internet connection problems. Please check the internet connection and try again.";
+                this.messageText.Text = MigrationConfigurations.platformName == PlatFormName.Angular ? "Syncfusion Angular conversion was not performed due to internet connection problems. Please check the internet connection and try again." : (MigrationConfigurations.platformName == PlatFormName.React) ? "Syncfusion React conversion was not performed due to internet connection problems. Please check the internet connection and try again." : "Syncfusion Blazor conversion was not performed due to internet connection problems. Please check the internet connection and try again.";
             }
             else
             {
-                this.messageText.Text = MigrationConfigurations.platformName == PlatFormName.AngularApp ? "Syncfusion Angular migration was not performed due to internet connection problems.Please check the internet connection and try again." : (MigrationConfigurations.platformName == PlatFormName.React) ? "Syncfusion React migration was not performed due to internet connection problems. Please check the internet connection and try again." : "Syncfusion Blazor migration was not performed due to internet connection problems. Please check the internet connection and try again.";
+                this.messageText.Text = MigrationConfigurations.platformName == PlatFormName.Angular ? "Syncfusion Angular migration was not performed due to internet connection problems.Please check the internet connection and try again." : (MigrationConfigurations.platformName == PlatFormName.React) ? "Syncfusion React migration was not performed due to internet connection problems. Please check the internet connection and try again." : "Syncfusion Blazor migration was not performed due to internet connection problems. Please check the internet connection and try again.";
             }
         }
         /// <summary>

@@ -847,7 +847,7 @@ namespace BlazorTemplateStudio
                             }
                             // Program.cs is edited the same way only for .NET 7 Blazor Server
                             // apps.
-                            if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET7 && ProjectConfigurator.selectedProjectType.ToLower().Contains("blazor server app"))
+                            if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 && ProjectConfigurator.selectedProjectType.ToLower().Contains("blazor server app"))
                             {
                                 string programFilePath = Path.Combine(ProjectPath, "Program.cs");
                                 if (File.Exists(programFilePath))
@@ -936,7 +936,7 @@ namespace BlazorTemplateStudio
                             // .NET Core 3.1 projects use the older EJ2 Blazor namespaces and the
                             // Ejs prefix. Every "Sf" in every .razor file is replaced, including
                             // inside longer words.
-                            if (ProjectConfigurator.coreVersion == ASPNETCoreVersion.NETCORE31)
+                            if (ProjectConfigurator.coreVersion == ASPNETCoreVersion.NETCore31)
                             {
                                 // The scan starts at the parent of the project folder, so sibling
                                 // projects in the same solution folder are rewritten too.
@@ -1009,7 +1009,7 @@ namespace BlazorTemplateStudio
                     stReader.Close();
                     // .NET 5 drops the marker. Other versions turn it into a nullable annotation,
                     // e.g. "string//Nullable### Name" becomes "string? Name".
-                    if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET5)
+                    if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET50)
                     {
                         text = text.Replace("//Nullable###", string.Empty);
                     }
@@ -1031,7 +1031,7 @@ namespace BlazorTemplateStudio
                 {
                     string text = stReader.ReadToEnd();
                     stReader.Close();
-                    if (ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET5)
+                    if (ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET50)
                     {
                         text = text.Replace("//Nullable###", string.Empty);
                     }
@@ -1342,7 +1342,7 @@ namespace BlazorTemplateStudio
                 {
                     if (projectType.ToLower().Contains("server app") || projectType.ToLower().Contains("web app") && TargetProjectConfigurations.SelectedInteractivityType.ToLower().Equals("server"))
                     {
-                        if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET7 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET8 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET9)
+                        if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET90)
                         {
                             // .NET 7 and later pass the localizationOptions variable inserted
                             // above. Earlier versions read the options configured in DI.
@@ -1357,12 +1357,12 @@ namespace BlazorTemplateStudio
                 }
                 // .NET 7 and 8 anchor on app.MapBlazorHub, .NET 9 on app.Run, and others on
                 // endpoints.MapBlazorHub. The controller mapping is inserted before the anchor.
-                match = ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET7 ? Regex.Match(content, @"app.MapBlazorHub\(\);") : ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET8 ? Regex.Match(content, @"app.MapBlazorHub\(\);") : ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET9 ? Regex.Match(content, @"app.Run\(\);"): Regex.Match(content, @"endpoints.MapBlazorHub\(\);");
+                match = ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 ? Regex.Match(content, @"app.MapBlazorHub\(\);") : ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80 ? Regex.Match(content, @"app.MapBlazorHub\(\);") : ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET90 ? Regex.Match(content, @"app.Run\(\);"): Regex.Match(content, @"endpoints.MapBlazorHub\(\);");
                 if (match.Success)
                 {
                     if (projectType.ToLower().Contains("server app") || projectType.ToLower().Contains("web app") && TargetProjectConfigurations.SelectedInteractivityType.ToLower().Equals("server"))
                     {
-                        if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET7 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET8 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET9)
+                        if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET90)
                         {
                             content = content.Replace(match.Value, "app.MapControllers();\r\n" + new String(' ', 12) + match.Value);
                         }
@@ -1913,7 +1913,7 @@ namespace BlazorTemplateStudio
                             }
                             if (selectedProjectType.ToLower().Contains("syncfusion blazor server app") || selectedProjectType.ToLower().Contains("syncfusion blazor web app server"))
                             {
-                                if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET7 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET8 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET9)
+                                if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET90)
                                 {
                                     if (File.Exists(projectPath + "\\Program.cs"))
                                     {
@@ -1987,7 +1987,7 @@ namespace BlazorTemplateStudio
                                 // "Client" in the path, and the path is switched back after the
                                 // block.
                                 projectPath = projectPath.Replace("Client", "Server");
-                                if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET7 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET8)
+                                if(ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80)
                                 {
                                     if (File.Exists(projectPath + "\\Program.cs"))
                                     {
@@ -2063,7 +2063,7 @@ namespace BlazorTemplateStudio
                         // Pivot Table and Charts on server apps raise the SignalR receive limit.
                         if (productName.Equals("PivotTable") || productName.Equals("Charts"))
                         {
-                            if (ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET7 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET8)
+                            if (ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80)
                             {
                                 if (File.Exists(projectPath + "\\Program.cs"))
                                 {
@@ -2108,7 +2108,7 @@ namespace BlazorTemplateStudio
                         // Hosted PDF Viewer needs CORS, Newtonsoft JSON and a memory cache in the
                         // server project. The ContractResolver check stops the CORS block from
                         // being added twice.
-                        if (ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET7 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET8 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET9)
+                        if (ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET90)
                         {
                             if (File.Exists(finalPath + "\\Server\\Program.cs"))
                             {
@@ -2282,7 +2282,7 @@ namespace BlazorTemplateStudio
             {
                 PlatFormName platformName = (PlatFormName)Enum.Parse(typeof(PlatFormName), targetPlatform);
                 // Any value other than MVC4 is treated as MVC5.
-                _mvcVersions = _projectMVCVersion == MVCProjectVersions.ASPNETMVC4.ToString() ? MVCProjectVersions.ASPNETMVC4 : MVCProjectVersions.ASPNETMVC5;
+                _mvcVersions = _projectMVCVersion == MVCProjectVersions.MVC4.ToString() ? MVCProjectVersions.MVC4 : MVCProjectVersions.MVC5;
                 _projectWizardBase.GetAssemblyVersion(_mvcVersions);
                 if (isCallfromTesting)
                 {
@@ -2844,7 +2844,7 @@ namespace BlazorTemplateStudio
                 replacementsDictionary["$targetframeworkversion$"] = targetFramework;
                 // "3.0", "3.5", "4.0" and "4.5" map directly. Other 4.5.x versions map to 4.5.2,
                 // and anything else maps to 4.6.1.
-                _targetFramework = targetFramework.Equals("3.0") ? TargetFramework.Framework30 : targetFramework.Equals("3.5") ? TargetFramework.Framework35 : targetFramework.Equals("4.0") ? TargetFramework.Framework40 : targetFramework.Equals("4.5") ? TargetFramework.Framework45 : Regex.IsMatch(targetFramework, "4.5.[\\d]") ? TargetFramework.Framework452 : TargetFramework.Framework461;
+                _targetFramework = targetFramework.Equals("3.0") ? TargetFramework.net30 : targetFramework.Equals("3.5") ? TargetFramework.net35 : targetFramework.Equals("4.0") ? TargetFramework.net40 : targetFramework.Equals("4.5") ? TargetFramework.net45 : Regex.IsMatch(targetFramework, "4.5.[\\d]") ? TargetFramework.net451 : TargetFramework.net46;
                 prjName = replacementsDictionary["$safeprojectname$"];
                 // More than one occurrence of the project name in the destination path selects the
                 // outer packages folder.
@@ -2897,8 +2897,8 @@ namespace BlazorTemplateStudio
                     DeskTheme = ProjectConfigurator.GetDesktopTheme();
                     _projectMVCVersion = ProjectConfigurator.targetMVCVersion;
                     _targetLanguage = ProjectConfigurator.targetLanguage;
-                    _mvcLanguageID = _projectMVCVersion == MVCProjectVersions.ASPNETMVC3 ? 1 : _projectMVCVersion == MVCProjectVersions.ASPNETMVC4 ? 2 : 3;
-                    _languageID = _targetLanguage == MVCProjectLanguage.VisualCSharp ? 1 : 2;
+                    _mvcLanguageID = _projectMVCVersion == MVCProjectVersions.MVC3 ? 1 : _projectMVCVersion == MVCProjectVersions.MVC4 ? 2 : 3;
+                    _languageID = _targetLanguage == MVCProjectLanguage.CSharp ? 1 : 2;
                     _assetsFrom = ProjectConfigurator.AssetLocation;
 
                     // An empty theme becomes "None" so the $DeskTheme$ replacement is never empty.

@@ -205,18 +205,18 @@ namespace BlazorTemplateStudio
                 else
                 {
                     // Maps the core version enum name to the zip infix. Any value not listed,
-                    // including an unknown one, falls through to "NET80". Example: "ASPNETCore31"
+                    // including an unknown one, falls through to "NET80". Example: "NETCore31"
                     // with template "Server" gives "ServerCr31.zip".
-                    toUpper = projectCoreVersion.Equals(ASPNETCoreVersion.ASPNETCore10.ToString()) ? "Cr10"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.ASPNETCore11.ToString()) ? "Cr11"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.ASPNETCore20.ToString()) ? "Cr20"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.ASPNETCore21.ToString()) ? "Cr21"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.ASPNETCore22.ToString()) ? "Cr22"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.ASPNETCore30.ToString()) ? "Cr30"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.ASPNETCore31.ToString()) ? "Cr31"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore50.ToString()) ? "NET50"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore60.ToString()) ? "NET60"
-                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore70.ToString()) ? "NET70"
+                    toUpper = projectCoreVersion.Equals(ASPNETCoreVersion.NETCore10.ToString()) ? "Cr10"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore11.ToString()) ? "Cr11"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore20.ToString()) ? "Cr20"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore21.ToString()) ? "Cr21"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore22.ToString()) ? "Cr22"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore30.ToString()) ? "Cr30"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NETCore31.ToString()) ? "Cr31"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NET50.ToString()) ? "NET50"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NET60.ToString()) ? "NET60"
+                        : projectCoreVersion.Equals(ASPNETCoreVersion.NET70.ToString()) ? "NET70"
                         : "NET80";
 
                     // The "web" template is compared case-insensitively and gets no prefix.
@@ -532,12 +532,12 @@ namespace BlazorTemplateStudio
                                 if (ProjectWizardBase.CheckForInternetConnection())
                                 {
                                     IPackageRepository repositoryEssential = PackageRepositoryFactory.Default.CreateRepository(latestNuGetUrl);
-                                    // Blazor projects targeting ASPNETCore30 use a fixed version.
+                                    // Blazor projects targeting NETCore30 use a fixed version.
                                     // Other Blazor projects take the latest
                                     // Syncfusion.Blazor.WordProcessor version for every package,
                                     // and non-Blazor projects take the latest
                                     // Syncfusion.EJ2.AspNet.Core version.
-                                    if (selectedProjectType.ToLower().Contains("blazor") && targetCoreVersion=="ASPNETCore30")
+                                    if (selectedProjectType.ToLower().Contains("blazor") && targetCoreVersion=="NETCore30")
                                     {
                                         nugetVersion = "17.3.0.18-beta";
                                     }
@@ -811,7 +811,7 @@ namespace BlazorTemplateStudio
                             {
                                 // Automation saves everything and closes the Visual Studio
                                 // instance after all templates are processed.
-                                Thread.Sleep(10000);
+                                System.Threading.Thread.Sleep(10000);
                                 dte.ExecuteCommand("File.SaveAll", "");
                                 dte.Quit();
                             }
@@ -1035,6 +1035,7 @@ namespace BlazorTemplateStudio
                 // The general catch below then shows a message box and logs the error.
                 // $SubPlatform$ and $TemplateType$ are optional and default to empty.
                 dte = (DTE2)automationObject;
+                BlazorTemplateStudioBase.ProjectConfig.dte = dte;
                 _destinationPath = replacementsDictionary["$destinationdirectory$"];
                 specifiedSolutionName = replacementsDictionary["$specifiedsolutionname$"];
 
@@ -1049,7 +1050,7 @@ namespace BlazorTemplateStudio
                 if (targetPlatform.ToLower() == TargetPlatform.ASPNETCORE.ToString().ToLower())
                 {
                     // Core templates never read $targetframeworkversion$. The fixed "4.6.1" maps
-                    // to Version461 below.
+                    // to Net461 below.
                     targetFramework = "4.6.1";
                 }
                 else
@@ -1058,8 +1059,8 @@ namespace BlazorTemplateStudio
                 }
                 // Exact "3.5", "4.0" and "4.5" are checked before the pattern. In the pattern the
                 // dots are unescaped, so any character matches there. Everything else, "4.6.1"
-                // included, becomes Version461.
-                _targetFramework = targetFramework.Equals("3.5") ? ProjectFrameworkVersions.Version35 : targetFramework.Equals("4.0") ? ProjectFrameworkVersions.Version40 : targetFramework.Equals("4.5") ? ProjectFrameworkVersions.Version45 : Regex.IsMatch(targetFramework, "4.5.[\\d]") ? ProjectFrameworkVersions.Version45X : ProjectFrameworkVersions.Version461;
+                // included, becomes Net461.
+                _targetFramework = targetFramework.Equals("3.5") ? ProjectFrameworkVersions.Net35 : targetFramework.Equals("4.0") ? ProjectFrameworkVersions.Net40 : targetFramework.Equals("4.5") ? ProjectFrameworkVersions.Net45 : Regex.IsMatch(targetFramework, "4.5.[\\d]") ? ProjectFrameworkVersions.Net451 : ProjectFrameworkVersions.Net461;
                 // The first substring found in the install path wins, and a path matching none
                 // becomes VS2022.
                 _targetVisualStudio = projectInstallPath.Contains("10.0") ? ProjectVSVersion.VS2010 : projectInstallPath.Contains("11.0") ? ProjectVSVersion.VS2012 : projectInstallPath.Contains("12.0") ? ProjectVSVersion.VS2013 : projectInstallPath.Contains("14.0") ? ProjectVSVersion.VS2015 : projectInstallPath.Contains("2017") ? ProjectVSVersion.VS2017 : projectInstallPath.Contains("2019") ? ProjectVSVersion.VS2019 : ProjectVSVersion.VS2022;
@@ -1069,7 +1070,7 @@ namespace BlazorTemplateStudio
                 log4netConfigPath = Path.Combine(new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString(), "Log4net.config");
 
                 ProjectConfigurator.targetvspath = _vsinstallpath;
-                ProjectConfigurator.targetPlatform = targetPlatform.ToLower() == TargetPlatform.ASPNETCORE.ToString().ToLower() ? TargetPlatform.ASPNETCORE : TargetPlatform.None;
+                ProjectConfigurator.targetPlatform = targetPlatform.ToLower() == TargetPlatform.ASPNETCORE.ToString().ToLower() ? TargetPlatform.ASPNETCORE : TargetPlatform.MVC;
                 ProjectConfigurator.targerFrameworkVersion = _targetFramework;
                 ProjectConfigurator.targetVisualStudioVersion = _targetVisualStudio;
                 ProjectConfigurator.targetFramework = targetFramework;
@@ -1147,10 +1148,10 @@ namespace BlazorTemplateStudio
                     DeskTheme = TargetProjectConfigurations.SelectedTheme;
                     targetCoreVersion = TargetProjectConfigurations.SelectedCoreVersion;
                     // The first substring match wins, in the order listed. A value matching none
-                    // becomes NETCore80.
-                    _projectCoreVersion = targetCoreVersion.Contains("1.0") ? ASPNETCoreVersion.ASPNETCore10 : targetCoreVersion.Contains("1.1") ? ASPNETCoreVersion.ASPNETCore11 : targetCoreVersion.Contains("2.0") ? ASPNETCoreVersion.ASPNETCore20 : targetCoreVersion.Contains("2.1") ? ASPNETCoreVersion.ASPNETCore21 : targetCoreVersion.Contains("2.2") ? ASPNETCoreVersion.ASPNETCore22 : targetCoreVersion.Contains("3.0") ? ASPNETCoreVersion.ASPNETCore30 : targetCoreVersion.Contains("3.1") ? ASPNETCoreVersion.ASPNETCore31 : targetCoreVersion.Contains("5.0") ? ASPNETCoreVersion.NETCore50 : targetCoreVersion.Contains("6.0") ? ASPNETCoreVersion.NETCore60 : targetCoreVersion.Contains("7.0") ? ASPNETCoreVersion.NETCore70 : ASPNETCoreVersion.NETCore80;
+                    // becomes NET80.
+                    _projectCoreVersion = targetCoreVersion.Contains("1.0") ? ASPNETCoreVersion.NETCore10 : targetCoreVersion.Contains("1.1") ? ASPNETCoreVersion.NETCore11 : targetCoreVersion.Contains("2.0") ? ASPNETCoreVersion.NETCore20 : targetCoreVersion.Contains("2.1") ? ASPNETCoreVersion.NETCore21 : targetCoreVersion.Contains("2.2") ? ASPNETCoreVersion.NETCore22 : targetCoreVersion.Contains("3.0") ? ASPNETCoreVersion.NETCore30 : targetCoreVersion.Contains("3.1") ? ASPNETCoreVersion.NETCore31 : targetCoreVersion.Contains("5.0") ? ASPNETCoreVersion.NET50 : targetCoreVersion.Contains("6.0") ? ASPNETCoreVersion.NET60 : targetCoreVersion.Contains("7.0") ? ASPNETCoreVersion.NET70 : ASPNETCoreVersion.NET80;
                     _projectMVCVersion = selectedMvcVersion.Contains("MVC4") ? MVCProjectVersions.MVC4 : MVCProjectVersions.MVC5;
-                    _projectViewEngine = TargetProjectConfigurations.SelectedViewEngine.Contains("Razor") ? MVCProjectViewEngine.Razor : MVCProjectViewEngine.Spark;
+                    _projectViewEngine = TargetProjectConfigurations.SelectedViewEngine.Contains("Razor") ? MVCProjectViewEngine.Razor : MVCProjectViewEngine.ASPX;
 
                     ProjectConfigurator.selectedProducts = ProjectConfig.selectedProducts = _customMessageRoot;
                     ProjectConfigurator.deskTheme = DeskTheme;

@@ -28,14 +28,14 @@ namespace BlazorTemplateStudio
         public MainWindow(Project project,PlatFormName platformName,bool CDNExit)
         {
              TargetProjectConfigurations.IsConversionProject = true;
-             // Every platform other than WinFormsCore, ASPCore included, maps to WPF.
-             ProjectConfigurator.targetPlatform = platformName==PlatFormName.WinFormsCore?TargetPlatform.WinForms:TargetPlatform.WPF;
+             // ASP.NET Core maps to ASPNETCORE; every other platform maps to MVC.
+             ProjectConfigurator.targetPlatform = platformName==PlatFormName.ASPNETCORE?TargetPlatform.ASPNETCORE:TargetPlatform.MVC;
              TargetProjectConfigurations.AssembliesFromGac= "Added From GAC";
              TargetProjectConfigurations.AssetLocationFrom = "NPM";
              TargetProjectConfigurations.CDNLink = CDNExit;
-             // For ASPCore the CDNExit argument is overridden, and CDN and NPM are both turned
+             // For ASP.NET Core the CDNExit argument is overridden, and CDN and NPM are both turned
              // off.
-             if (platformName==PlatFormName.ASPCore)
+             if (platformName==PlatFormName.ASPNETCORE)
              {
                  TargetProjectConfigurations.CDNLink = false;
                  TargetProjectConfigurations.IsNPM = false;

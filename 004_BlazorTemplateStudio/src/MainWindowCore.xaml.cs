@@ -4,7 +4,6 @@ using Microsoft.VisualStudio.TemplateWizard;
 using Syncfusion.Windows.Tools.Controls;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.Shell;
-using Syncfusion.HelpProvider.WPF.Wizard;
 
 namespace BlazorTemplateStudio
 {

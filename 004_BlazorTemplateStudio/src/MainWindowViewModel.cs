@@ -816,7 +816,7 @@ namespace BlazorTemplateStudio
                 _infoItemVisibility = Visibility.Collapsed;
                 _validationASPNETCore = Visibility.Collapsed;
                 _cdnLinkVisibility = Visibility.Visible;
-                MVCVisibility = ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC ? Visibility.Visible : Visibility.Collapsed;
+                MVCVisibility = ProjectConfigurator.targetPlatform == TargetPlatform.MVC ? Visibility.Visible : Visibility.Collapsed;
                 CoreVisibility = ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE ? Visibility.Visible : Visibility.Collapsed;
                 TemplateVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).ProductVersion;
                 // This runs "dotnet --version" synchronously while the window is built. The result
@@ -835,7 +835,7 @@ namespace BlazorTemplateStudio
                     this._cdnLinkVisibility = Visibility.Collapsed;
                 }
 
-                if (!TargetProjectConfigurations.IsConversionProject && ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC)
+                if (!TargetProjectConfigurations.IsConversionProject && ProjectConfigurator.targetPlatform == TargetPlatform.MVC)
                 {
                     this._sampleCreatorVisibility = Visibility.Visible;
                     this._nextButtonVisibility = Visibility.Visible;
@@ -896,7 +896,7 @@ namespace BlazorTemplateStudio
                     this.ProjectConfigurationView = Visibility.Collapsed;
                     this.CreateButtonVisibility = Visibility.Visible;
                     // The " (Web)" suffix is kept only for MVC conversions.
-                    _classicName = ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC ? _classicName : string.Empty;
+                    _classicName = ProjectConfigurator.targetPlatform == TargetPlatform.MVC ? _classicName : string.Empty;
                     this.WindowHeaderText = " Project Conversion - " + this.PlatformName;
                 }
                 else
@@ -965,7 +965,7 @@ namespace BlazorTemplateStudio
                         // For MVC every desktopJS theme is offered. For Core a theme must also
                         // name TargetProjectConfigurations.SelectedProject in
                         // SupportedProjectTypes, tested as a substring.
-                        if (ThemeProduct == "desktopJS" && ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC)
+                        if (ThemeProduct == "desktopJS" && ProjectConfigurator.targetPlatform == TargetPlatform.MVC)
                         {
                             var ThemeInnerColor = Theme.Attribute(XName.Get("innercolor")).Value.ToString();
 
@@ -1009,7 +1009,7 @@ namespace BlazorTemplateStudio
                                 // VS_3X. MVC4 is offered only when its install path was found.
                                 // Entries are matched by substring, so any entry containing "MVC5"
                                 // counts as MVC5.
-                                if ((_isMVC5Installed && MVCVersion.Value.Contains("MVC5") && ProjectConfigurator.targerFrameworkVersion != ProjectFrameworkVersions.VS_3X) || (_isMVC4Installed && MVCVersion.Value.Contains("MVC4")))
+                                if ((_isMVC5Installed && MVCVersion.Value.Contains("MVC5") && ProjectConfigurator.targerFrameworkVersion != ProjectFrameworkVersions.Net35) || (_isMVC4Installed && MVCVersion.Value.Contains("MVC4")))
                                 {
                                     this.MVCVersions.Add(MVCVersion.Value);
                                 }
@@ -1168,7 +1168,7 @@ namespace BlazorTemplateStudio
                                 this.ViewEngineList.Add(ViewEngine.Value);
                         }
                         // New MVC projects do not offer the ASPX view engine; conversions keep it.
-                        if ((ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC) && (TargetProjectConfigurations.IsConversionProject == false))
+                        if ((ProjectConfigurator.targetPlatform == TargetPlatform.MVC) && (TargetProjectConfigurations.IsConversionProject == false))
                             this.ViewEngineList.Remove("ASPX");
 
                         foreach (XElement Language in languages.Descendants(XName.Get("Language")))
@@ -1707,7 +1707,7 @@ namespace BlazorTemplateStudio
             {
                 if (!TargetProjectConfigurations.IsConversionProject)
                 {
-                    if ((ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC) || (ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
+                    if ((ProjectConfigurator.targetPlatform == TargetPlatform.MVC) || (ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
                     {
                         //// sample selection and controls
                         foreach (Product p in this.Products)
@@ -1842,7 +1842,7 @@ namespace BlazorTemplateStudio
 
                 if (TargetProjectConfigurations.IsConversionProject)
                 {
-                    if ((ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC) || (ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
+                    if ((ProjectConfigurator.targetPlatform == TargetPlatform.MVC) || (ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
                     {
                         // A conversion keeps the project type of the project being converted.
                         ProjectConfigurator.selectedProjectType = TargetProjectConfigurations.SelectedProject;
@@ -1861,7 +1861,7 @@ namespace BlazorTemplateStudio
                             this.CloseMainWindow();
                             // selectedControls was reset at the start of this method, so the
                             // conversion receives just "Common".
-                            if ((ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC) || (ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
+                            if ((ProjectConfigurator.targetPlatform == TargetPlatform.MVC) || (ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
                                 selectedControls.Add("Common");
                             CommonObjects commonObjects = new CommonObjects();
                             commonObjects.DesktopTheme = TargetProjectConfigurations.SelectedTheme;
@@ -4261,7 +4261,7 @@ namespace BlazorTemplateStudio
                 this._targetLanguage = value;
                 // Any value containing "Visual Basic" selects VB for the generator; everything
                 // else selects C#.
-                ProjectConfigurator.targetLanguage = this._targetLanguage.Contains("Visual Basic") ?  MVCProjectLanguage.VBasic :  MVCProjectLanguage.CSharp;
+                ProjectConfigurator.targetLanguage = this._targetLanguage.Contains("Visual Basic") ?  MVCProjectLanguage.VisualBasic :  MVCProjectLanguage.CSharp;
                 this.RaisePropertyChanged("TargetLanguage");
             }
         }

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using BlazorTemplateStudioBase;
-using BlazorTemplateStudioFramework;
 using Syncfusion.Windows.Tools.Controls;
 using Syncfusion.VSExtension.Logger;
 using log4net;

@@ -84,13 +84,13 @@ namespace BlazorTemplateStudio
             try
             {
                 _installedLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                // The resource folder is chosen by platform: ASP.NET Core for NetCoreMVC, Blazor,
-                // Angular and React; ASP.NET for Windows and WindowsForm; ASP.NET MVC for
+                // The resource folder is chosen by platform: ASP.NET Core for ASPNETCORE, Blazor,
+                // Angular and React; ASP.NET for ASPNET; ASP.NET MVC for
                 // everything else. GetThemesList reads its XML from a subfolder of this path.
-                _vXmlPath = MigrationConfigurations.platformName == PlatFormName.NetCoreMVC || MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React ? _installedLocation + "\\Resources\\ASP.NET Core" : (MigrationConfigurations.platformName != PlatFormName.WindowsForm) && (MigrationConfigurations.platformName != PlatFormName.Windows) ? _installedLocation + "\\Resources\\ASP.NET MVC" : _installedLocation + "\\Resources\\ASP.NET";
+                _vXmlPath = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE || MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React ? _installedLocation + "\\Resources\\ASP.NET Core" : (MigrationConfigurations.platformName != PlatFormName.ASPNET) ? _installedLocation + "\\Resources\\ASP.NET MVC" : _installedLocation + "\\Resources\\ASP.NET";
                 ProjectConfig.ASPNETCoreVersion.Clear();
                 // Versions comes from the registry, while BlazorVersions below comes from the
-                // network. Every platform other than Blazor, including MVC and NetCoreMVC, takes
+                // network. Every platform other than Blazor, including MVC and ASPNETCORE, takes
                 // the release-service branch, and the VersionText it sets says React for all of
                 // those except Angular.
                 Versions = ASPNETMVCGetVersionList(MigrationConfigurations.platformName);
@@ -122,11 +122,11 @@ namespace BlazorTemplateStudio
                     TitleBarName = "Syncfusion Project Migration";
                 }
 
-                // Only the remaining desktop and MVC platforms see the ASP.NET panel. NetCoreMVC
+                // Only the remaining desktop and MVC platforms see the ASP.NET panel. ASPNETCORE
                 // instead shows the ValidationOtherPlatform panel, and Blazor, Angular and React
                 // show the Blazor panel.
-                ValidationASPNETCore = MigrationConfigurations.platformName == PlatFormName.NetCoreMVC ? Visibility.Collapsed : MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React ? Visibility.Collapsed : Visibility.Visible;
-                ValidationOtherPlatform = MigrationConfigurations.platformName == PlatFormName.NetCoreMVC ? Visibility.Visible : Visibility.Collapsed;
+                ValidationASPNETCore = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE ? Visibility.Collapsed : MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React ? Visibility.Collapsed : Visibility.Visible;
+                ValidationOtherPlatform = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE ? Visibility.Visible : Visibility.Collapsed;
                 ValidationBlazor = MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React ? Visibility.Visible : Visibility.Collapsed;
                 ValidationAssets = MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React ? Visibility.Visible : Visibility.Collapsed;
                 ValidationBlazorThemes = MigrationWindow.isConversion ? Visibility.Visible : Visibility.Collapsed;
@@ -395,7 +395,7 @@ namespace BlazorTemplateStudio
                     new KeyValuePair<string, string>("client_secret", clientSecret)
                 };
                 request.Content = new FormUrlEncodedContent(contents);
-                HttpClient client = new HttpClient();
+                System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
                 // Blocks on .Result. Any failure, including a non-JSON body, ends in the catch and
                 // yields null rather than an exception.
                 HttpResponseMessage response = client.SendAsync(request).Result;
@@ -529,11 +529,9 @@ namespace BlazorTemplateStudio
         /// <returns>list of installed versions</returns>
         public List<string> InstalledVersion(PlatFormName platform)
         {
-            PlatFormName platformInstalled = PlatFormName.Null;
-            // WindowsForm is folded into Windows before matching. Only MVC and NetCoreMVC can ever
-            // set platformInstalled, so any other platform, once folded, yields only ids already
-            // present in Versionid.
-            platform = platform == PlatFormName.WindowsForm ? PlatFormName.Windows : platform;
+            PlatFormName platformInstalled = PlatFormName.UnsupportedPlatform;
+            // Only MVC and ASPNETCORE can ever set platformInstalled, so any other platform
+            // yields only ids already present in Versionid.
             string id = string.Empty;
             // When the registry key is absent, whatever Versionid already holds is returned, which
             // is empty on a fresh model.
@@ -552,9 +550,9 @@ namespace BlazorTemplateStudio
                         // holding the default value of the last non-letter subkey visited.
                         BuildInstalledPath = VersionKey.GetValue("") as string;
                         id = subKeyName;
-                        if (((VersionKey.GetValue("ASP.NET MVC - EJ2") != null) && platform == PlatFormName.MVC) || ((VersionKey.GetValue("ASP.NET CORE - EJ2") != null) && platform == PlatFormName.NetCoreMVC))
+                        if (((VersionKey.GetValue("ASP.NET MVC - EJ2") != null) && platform == PlatFormName.MVC) || ((VersionKey.GetValue("ASP.NET CORE - EJ2") != null) && platform == PlatFormName.ASPNETCORE))
                         {
-                            platformInstalled = (platform == PlatFormName.NetCoreMVC) ? PlatFormName.NetCoreMVC : platform == PlatFormName.MVC ? PlatFormName.MVC : PlatFormName.Null;
+                            platformInstalled = (platform == PlatFormName.ASPNETCORE) ? PlatFormName.ASPNETCORE : platform == PlatFormName.MVC ? PlatFormName.MVC : PlatFormName.UnsupportedPlatform;
                         }
                         // A build is added only when its registry value matched the requested
                         // platform, it is not already listed, and its key name does not contain
@@ -568,7 +566,7 @@ namespace BlazorTemplateStudio
                     }
                     // Reset for every subkey, including the skipped ones, so a match found for one
                     // build never carries over to the next.
-                    platformInstalled = PlatFormName.Null;
+                    platformInstalled = PlatFormName.UnsupportedPlatform;
                 }
             }
             return Versionid;

@@ -228,6 +228,7 @@ namespace BlazorTemplateStudio
             // made earlier in this constructor therefore read whatever value was left by a
             // previous dialog.
             GetProjectData(Project, platformName);
+            this.DataContext = new MigrationModel();
         }
 
         private void CommandBinding_CanExecute_1(object sender, CanExecuteRoutedEventArgs e)
@@ -253,10 +254,10 @@ namespace BlazorTemplateStudio
                     isReact = false;
                 // Website projects have no project file, so their folder is taken from the
                 // Web.config path found in GetProjectData.
-                targetProjectPath = MigrationConfigurations.platformName == PlatFormName.Website ? Path.GetDirectoryName(configPath) : Path.GetDirectoryName(_project.FullName);
+                targetProjectPath = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? Path.GetDirectoryName(configPath) : Path.GetDirectoryName(_project.FullName);
                 // A project.json file, or the ASP.NET Core platform, routes the run to the Core
                 // migration path even when the platform is something else.
-                if (File.Exists(targetProjectPath + "\\project.json") || MigrationConfigurations.platformName == PlatFormName.ASPCore)
+                if (File.Exists(targetProjectPath + "\\project.json") || MigrationConfigurations.platformName == PlatFormName.ASPNETCORE)
                 {
                     isASPNETCore = true;
                 }
@@ -278,14 +279,14 @@ namespace BlazorTemplateStudio
                 // Any platform that is not Core, MVC or Blazor maps to Angular here, including
                 // React. The checks below that look for TargetPlatform.React therefore never see
                 // it from this assignment.
-                ss = MigrationConfigurations.platformName == PlatFormName.ASPCore ? TargetPlatform.ASPNETCORE : MigrationConfigurations.platformName == PlatFormName.MVC ? TargetPlatform.MVC : MigrationConfigurations.platformName == PlatFormName.Blazor ? TargetPlatform.Blazor : TargetPlatform.Angular;
+                ss = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE ? TargetPlatform.ASPNETCORE : MigrationConfigurations.platformName == PlatFormName.MVC ? TargetPlatform.MVC : MigrationConfigurations.platformName == PlatFormName.Blazor ? TargetPlatform.Blazor : TargetPlatform.Angular;
                 ProjectConfigurator.targetPlatform = ss;
 
                 MessageBoxButtonType messageBoxType = MessageBoxButtonType.No;
                 // MVC and Core ask about backup in a Yes/No/Cancel box. The other platforms read
                 // the dialog's checkbox instead and never show that box.
                 if (ProjectConfigurator.targetPlatform != TargetPlatform.Blazor && ProjectConfigurator.targetPlatform != TargetPlatform.Angular && ProjectConfigurator.targetPlatform != TargetPlatform.React)
-                    messageBoxType = ShowMessageBox("Do you want to back up the project before migration?", MessageBoxButtonType.YesNOCancel);
+                    messageBoxType = ShowMessageBox("Do you want to back up the project before migration?", MessageBoxButtonType.YesNo);
                 else
                 {
                     if (chkbackup.IsChecked == true)
@@ -300,12 +301,12 @@ namespace BlazorTemplateStudio
                     if (messageBoxType == MessageBoxButtonType.Yes)
                     {
                         string backupDirectoryPath = string.Empty;
-                        string projectDirectoryPath = MigrationConfigurations.platformName == PlatFormName.Website ? Path.GetDirectoryName(configPath) : _project.FullName.Substring(0, _project.FullName.LastIndexOf('\\'));
+                        string projectDirectoryPath = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? Path.GetDirectoryName(configPath) : _project.FullName.Substring(0, _project.FullName.LastIndexOf('\\'));
                         // The backup location depends on the platform. Standard projects use a
                         // Backup folder inside the project folder. Core and Blazor use a Backup
                         // folder in the parent directory. Websites use a Backup folder next to the
                         // solution file.
-                        backupDirectoryPath = MigrationConfigurations.platformName != PlatFormName.Website && !isASPNETCore && !isBlazor ? _project.FullName.Substring(0, _project.FullName.LastIndexOf('\\')) + "\\Backup" : isASPNETCore || isBlazor ? Path.GetFullPath($@"{targetProjectPath}\..\") + "\\Backup" : slnPath.Substring(0, slnPath.LastIndexOf('\\')) + "\\Backup";
+                        backupDirectoryPath = MigrationConfigurations.platformName != PlatFormName.WEBSITE && !isASPNETCore && !isBlazor ? _project.FullName.Substring(0, _project.FullName.LastIndexOf('\\')) + "\\Backup" : isASPNETCore || isBlazor ? Path.GetFullPath($@"{targetProjectPath}\..\") + "\\Backup" : slnPath.Substring(0, slnPath.LastIndexOf('\\')) + "\\Backup";
                         // If "Backup" is already taken, the static counter is appended, for
                         // example "Backup1". An existing folder with that name is deleted first,
                         // so the copy starts from an empty target.
@@ -321,7 +322,7 @@ namespace BlazorTemplateStudio
                             if (Directory.Exists(backupDirectoryPath))
                                 Directory.Delete(backupDirectoryPath, true);
                         }
-                        dte = MigrationConfigurations.platformName == PlatFormName.Website ? MigrationConfigurations.websiteDte : ProjectConfig.dte;
+                        dte = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? MigrationConfigurations.websiteDte : ProjectConfig.dte;
                         dte.StatusBar.Text = VSStatusBarMessagePrefix + "Project back up to " + backupDirectoryPath + "...";
                         // DirectoryCopy copies without overwriting. Any file that already exists
                         // at the target throws, and its catch stops the copy at that point.
@@ -402,26 +403,27 @@ namespace BlazorTemplateStudio
                 MigrationConfigurations.platformName = PlatformName;
                 string configPath1 = string.Empty;
                 _project = Project;
+                ProjectConfig.dte = MigrationConfigurations.websiteDte = (EnvDTE80.DTE2)Project.DTE;
                 // The project is saved first so the project file read below reflects unsaved IDE
                 // changes. Website projects have no project file to save.
-                if (MigrationConfigurations.platformName != PlatFormName.Website)
+                if (MigrationConfigurations.platformName != PlatFormName.WEBSITE)
                     Project.Save("");
-                targetProjectFrameworkVersion = MigrationConfigurations.platformName == PlatFormName.Website ? _projectWizardBase.WebSiteFrameWorkVersion(MigrationConfigurations.websiteDte) : GetFrameworkversion(_project.FullName);
-                projectFileContents = MigrationConfigurations.platformName == PlatFormName.Website ? string.Empty : File.ReadAllText(_project.FullName);
+                targetProjectFrameworkVersion = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? _projectWizardBase.WebSiteFrameWorkVersion(MigrationConfigurations.websiteDte) : GetFrameworkversion(_project.FullName);
+                projectFileContents = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? string.Empty : File.ReadAllText(_project.FullName);
                 this._missingAssemblies = new List<string>();
 
                 #region project details
                 // configPath1 is always empty at this point, so website status messages carry only
                 // the "Syncfusion: ," prefix.
-                VSStatusBarMessagePrefix = MigrationConfigurations.platformName == PlatFormName.Website ? "Syncfusion: " + configPath1 + "," : MigrationConfigurations.platformName == PlatFormName.Blazor ? "Syncfusion Blazor: " : "Syncfusion: " + _project.Name + ", ";
+                VSStatusBarMessagePrefix = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? "Syncfusion: " + configPath1 + "," : MigrationConfigurations.platformName == PlatFormName.Blazor ? "Syncfusion Blazor: " : "Syncfusion: " + _project.Name + ", ";
                 #endregion
 
                 // Core and Blazor have no Web.config to locate. For websites, FileNames is indexed
                 // from 1, so this takes the item's first file name.
-                this.configPath = MigrationConfigurations.platformName == PlatFormName.ASPCore || MigrationConfigurations.platformName == PlatFormName.Blazor ? string.Empty : MigrationConfigurations.platformName == PlatFormName.Website ? MigrationConfigurations.websiteDte.Solution.FindProjectItem("Web.config").FileNames[1] : (string)_project.DTE.Solution.FindProjectItem("Web.config").Properties.Item("FullPath").Value;
+                this.configPath = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE || MigrationConfigurations.platformName == PlatFormName.Blazor ? string.Empty : MigrationConfigurations.platformName == PlatFormName.WEBSITE ? MigrationConfigurations.websiteDte.Solution.FindProjectItem("Web.config").FileNames[1] : (string)_project.DTE.Solution.FindProjectItem("Web.config").Properties.Item("FullPath").Value;
                 // When the website has no saved solution, the Web.config path stands in for the
                 // solution path. The backup path is later built from its folder.
-                this.slnPath = MigrationConfigurations.platformName == PlatFormName.Website ? (MigrationConfigurations.websiteDte.Solution.FullName == string.Empty ? MigrationConfigurations.websiteDte.Solution.FindProjectItem("Web.config").FileNames[1] : MigrationConfigurations.websiteDte.Solution.FullName) : string.Empty;
+                this.slnPath = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? (MigrationConfigurations.websiteDte.Solution.FullName == string.Empty ? MigrationConfigurations.websiteDte.Solution.FindProjectItem("Web.config").FileNames[1] : MigrationConfigurations.websiteDte.Solution.FullName) : string.Empty;
             }
             catch (Exception exception)
             {
@@ -475,14 +477,14 @@ namespace BlazorTemplateStudio
                 Dictionary<string, string> unInstallPackage = new Dictionary<string, string>();
                 // Websites have no VSProject object, so vsProject stays null for them. The MVC
                 // branch below is the only code that dereferences it.
-                VSProject vsProject = MigrationConfigurations.platformName == PlatFormName.Website ? null : (VSProject)_project.Object;
+                VSProject vsProject = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? null : (VSProject)_project.Object;
                 string assemblyXML = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Resources\\" + "ASP.NET MVC" + "\\XmlFiles\\" + "Assembly" + ".XML";
                 List<string> selectedControls = new List<string>();
                 List<string> assetNugetNames = new List<string>();
                 // The dialog closes before the work starts. Control values are still read
                 // afterwards, which works because closing does not clear them.
                 this.Close();
-                dte = MigrationConfigurations.platformName == PlatFormName.Website ? MigrationConfigurations.websiteDte : ProjectConfig.dte;
+                dte = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? MigrationConfigurations.websiteDte : ProjectConfig.dte;
                 _assembliesList = new List<string>();
                 int version2 = Convert.ToInt32(this.cmbversion.SelectedValue.ToString().Replace(".", string.Empty));
                 string targetInstallLocation = _projectWizardBase.GetTargetBuildInstalledLocation(this.cmbversion.SelectedValue.ToString(), MigrationConfigurations.platformName);
@@ -779,13 +781,13 @@ namespace BlazorTemplateStudio
         {
             try
             {
-                if (targetPlatform == PlatFormName.Website)
+                if (targetPlatform == PlatFormName.WEBSITE)
                 {
                     this._layoutPagePath = this.targetProjectPath + "\\Site.Master";
                 }
                 else
                 {
-                    ProjectItem projectitem = targetPlatform == PlatFormName.ASP ? _project.DTE.Solution.FindProjectItem("Site.Master") : _project.DTE.Solution.FindProjectItem("_Layout.cshtml") == null ? _project.DTE.Solution.FindProjectItem("_Layout.vbhtml") : _project.DTE.Solution.FindProjectItem("_Layout.cshtml");
+                    ProjectItem projectitem = targetPlatform == PlatFormName.ASPNET ? _project.DTE.Solution.FindProjectItem("Site.Master") : _project.DTE.Solution.FindProjectItem("_Layout.cshtml") == null ? _project.DTE.Solution.FindProjectItem("_Layout.vbhtml") : _project.DTE.Solution.FindProjectItem("_Layout.cshtml");
                     this._layoutPagePath = projectitem.Properties.Item("FullPath").Value.ToString();
                 }
             }
@@ -1128,7 +1130,7 @@ namespace BlazorTemplateStudio
                         // Open editor windows are recorded before the reload closes them, and
                         // reactivated afterwards.
                         ActiveWindowsList = _projectWizardBase.GetActiveWindowCollection(_project);
-                        _projectWizardBase.ReloadProject(_project, ProjectConfig.dte, PlatFormName.ASPCore);
+                        _projectWizardBase.ReloadProject(_project, ProjectConfig.dte, PlatFormName.ASPNETCORE);
                         foreach (var item in ActiveWindowsList)
                         {
                             _projectWizardBase.WindowActivate(_project, item);
@@ -1834,7 +1836,7 @@ namespace BlazorTemplateStudio
                     synMatches = matches;
                     System.Text.RegularExpressions.Regex ajaxMinregex = new System.Text.RegularExpressions.Regex(@"AjaxMin(.*?)Culture");
                     System.Text.RegularExpressions.MatchCollection matchesajaxMin = ajaxMinregex.Matches(content);
-                    VSProject vsProject = MigrationConfigurations.platformName != PlatFormName.Website ? (VSProject)_project.Object : null;
+                    VSProject vsProject = MigrationConfigurations.platformName != PlatFormName.WEBSITE ? (VSProject)_project.Object : null;
                     // _subversion limits the number of minor-version digits the pattern accepts.
                     // It starts at 3 and is raised to 5 once an "11.4" match is seen, and stays
                     // raised for later matches and files.
@@ -1892,7 +1894,7 @@ namespace BlazorTemplateStudio
                                     if (match.Value.ToLower().Contains("mvc"))
                                         replacedString = Regex.Replace(match.Value, @"[V|v]ersion\s*=\s*[\d]{1,2}\.[\d]{1," + _subversion + @"}\.[\d]{1,2}\.[\d]{1,3}", @"Version=" + this.mvcAssemblyVersion + "", RegexOptions.Singleline);
                                     else
-                                        replacedString = MigrationConfigurations.platformName != PlatFormName.ASP && MigrationConfigurations.platformName != PlatFormName.Website ? Regex.Replace(match.Value, @"[V|v]ersion\s*=\s*[\d]{1,2}\.[\d]{1," + _subversion + @"}\.[\d]{1,2}\.[\d]{1,3}", @"Version=" + version + "", RegexOptions.Singleline) : Regex.Replace(match.Value, @"[V|v]ersion\s*=\s*[\d]{1,2}\.[\d]{1,}\.[\d]{1,2}\.[\d]{1,3}", @"Version=" + defaultVersion + "", RegexOptions.Singleline);
+                                        replacedString = MigrationConfigurations.platformName != PlatFormName.ASPNET && MigrationConfigurations.platformName != PlatFormName.WEBSITE ? Regex.Replace(match.Value, @"[V|v]ersion\s*=\s*[\d]{1,2}\.[\d]{1," + _subversion + @"}\.[\d]{1,2}\.[\d]{1,3}", @"Version=" + version + "", RegexOptions.Singleline) : Regex.Replace(match.Value, @"[V|v]ersion\s*=\s*[\d]{1,2}\.[\d]{1,}\.[\d]{1,2}\.[\d]{1,3}", @"Version=" + defaultVersion + "", RegexOptions.Singleline);
                                     replacedString = ReplaceAssemblyName(replacedString);
                                     content = content.Replace(match.Value, replacedString);
                                 }
@@ -1946,7 +1948,7 @@ namespace BlazorTemplateStudio
         {
             try
             {
-                List<System.Xml.Linq.XElement> updatedAssemblies = (MigrationConfigurations.platformName != PlatFormName.ASP && MigrationConfigurations.platformName != PlatFormName.Website ? System.Xml.Linq.XElement.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Resources\\" + "ASP.NET MVC" + "\\XmlFiles\\" + "ProjectConfigurations.xml") : System.Xml.Linq.XElement.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Resources\\" + "ASP.NET" + "\\XmlFiles\\" + "ProjectConfigurations.xml")).Element("UpdatedAssemblies").Elements().ToList();
+                List<System.Xml.Linq.XElement> updatedAssemblies = (MigrationConfigurations.platformName != PlatFormName.ASPNET && MigrationConfigurations.platformName != PlatFormName.WEBSITE ? System.Xml.Linq.XElement.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Resources\\" + "ASP.NET MVC" + "\\XmlFiles\\" + "ProjectConfigurations.xml") : System.Xml.Linq.XElement.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Resources\\" + "ASP.NET" + "\\XmlFiles\\" + "ProjectConfigurations.xml")).Element("UpdatedAssemblies").Elements().ToList();
                 if (updatedAssemblies != null && updatedAssemblies.Count() != 0)
                 {
                     foreach (var assemblyDetails in updatedAssemblies)
@@ -2138,7 +2140,7 @@ namespace BlazorTemplateStudio
         {
             try
             {
-                if (MigrationConfigurations.platformName != PlatFormName.Website)
+                if (MigrationConfigurations.platformName != PlatFormName.WEBSITE)
                     _project.ProjectItems.Item(folderName).Delete();
                 else
                 {
@@ -2180,7 +2182,7 @@ namespace BlazorTemplateStudio
             // is absent, and GetValue then throws.
             if ((int.Parse(versions[0]) == 16 && int.Parse(versions[1]) >= 2) || int.Parse(versions[0]) > 16)
             {
-                if (platForm == PlatFormName.ASPCore)
+                if (platForm == PlatFormName.ASPNETCORE)
                 {
                     result = installedRegistry.GetValue("ASP.NET CORE - EJ2") as string;
                 }

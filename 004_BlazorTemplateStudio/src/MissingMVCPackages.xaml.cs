@@ -4,9 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using BlazorTemplateStudio.Util;
-using Syncfusion.BlazorTemplateStudio.Utility;
-using Syncfusion.VisualStudio;
 
 namespace BlazorTemplateStudio
 {

@@ -5,9 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using BlazorTemplateStudio.Util;
-using Syncfusion.BlazorTemplateStudio.Utility;
-using Syncfusion.VisualStudio;
 
 namespace BlazorTemplateStudio
 {

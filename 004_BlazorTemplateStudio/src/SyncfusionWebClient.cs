@@ -2,7 +2,7 @@ using System.Net;
 
 namespace BlazorTemplateStudio
 {
-    internal class SyncfusionWebClient : WebClient
+    public class SyncfusionWebClient : WebClient
     {
         protected override WebRequest GetWebRequest(System.Uri address)
         {

@@ -28,7 +28,6 @@ using Microsoft.VisualStudio.Shell;
 using NuGet.VisualStudio;
 using NuGet;
 using Newtonsoft.Json;
-using Syncfusion.Tools.Controls;
 using log4net;
 using BlazorTemplateStudio;
 using BlazorTemplateStudioBase;
@@ -115,6 +114,7 @@ namespace BlazorTemplateStudio
                 {
                     isMVC4 = false;
                     _project = project;
+                    BlazorTemplateStudioBase.ProjectConfig.dte = (DTE2)project.DTE;
                     _project.Save();
                     _projectItems = _project.ProjectItems;
                     string typeGuid = GetProjectTypeGuids(project);
@@ -122,7 +122,7 @@ namespace BlazorTemplateStudio
                     // "v4.5" must be tested before the regex, because "v4.5.[\d]" would not match
                     // it anyway, and any other value (including "v4.6+" or "v2.0") falls through
                     // to Net46.
-                    _targetFrameworkVersion = frameworkVersion.Equals("v3.5") ? TargetFramework.Net35 : (frameworkVersion.Equals("v4.0") ? TargetFramework.Net40 : (frameworkVersion.Equals("v4.5") ? TargetFramework.Net45 : (Regex.IsMatch(frameworkVersion, @"v4.5.[\d]") ? TargetFramework.Net451 : TargetFramework.Net46)));
+                    _targetFrameworkVersion = frameworkVersion.Equals("v3.5") ? TargetFramework.net35 : (frameworkVersion.Equals("v4.0") ? TargetFramework.net40 : (frameworkVersion.Equals("v4.5") ? TargetFramework.net45 : (Regex.IsMatch(frameworkVersion, @"v4.5.[\d]") ? TargetFramework.net451 : TargetFramework.net46)));
 
                     {
                         // The aggregate GUID string must match exactly, including case and order.
@@ -135,14 +135,14 @@ namespace BlazorTemplateStudio
                         }
                         else if (typeGuid.Equals("{8BB2217D-0F2D-49D1-97BC-3654ED321F3B}") || typeGuid.Equals("{9A19103F-16F7-4668-BE54-9A1E7A4F7556}") || typeGuid.Equals("{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}"))
                         {
-                            _targetMVCVersion = MVCProjectVersions.ASPNETCORE;
+                            _targetMVCVersion = MVCProjectVersions.MVC6;
                         }
                         else
                         {
                             isMVC5 = true;
                             _targetMVCVersion = MVCProjectVersions.MVC5;
                         }
-                        _mvcVersions = _targetMVCVersion == MVCProjectVersions.MVC4 ? MVCProjectVersions.MVC4 : (_targetMVCVersion == MVCProjectVersions.MVC5 ? MVCProjectVersions.MVC5 : MVCProjectVersions.ASPNETCORE);
+                        _mvcVersions = _targetMVCVersion == MVCProjectVersions.MVC4 ? MVCProjectVersions.MVC4 : (_targetMVCVersion == MVCProjectVersions.MVC5 ? MVCProjectVersions.MVC5 : MVCProjectVersions.MVC6);
                     }
                 }
                 else
@@ -226,7 +226,7 @@ namespace BlazorTemplateStudio
                     _count = deskProductList.Count;
                     if (_count != 0)
                     {
-                        isWithoutAssembliesExist = new MissedAssembliesDialog("GAC", deskProductList, MessageBoxButtonType.AddAssembliesCustomText).IsProceed;
+                        isWithoutAssembliesExist = new MissedAssembliesDialog("GAC", deskProductList, 1).IsProceed;
                     }
 
                     XElement commonDoc = xElement.Elements("Product").Where(el => (string)el.Attribute("name") == "Common").First();
@@ -235,7 +235,7 @@ namespace BlazorTemplateStudio
                     _countMissingScriptFiles = _missingScripts.Count;
                     if (_missingScripts.Count != 0)
                     {
-                        isScriptFilesExist = new MissedAssembliesDialog("Project", _missingScripts, MessageBoxButtonType.CompressStyleScriptsCustomText).IsProceed;
+                        isScriptFilesExist = new MissedAssembliesDialog("Project", _missingScripts, 5).IsProceed;
                     }
                     if ((isWithoutAssembliesExist && isScriptFilesExist) || (_count == 0 && _countMissingScriptFiles == 0))
                     {
@@ -553,7 +553,7 @@ namespace BlazorTemplateStudio
                 List<string> temp1 = new List<string>();
                 string projectPath = Path.GetDirectoryName(_project.FullName);
                 _assembliesList = new List<string>();
-                slnPath = MigrationConfigurations.platformName == PlatFormName.ASPNET ? ((MigrationConfigurations.websiteDte.Solution as Solution2)).FullName : (_mvcVersions == MVCProjectVersions.ASPNETCORE ? ((_project.DTE.Solution as Solution2)).FullName : string.Empty);
+                slnPath = MigrationConfigurations.platformName == PlatFormName.ASPNET ? ((MigrationConfigurations.websiteDte.Solution as Solution2)).FullName : (_mvcVersions == MVCProjectVersions.MVC6 ? ((_project.DTE.Solution as Solution2)).FullName : string.Empty);
                 MigrationWindow migrationWindow = new MigrationWindow();
 
                 string currentVersionNumber = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).ProductVersion;
@@ -566,7 +566,7 @@ namespace BlazorTemplateStudio
                 bool isconfilctedPackagesProceed = false;
                 string dependency = "Syncfusion: " + _project.Name + ", ";
                 ProjectItem web = _projectItems.Item("Web.config");
-                configPath = _mvcVersions != MVCProjectVersions.ASPNETCORE ? (((object)web.Properties.Item("FullPath").Value).ToString()) : string.Empty;
+                configPath = _mvcVersions != MVCProjectVersions.MVC6 ? (((object)web.Properties.Item("FullPath").Value).ToString()) : string.Empty;
                 string aspxLicense = projectPath + @"\wwwroot\lib\syncfusion-javascript\";
                 string razorLicense = projectPath + @"\wwwroot\lib\syncfusion-ej-global\";
                 string fileLocation = _projectWizardBase.GetBuildInstalledLocation(platformName);
@@ -582,7 +582,7 @@ namespace BlazorTemplateStudio
                     currentVersionNumber = currentVersionNumber + "-" + "beta";
                 }
 
-                if (_buttonOption == MessageBoxButtonType.CustomCancelContinueText)
+                if (_buttonOption == MessageBoxButtonType.Yes)
                 {
 
                     string path = string.Empty;
@@ -594,7 +594,7 @@ namespace BlazorTemplateStudio
                     // The backup goes next to the project folder for MVC, and next to the solution
                     // file for Core and web sites. slnPath is empty for MVC, so that branch must
                     // not be reached for MVC.
-                    path = MigrationConfigurations.platformName != PlatFormName.ASPNET && _mvcVersions != MVCProjectVersions.ASPNETCORE ? (System.IO.Path.GetFullPath(System.IO.Path.Combine(projectPath, "..\\")) + "\\Backup") : (slnPath.Substring(0, slnPath.LastIndexOf('\\')) + "\\Backup");
+                    path = MigrationConfigurations.platformName != PlatFormName.ASPNET && _mvcVersions != MVCProjectVersions.MVC6 ? (System.IO.Path.GetFullPath(System.IO.Path.Combine(projectPath, "..\\")) + "\\Backup") : (slnPath.Substring(0, slnPath.LastIndexOf('\\')) + "\\Backup");
                     if (Directory.Exists(path))
                     {
 
@@ -626,7 +626,7 @@ namespace BlazorTemplateStudio
                 }
                 if (conflictedPackageList.Count > 0)
                 {
-                    isconfilctedPackagesProceed = new MissedAssembliesDialog(string.Empty, conflictedPackageList, MessageBoxButtonType.CustomContinueText).IsProceed;
+                    isconfilctedPackagesProceed = new MissedAssembliesDialog(string.Empty, conflictedPackageList, 4).IsProceed;
                 }
                 // Conversion proceeds either when there are no conflicts or when the user agreed
                 // in the conflict dialog. The later asset, layout and license steps run in both
@@ -635,7 +635,7 @@ namespace BlazorTemplateStudio
                 {
                     currentVersionNumber = currentVersionNumber.Replace("-beta", string.Empty);
 
-                    PlatFormName frameWorkType = targetPlatform == TargetPlatform.ASPNETCORE ? PlatFormName.ASPNETCORE : PlatFormName.ASPNETMVC;
+                    PlatFormName frameWorkType = targetPlatform == TargetPlatform.ASPNETCORE ? PlatFormName.ASPNETCORE : PlatFormName.MVC;
                     BlazorTemplateStudioBase.ProjectConfig.isFromConversion = true;                    
                     migrationWindow.GetProjectData(_project, frameWorkType);
                     if (targetPlatform == TargetPlatform.ASPNETCORE)
@@ -671,7 +671,7 @@ namespace BlazorTemplateStudio
 
                 #region method used to add namespaces and headers(asax,AppStart) when migrating project
 
-                if (targetPlatform == TargetPlatform.ASPNETMVC)
+                if (targetPlatform == TargetPlatform.MVC)
                 {
                     _projectWizardBase.AddNameSpace(projectPath);
                 }
@@ -680,7 +680,7 @@ namespace BlazorTemplateStudio
                     _projectWizardBase.addHelperandScriptsEntries(projectPath);
                 }
 
-                if (targetPlatform == TargetPlatform.ASPNETMVC)
+                if (targetPlatform == TargetPlatform.MVC)
                 {
                     // License registration is written into Global.asax.cs for MVC and into
                     // Startup.cs for Core. Nothing is added when the template file is missing or
@@ -881,7 +881,7 @@ namespace BlazorTemplateStudio
                         {
                             File.AppendAllText(tempVariable, stream.ReadToEnd().Replace("C#", "VB").Replace("@;", string.Empty));
                         }
-                        else if (sourceFileName.ToLower() == "site.master" && language == ConvertLangauage.CS)
+                        else if (sourceFileName.ToLower() == "site.master" && language == ConvertLangauage.CSharp)
                         {
                             File.AppendAllText(tempVariable, stream.ReadToEnd().Replace("@;", ";"));
                         }
