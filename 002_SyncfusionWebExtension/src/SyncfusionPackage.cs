@@ -44,7 +44,7 @@ namespace Syncfusion.Web.Extension
 #pragma warning disable VS3003 // Make sure this package sets AllowsBackgroundLoading
     [InstalledProductRegistration("#110", "#112", "24.2.4", IconResourceID = 400)]
     [ProvideMenuResource("Menus.ctmenu", 1)]
-    [Guid(GuidList.guidSyncfusionPkgString)]
+    [Guid(GuidList.guidSyncfusionPkg_EJ2String)]
     [Microsoft.VisualStudio.AsyncPackageHelpers.ProvideAutoLoad(UIContextGuids80.NoSolution, Microsoft.VisualStudio.AsyncPackageHelpers.PackageAutoLoadFlags.BackgroundLoad)]
     [AsyncPackageRegistration(UseManagedResourcesOnly = true, AllowsBackgroundLoading = true)]
     [DefaultRegistryRoot("Software\\Microsoft\\VisualStudio\\9.0")]
@@ -126,7 +126,6 @@ namespace Syncfusion.Web.Extension
             // Inside this method you can place any initialization code that does not require
             // any shell services or command command
             Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "Entering constructor for: {0}", this.ToString()));
-            _dte = GetService(typeof(DTE)) as DTE2;
         }
 
         #region Package Members
@@ -155,6 +154,11 @@ namespace Syncfusion.Web.Extension
         /// Private member to flag if async load is supported
         /// </summary>        
         private bool isAsyncLoadSupported;
+
+        /// <summary>
+        /// Relays the solution events to the notifications; kept so it lives as long as the package.
+        /// </summary>
+        private Syncfusion.Notification.SolutionEvent.SolutionChecker solutionChecker;
         /// <summary>
         /// Initialization of the package; this method is called right after the package is sited, so this is the place
         /// where you can put all the initialization code that rely on services provided by VisualStudio.
@@ -163,6 +167,7 @@ namespace Syncfusion.Web.Extension
         {
             Trace.WriteLine(string.Format(CultureInfo.CurrentCulture, "Entering Initialize() of: {0}", this.ToString()));
             base.Initialize();
+            _dte = GetService(typeof(DTE)) as DTE2;
             // Check if async load is supported
             this.isAsyncLoadSupported = ExtensionMethods.IsAsyncPackageSupported(this);
 
@@ -299,6 +304,21 @@ namespace Syncfusion.Web.Extension
             // progress through it.
             WebProjectWizardBase.ProjectConfig.statusBarInstance = GetService(typeof(SVsStatusbar)) as IVsStatusbar;
 
+            // Notifications for the ASP.NET Core and ASP.NET MVC startup project of each solution
+            // that opens; only the call whose platform matches the startup project goes on.
+            DTE dte = GetService(typeof(DTE)) as DTE;
+            IVsSolution vsSolution = GetService(typeof(SVsSolution)) as IVsSolution;
+            var notificationProvider = new Syncfusion.Notification.SyncfusionNotificationProvider();
+            string notificationFile = Path.Combine(Path.GetTempPath(), "SyncfusionNotification.txt");
+            this.solutionChecker = new Syncfusion.Notification.SolutionEvent.SolutionChecker(vsSolution);
+            this.solutionChecker.AfterBackgroundSolutionLoadComplete += (sender, e) =>
+            {
+                notificationProvider.NotificationLauncher(dte, vsSolution, notificationFile, "ASP.NET Core - EJ2", true, true);
+                notificationProvider.NotificationLauncher(dte, vsSolution, notificationFile, "ASP.NET MVC - EJ2", true, true);
+            };
+            this.solutionChecker.OnQuerySolutionClose += (sender, e) => notificationProvider.OnQueryCloseSolution();
+            this.solutionChecker.AfterCloseSolution += (sender, e) => notificationProvider.OnSolutionClosed();
+            this.solutionChecker.Activate();
         }
 
         /// <summary>
@@ -349,21 +369,21 @@ namespace Syncfusion.Web.Extension
                     // true selects the conversion flow and false the migration flow, both for the
                     // wizard and for the offline message box.
                     bool isConversion = true;
-                    WebProjectTemplate.MigrationConfigurations.platformName = WebProjectWizardBase.PlatFormName.EJ2;
-                    var migrationWindow = new WebProjectTemplate.MigrationWindow(_project, WebProjectWizardBase.PlatFormName.EJ2, isConversion);
+                    BlazorTemplateStudio.MigrationConfigurations.platformName = BlazorTemplateStudioBase.PlatFormName.MVC;
+                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudioBase.PlatFormName.MVC, isConversion);
                     // Owning the dialog by the IDE main window keeps it modal over Visual Studio.
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }
                 else
                 {
-                    var internetMessageBox = new WebProjectTemplate.CustomInternetMessageBox(true);
+                    var internetMessageBox = new BlazorTemplateStudio.CustomInternetMessageBox(true);
                     internetMessageBox.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
         }
 
@@ -378,20 +398,20 @@ namespace Syncfusion.Web.Extension
             {
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
-                    WebProjectTemplate.MigrationConfigurations.platformName = WebProjectWizardBase.PlatFormName.EJ2;
-                    var migrationWindow = new WebProjectTemplate.MigrationWindow(_project, WebProjectWizardBase.PlatFormName.EJ2, false);
+                    BlazorTemplateStudio.MigrationConfigurations.platformName = BlazorTemplateStudioBase.PlatFormName.MVC;
+                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudioBase.PlatFormName.MVC, false);
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }
                 else
                 {
-                    var internetMessageBox = new WebProjectTemplate.CustomInternetMessageBox(false);
+                    var internetMessageBox = new BlazorTemplateStudio.CustomInternetMessageBox(false);
                     internetMessageBox.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
         }
 
@@ -407,23 +427,23 @@ namespace Syncfusion.Web.Extension
             {
                 // The platform is set before the connectivity check, so it changes even when no
                 // wizard opens.
-                WebProjectTemplate.MigrationConfigurations.platformName = WebProjectWizardBase.PlatFormName.ASPNETCoreEJ2;
+                BlazorTemplateStudio.MigrationConfigurations.platformName = BlazorTemplateStudioBase.PlatFormName.ASPNETCORE;
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
                     bool isConversion = true;
-                    var migrationWindow = new WebProjectTemplate.MigrationWindow(_project, WebProjectWizardBase.PlatFormName.ASPNETCoreEJ2, isConversion);
+                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudioBase.PlatFormName.ASPNETCORE, isConversion);
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }
                 else
                 {
-                    var internetMessageBox = new WebProjectTemplate.CustomInternetMessageBox(true);
+                    var internetMessageBox = new BlazorTemplateStudio.CustomInternetMessageBox(true);
                     internetMessageBox.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
         }
         /// <summary>
@@ -435,22 +455,22 @@ namespace Syncfusion.Web.Extension
         {
             try
             {
-                WebProjectTemplate.MigrationConfigurations.platformName = WebProjectWizardBase.PlatFormName.ASPNETCoreEJ2;
+                BlazorTemplateStudio.MigrationConfigurations.platformName = BlazorTemplateStudioBase.PlatFormName.ASPNETCORE;
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
-                    var migrationWindow = new WebProjectTemplate.MigrationWindow(_project, WebProjectWizardBase.PlatFormName.ASPNETCoreEJ2, false);
+                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudioBase.PlatFormName.ASPNETCORE, false);
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }
                 else
                 {
-                    var internetMessageBox = new WebProjectTemplate.CustomInternetMessageBox(false);
+                    var internetMessageBox = new BlazorTemplateStudio.CustomInternetMessageBox(false);
                     internetMessageBox.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
         }
 
@@ -464,22 +484,22 @@ namespace Syncfusion.Web.Extension
         {
             try
             {
-                WebProjectTemplate.MigrationConfigurations.platformName = WebProjectWizardBase.PlatFormName.Blazor;
+                BlazorTemplateStudio.MigrationConfigurations.platformName = BlazorTemplateStudioBase.PlatFormName.Blazor;
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
-                    var migrationWindow = new WebProjectTemplate.MigrationWindow(_project, WebProjectWizardBase.PlatFormName.Blazor, false);
+                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudioBase.PlatFormName.Blazor, false);
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }
                 else
                 {
-                    var internetMessageBox = new WebProjectTemplate.CustomInternetMessageBox(false);
+                    var internetMessageBox = new BlazorTemplateStudio.CustomInternetMessageBox(false);
                     internetMessageBox.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
         }
 
@@ -492,22 +512,22 @@ namespace Syncfusion.Web.Extension
         {
             try
             {
-                WebProjectTemplate.MigrationConfigurations.platformName = WebProjectWizardBase.PlatFormName.Blazor;
+                BlazorTemplateStudio.MigrationConfigurations.platformName = BlazorTemplateStudioBase.PlatFormName.Blazor;
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
-                    var migrationWindow = new WebProjectTemplate.MigrationWindow(_project, WebProjectWizardBase.PlatFormName.Blazor, true);
+                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudioBase.PlatFormName.Blazor, true);
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }
                 else
                 {
-                    var internetMessageBox = new WebProjectTemplate.CustomInternetMessageBox(true);
+                    var internetMessageBox = new BlazorTemplateStudio.CustomInternetMessageBox(true);
                     internetMessageBox.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
         }
 
@@ -526,22 +546,22 @@ namespace Syncfusion.Web.Extension
                 // The platform is decided when the item is clicked, not from the query flags. Any
                 // project without ClientApp\src\index.html, or one targeting netcoreapp3.1 or
                 // netstandard2.1, is treated as React here.
-                WebProjectTemplate.MigrationConfigurations.platformName = IsAngularProject() ? WebProjectWizardBase.PlatFormName.Angular: WebProjectWizardBase.PlatFormName.React;
+                BlazorTemplateStudio.MigrationConfigurations.platformName = IsAngularProject() ? BlazorTemplateStudioBase.PlatFormName.Angular: BlazorTemplateStudioBase.PlatFormName.React;
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
-                    var migrationWindow = new WebProjectTemplate.MigrationWindow(_project, WebProjectTemplate.MigrationConfigurations.platformName, true);
+                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudio.MigrationConfigurations.platformName, true);
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }
                 else
                 {
-                    var internetMessageBox = new WebProjectTemplate.CustomInternetMessageBox(true);
+                    var internetMessageBox = new BlazorTemplateStudio.CustomInternetMessageBox(true);
                     internetMessageBox.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
         }
 
@@ -556,22 +576,22 @@ namespace Syncfusion.Web.Extension
             {
                 // Same selection rule as the conversion callback. A project that is not detected
                 // as Angular is handed to the wizard as React.
-                WebProjectTemplate.MigrationConfigurations.platformName = IsAngularProject() ? WebProjectWizardBase.PlatFormName.Angular : WebProjectWizardBase.PlatFormName.React;
+                BlazorTemplateStudio.MigrationConfigurations.platformName = IsAngularProject() ? BlazorTemplateStudioBase.PlatFormName.Angular : BlazorTemplateStudioBase.PlatFormName.React;
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
-                    var migrationWindow = new WebProjectTemplate.MigrationWindow(_project, WebProjectTemplate.MigrationConfigurations.platformName, false);
+                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudio.MigrationConfigurations.platformName, false);
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }
                 else
                 {
-                    var internetMessageBox = new WebProjectTemplate.CustomInternetMessageBox(false);
+                    var internetMessageBox = new BlazorTemplateStudio.CustomInternetMessageBox(false);
                     internetMessageBox.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
         }
 
@@ -598,7 +618,7 @@ namespace Syncfusion.Web.Extension
                     // wizard and the logger read ProjectConfig.
                     DTE dte = GetService(typeof(DTE)) as DTE;
                     _dte = dte as DTE2;
-                    WebProjectWizardBase.ProjectConfig.dte = dte as DTE2;
+                    BlazorTemplateStudioBase.ProjectConfig.dte = dte as DTE2;
                     if (_dte != null)
                     {
                         #region Show menu command based on project type
@@ -614,16 +634,15 @@ namespace Syncfusion.Web.Extension
                                 _project = projects.GetValue(0) as Project;
                                 string cgServerProject = Path.GetDirectoryName(_project.FullName);
                                 string projectFileText = File.ReadAllText(_project.FullName);
-                                WebProjectWizardBase.ProjectConfig.projectName = _project.Name;
-                                // This strips "<projectName>.sln" from the solution path and puts
-                                // a single space in its place. For example, "C:\src\App\App.sln"
-                                // with project "App" becomes "C:\src\App\ ". When the .sln file
-                                // name differs from the project name, the full solution path is
-                                // kept unchanged.
-                                WebProjectWizardBase.ProjectConfig.solutionPath = solution.FullName.Replace(WebProjectWizardBase.ProjectConfig.projectName + ".sln", " ");
+                                BlazorTemplateStudioBase.ProjectConfig.projectName = _project.Name;
+                                // This strips "<projectName>.sln" from the solution path. For
+                                // example, "C:\src\App\App.sln" with project "App" becomes
+                                // "C:\src\App\". When the .sln file name differs from the project
+                                // name, the full solution path is kept unchanged.
+                                BlazorTemplateStudioBase.ProjectConfig.solutionPath = solution.FullName.Replace(BlazorTemplateStudioBase.ProjectConfig.projectName + ".sln", string.Empty);
 
                                 //Add log4Net config path
-                                WebProjectWizardBase.ProjectConfig.log4NetConfig = Path.Combine(new Uri(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString(), "Log4net.config");
+                                BlazorTemplateStudioBase.ProjectConfig.log4NetConfig = Path.Combine(new Uri(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString(), "Log4net.config");
                                 string fmVersion = string.Empty;
                                 projGuid = GetProjectTypeGuids(_project);
                                 string projDir = Path.GetDirectoryName(this._project.FullName);
@@ -677,7 +696,7 @@ namespace Syncfusion.Web.Extension
                                     // for the compound MVC GUID lists, for example.
                                     if (!projGuid.Equals("{8BB2217D-0F2D-49D1-97BC-3654ED321F3B}") && !projGuid.Equals("{9A19103F-16F7-4668-BE54-9A1E7A4F7556}") && !projGuid.Equals("{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}"))
                                     {
-                                        WebProjectWizardBase.ProjectConfig.isASPNETCore = false;
+                                        BlazorTemplateStudioBase.ProjectConfig.isASPNETCore = false;
                                         WebProjectWizardBase.ProjectConfig.isBlazor = false;
                                         WebProjectWizardBase.ProjectConfig.isAngular = false;
                                         WebProjectWizardBase.ProjectConfig.isReact = false;
@@ -709,7 +728,7 @@ namespace Syncfusion.Web.Extension
                                         // This is the fallback for Core projects. The Syncfusion
                                         // entry test is a plain substring match on
                                         // "Syncfusion.EJ2" in the project file.
-                                        WebProjectWizardBase.ProjectConfig.isASPNETCore = true;
+                                        BlazorTemplateStudioBase.ProjectConfig.isASPNETCore = true;
                                         _isSyncfusionASPNETCoreEntryPresent = (projectFileText.Contains("Syncfusion.EJ2")) ? true : false;
                                     }
                                     // Projects reporting framework "v3.0" or "v2.0" leave this
@@ -1250,7 +1269,7 @@ namespace Syncfusion.Web.Extension
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
 
         }
@@ -1440,7 +1459,7 @@ namespace Syncfusion.Web.Extension
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
 
             return _isDefaultMobileReference;
@@ -1471,15 +1490,13 @@ namespace Syncfusion.Web.Extension
                     }
                     catch
                     {
-                        // This reads the _project field rather than the proj argument. The two
-                        // match only when called with _project, as the query handler does.
-                        projectTypeGuids = _project.Kind;
+                        projectTypeGuids = proj.Kind;
                     }
                 }
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath,ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath,ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
             return projectTypeGuids;
         }
@@ -1609,7 +1626,7 @@ namespace Syncfusion.Web.Extension
                 // This runs during package Initialize, so a registry failure shows a message box
                 // at load time.
                 MessageBox.Show(ex.Message);
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
             return instalPlatforms;
         }
@@ -1661,7 +1678,7 @@ namespace Syncfusion.Web.Extension
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
                 // Called from BeforeQueryStatus, so this box can appear each time the menu is
                 // queried while the error persists.
                 MessageBox.Show("Exception occurred while check the supported project with GUID value");
@@ -1699,7 +1716,7 @@ namespace Syncfusion.Web.Extension
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
 
             return containsPlatform;
@@ -1748,7 +1765,7 @@ namespace Syncfusion.Web.Extension
             }
             catch (Exception ex)
             {
-                SyncfusionLogger.Logger(WebProjectWizardBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), WebProjectWizardBase.ProjectConfig.log4NetConfig, WebProjectWizardBase.ProjectConfig.projectName);
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
 
             return InstalPlatforms;
@@ -1780,38 +1797,6 @@ namespace Syncfusion.Web.Extension
     using Microsoft.VisualStudio.Shell.Interop;
     using log4net;
     using System.Diagnostics.CodeAnalysis;
-    /// <summary>
-    /// Package and command set GUIDs.
-    /// </summary>
-    internal static class GuidList
-    {
-        public const string guidCommonSyncfusionCmdSetString = "b27f42f2-eba7-4e3d-ad6d-2b45c08c3c00";
-
-        public const string guidSyncfusionCmdSetString = "4a9502ef-29c4-428c-b4c9-c7a99fcb8382";
-        public static readonly Guid guidSyncfusionCmdSet = new Guid(guidSyncfusionCmdSetString);
-
-        public const string guidASPNETMVCCmdSetString = "32f87d0a-e687-4ca0-85d2-73c28adb34da";
-        public static readonly Guid guidASPNETMVCCmdSet = new Guid(guidASPNETMVCCmdSetString);
-
-        public const string guidSchedulerEJMVCmdSetString = "a9165dc8-2e72-44b8-b860-adef58fc9e54";
-        public static readonly Guid guidSchedulerEJMVCCmdSet = new Guid(guidSchedulerEJMVCmdSetString);
-
-        public const string guidSyncfusionMVCCmdSetString = "ff47e459-2cfd-4ad6-b635-a39211f9cdfd";
-        public static readonly Guid guidSyncfusionMVCCmdSet = new Guid(guidSyncfusionMVCCmdSetString);
-
-        //context menu command list 
-        public const string guidSyncfusionCommonMenuPackageCmdSetString = "6f809a9a-9a48-4753-8b0c-9f78df9a5ed7";
-        public static readonly Guid guidSyncfusionCommonMenuPackageCmdSet = new Guid(guidSyncfusionCommonMenuPackageCmdSetString);
-
-        // SyncfusionASPNET Core command list 
-        public const string guidSyncfusionPkgString = "ad46d123-a7c0-40c2-b6aa-804c29179093";
-        public const string guidSyncfusionASPNETCoreCmdSetString = "63478d7c-ab3d-4406-9ff3-d9704a8ea25c";
-        public static readonly Guid guidSyncfusionASPNETCoreCmdSet = new Guid(guidSyncfusionASPNETCoreCmdSetString);
-
-        // ASP.NET Core command list 
-        public const string guidASPNETCoreCmdSetString = "71ca38ae-da67-4e12-87ef-41c23caecbae";
-        public static readonly Guid guidASPNETCoreCmdSet = new Guid(guidASPNETCoreCmdSetString);
-    };
 
     /// <summary>
     /// Command ID list
