@@ -98,7 +98,7 @@ namespace WebProjectWizardBase
         /// <summary>
         /// Names are compared as strings via ToString. Renaming a member silently breaks the match.
         /// </summary>
-        MVC, ASPNET, ASPNETCORE, Blazor, Angular, React, MVCMOBILE, WEBSITE, JavaScript, UnsupportedPlatform
+        MVC, ASPNET, ASPNETCORE, Blazor, Angular, React, MVCMOBILE, WEBSITE, JavaScript, UnsupportedPlatform, UWP
     }
 
     /// <summary>

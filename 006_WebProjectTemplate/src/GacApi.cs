@@ -14,4 +14,12 @@ namespace WebProjectTemplate
                             out IAssemblyCache ppAsmCache,
                             Int32 reserved);
     }
+
+    /// <summary>
+    /// The Windows fusion assembly cache that CreateAssemblyCache hands back; no member of it is called.
+    /// </summary>
+    [ComImport, Guid("e707dcde-d1cd-11d2-bab9-00c04f8eceae"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    internal interface IAssemblyCache
+    {
+    }
 }

@@ -23,6 +23,8 @@ using static WebProjectWizardBase.ProjectWizardBase;
 using static WebProjectTemplate.ProjectConfigurator;
 using WebProjectWizardBase;
 
+using MigrationWindow = BlazorTemplateStudio.MigrationWindow;
+using SyncfusionWebClient = BlazorTemplateStudio.SyncfusionWebClient;
 namespace WebProjectTemplate
 {
     /// <summary>
@@ -642,12 +644,12 @@ namespace WebProjectTemplate
                 replacementsDictionary["$targetframeworkversion$"] = targetFrameowrkCode;
 
                 // "4.5" is matched exactly first. The unescaped dots let "4.5.1" or "4.5.2" reach
-                // dotNET451, and any other value, such as "4.7.2", falls to dotNET431.
-                _targetFramework = targetFrameowrkCode.Equals("3.0") ? TargetFramework.dotNET30 :
-                                targetFrameowrkCode.Equals("3.5") ? TargetFramework.dotNET35 :
-                                targetFrameowrkCode.Equals("4.0") ? TargetFramework.dotNET40 :
-                                targetFrameowrkCode.Equals("4.5") ? TargetFramework.dotNET45 :
-                                Regex.IsMatch(targetFrameowrkCode, @"4.5.[\d]") ? TargetFramework.dotNET451 : TargetFramework.dotNET431;
+                // net451, and any other value, such as "4.7.2", falls to net46.
+                _targetFramework = targetFrameowrkCode.Equals("3.0") ? TargetFramework.net30 :
+                                targetFrameowrkCode.Equals("3.5") ? TargetFramework.net35 :
+                                targetFrameowrkCode.Equals("4.0") ? TargetFramework.net40 :
+                                targetFrameowrkCode.Equals("4.5") ? TargetFramework.net45 :
+                                Regex.IsMatch(targetFrameowrkCode, @"4.5.[\d]") ? TargetFramework.net451 : TargetFramework.net46;
 
                 prjName = replacementsDictionary["$safeprojectname$"];
                 // The project name is used as a regex pattern, so its dots match any character.
@@ -705,7 +707,7 @@ namespace WebProjectTemplate
                     // Option list for the combo box in UI   
                     MVCVersions = _projectWizardBase.GetMVCVersion();
                     MVCLanguages = _projectWizardBase.GetMVCLanguage();
-                    ViewEngineId = (isRazor) ? (int)Metadata.ViewEngine.Razor : (int)Metadata.ViewEngine.Aspx;
+                    ViewEngineId = (isRazor) ? (int)MVCProjectViewEngine.Razor : (int)MVCProjectViewEngine.ASPX;
 
                     // Get Selected features
                     products = customMessage.Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
@@ -717,10 +719,10 @@ namespace WebProjectTemplate
 
                     _projectMVCVersion = ProjectConfigurator.targetMVCVersion;
                     _targetLanguage = ProjectConfigurator.targetLanguage;
-                    _mvcLanguageID = (_projectMVCVersion == MVCProjectVersions.MVC3) ? (int)MVC3Version.Version3 :
-                                     (_projectMVCVersion == MVCProjectVersions.MVC4) ? (int)MVC4Version.Version4 :
-                                                                                       (int)MVC5Version.Version5;
-                    _languageID = (_targetLanguage == MVCProjectLanguage.CS) ? (int)Language.CSharp : (int)Language.VisualBasic;
+                    _mvcLanguageID = (_projectMVCVersion == MVCProjectVersions.MVC3) ? (int)MVCProjectVersions.MVC3 :
+                                     (_projectMVCVersion == MVCProjectVersions.MVC4) ? (int)MVCProjectVersions.MVC4 :
+                                                                                       (int)MVCProjectVersions.MVC5;
+                    _languageID = (_targetLanguage == MVCProjectLanguage.CSharp) ? (int)MVCProjectLanguage.CSharp : (int)MVCProjectLanguage.VisualBasic;
                     _assetsFrom = ProjectConfigurator.AssetLocation;
                     // An empty theme becomes "None", so DesktopMasterReplacement writes "none" for
                     // $DeskTheme$ and RunFinished derives "none.css".

@@ -23,6 +23,8 @@ using Syncfusion.VSExtension.Logger;
 using log4net;
 using System.Collections;
 
+using MainWindowCore = BlazorTemplateStudio.MainWindowCore;
+using LicenseMessageBox = BlazorTemplateStudio.LicenseMessageBox;
 namespace WebProjectTemplate
 {
     public class IWizardImplementationRoot : IWizard
@@ -162,7 +164,7 @@ namespace WebProjectTemplate
 						ApplyMigrationAuthentication(Directory.GetParent(vsProject.Project.FullName.ToString()).ToString());
 					// No license message for Blazor, Angular or React project types.
 					if (!ProjectConfigurator.selectedProjectType.ToLower().Contains("blazor") && !ProjectConfigurator.selectedProjectType.ToLower().Contains("angular") && !ProjectConfigurator.selectedProjectType.ToLower().Contains("react") && IsLicenseBuild(selectedPlatForm))
-						new LicenseMessageBox(MissingMessageType.LicenseMessage, ProjectConfigurator.targetPlatform);
+						new LicenseMessageBox(BlazorTemplateStudio.MissingMessageType.LicenseMessage);
 					// GetFiles counts top-level files only; the folder is removed when it has
 					// none.
 					if (Directory.Exists(_destinationPath) && Directory.GetFiles(_destinationPath).Count() == 0)
@@ -171,7 +173,7 @@ namespace WebProjectTemplate
 				// Reset the shared static state so the next wizard run starts clean.
 				TargetProjectConfigurations.SelectedProductList = string.Empty;
                 ProjectConfigurator.targetPlatform = TargetPlatform.None;
-                if (isCallFromTestingAutomation)
+                if (_ProjectWizardBase.IsCallFromTestingAutomation)
                     Console.WriteLine("Syncfusion: " + _projectName + ", Syncfusion project has been created successfully." + Environment.NewLine);
                 // AddfromTemplate sets "Create" on the Core path; "Close" here turns the run into
                 // a cancellation.
@@ -688,12 +690,12 @@ namespace WebProjectTemplate
                 if (_targetPlatform.ToLower() == TargetPlatform.ASPNETCORE.ToString().ToLower()) sFramework = "4.6.1"; else sFramework = replacementsDictionary["$targetframeworkversion$"];
                 // The dot in the pattern is unescaped and the pattern unanchored. "4.5.2" gives
                 // FW451; anything unmatched, such as "4.7.2", gives FW46.
-                _targetFramework = sFramework.Equals("3.5") ? ProjectFrameworkVersions.FW35 : sFramework.Equals("4.0") ? ProjectFrameworkVersions.FW40 : sFramework.Equals("4.5") ? ProjectFrameworkVersions.FW45 : Regex.IsMatch(sFramework, @"4.5.[\d]") ? ProjectFrameworkVersions.FW451 : ProjectFrameworkVersions.FW46;
+                _targetFramework = sFramework.Equals("3.5") ? ProjectFrameworkVersions.Net35 : sFramework.Equals("4.0") ? ProjectFrameworkVersions.Net40 : sFramework.Equals("4.5") ? ProjectFrameworkVersions.Net45 : Regex.IsMatch(sFramework, @"4.5.[\d]") ? ProjectFrameworkVersions.Net451 : ProjectFrameworkVersions.Net46;
                 // Matched by substring of the install path, in this order; anything else counts as
                 // VS2022.
                 _targetVisualStudio = _installpath.Contains("10.0") ? ProjectVSVersion.VS2010 : _installpath.Contains("11.0") ? ProjectVSVersion.VS2012 : _installpath.Contains("12.0") ? ProjectVSVersion.VS2013 : _installpath.Contains("14.0") ? ProjectVSVersion.VS2015 : _installpath.Contains("2017") ? ProjectVSVersion.VS2017 : _installpath.Contains("2019") ? ProjectVSVersion.VS2019 : ProjectVSVersion.VS2022;
                 _solutionPath = _targetVisualStudio == ProjectVSVersion.VS2010 ? replacementsDictionary["$destinationdirectory$"] : replacementsDictionary["$solutiondirectory$"];
-                _projectLanguage = _projecttemplateInfo.Contains("VisualBasic") ? MVCProjectLanguage.VisualBasic : MVCProjectLanguage.Csharp;
+                _projectLanguage = _projecttemplateInfo.Contains("VisualBasic") ? MVCProjectLanguage.VisualBasic : MVCProjectLanguage.CSharp;
                 // CodeBase is a file URI; LocalPath turns it into a folder path.
                 log4netConfigPath = System.IO.Path.Combine(new Uri(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString(), "Log4net.config");
                 
@@ -707,10 +709,12 @@ namespace WebProjectTemplate
                 // Under VS2010, "C:\src\MyApp\MyApp" becomes "C:\src\MyApp".
                 ProjectConfig.solutionPath = _targetVisualStudio == ProjectVSVersion.VS2010 ? _solutionPath.Replace("\\" + _projectName + "\\" + _projectName, "\\" + _projectName) : _solutionPath;
                 ProjectConfig.projectName = _projectName;
+                ProjectConfig.dte = dte;
                 ProjectConfig.log4NetConfig = log4netConfigPath;
                 if (_targetPlatform.ToLower() == TargetPlatform.ASPNETCORE.ToString().ToLower())
                 {
                     _wizardCore = new MainWindowCore();
+                    _wizardCore.DataContext = new MainWindowViewModel();
                     _wizardCore.Owner = Application.Current.MainWindow;
                     // When _isProceed is false the dialog is skipped and the run ends as "Exit".
                     if (ProjectConfigurator._isProceed)
@@ -755,7 +759,7 @@ namespace WebProjectTemplate
                     // and "11.0" would match "1.0" first.
                     _projectCoreVersion = targetCoreVersion.Contains("1.0") ? ASPNETCoreVersion.ASPNETCore10 : targetCoreVersion.Contains("1.1") ? ASPNETCoreVersion.ASPNETCore11 : targetCoreVersion.Contains("2.0") ? ASPNETCoreVersion.ASPNETCore20 : targetCoreVersion.Contains("2.1") ? ASPNETCoreVersion.ASPNETCore21 : targetCoreVersion.Contains("2.2") ? ASPNETCoreVersion.ASPNETCore22 : targetCoreVersion.Contains("3.0") ? ASPNETCoreVersion.ASPNETCore30 : targetCoreVersion.Contains("3.1") ? ASPNETCoreVersion.ASPNETCore31 : targetCoreVersion.Contains("5.0") ? ASPNETCoreVersion.ASPNETCore50 : targetCoreVersion.Contains("6.0") ? ASPNETCoreVersion.ASPNETCore60 : targetCoreVersion.Contains("7.0") ? ASPNETCoreVersion.ASPNETCore70 : ASPNETCoreVersion.ASPNETCore80;
                     _projectMVCVersion = mvcVersion.Contains("MVC4") ? MVCProjectVersions.MVC4 : MVCProjectVersions.MVC5;
-                    _projectViewEngine = TargetProjectConfigurations.SelectedViewEngine.Contains("Razor") ? MVCProjectViewEngine.Razor : MVCProjectViewEngine.Aspx;
+                    _projectViewEngine = TargetProjectConfigurations.SelectedViewEngine.Contains("Razor") ? MVCProjectViewEngine.Razor : MVCProjectViewEngine.ASPX;
 
                     ProjectConfigurator.selectedProducts = _customMessageRoot;
                     ProjectConfigurator.deskTheme = DeskTheme;

@@ -23,23 +23,25 @@ namespace WebProjectTemplate
         {
             TargetProjectConfigurations.IsConversionProject = false;
             InitializeComponent();
+            DataContext = new MainWindowViewModel();
         }
 
         /// <summary>
-        /// Used when converting an existing project. Any platform other than AspNetCore maps to
-        /// ASPXTarget.
+        /// Used when converting an existing project. Any platform other than ASPNETCORE maps to
+        /// MVC.
         /// </summary>
         public MainWindow(Project project, WebProjectWizardBase.PlatFormName platformName, bool CDNExit)
         {
             TargetProjectConfigurations.IsConversionProject = true;
-            ProjectConfigurator.targetPlatform = platformName == WebProjectWizardBase.PlatFormName.AspNetCore ?
-                             TargetPlatform.ASPNETCore : TargetPlatform.ASPXTarget;
+            WebProjectWizardBase.ProjectConfig.dte = (EnvDTE80.DTE2)project.DTE;
+            ProjectConfigurator.targetPlatform = platformName == WebProjectWizardBase.PlatFormName.ASPNETCORE ?
+                             TargetPlatform.ASPNETCORE : TargetPlatform.MVC;
             TargetProjectConfigurations.AssembliesFromGac = "Added From GAC";
-            TargetProjectConfigurations.AssetLocationFrom = "NPM";
+            TargetProjectConfigurations.AssetsFrom = "NPM";
             TargetProjectConfigurations.CDNLink = CDNExit;
             // This overrides the CDNExit value passed in, so that argument only takes effect for
             // other platforms.
-            if (platformName == WebProjectWizardBase.PlatFormName.DotNetFramework)
+            if (platformName == WebProjectWizardBase.PlatFormName.MVC)
             {
                 TargetProjectConfigurations.CDNLink = false;
                 TargetProjectConfigurations.IsNPM = false;
@@ -49,6 +51,7 @@ namespace WebProjectTemplate
             // Project is assigned after InitializeComponent, so it is not yet set while the XAML
             // views are built.
             TargetProjectConfigurations.Project = project;
+            DataContext = new MainWindowViewModel();
         }
 
         private void SyncfusionMVCWeb_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)

@@ -21,6 +21,8 @@ using System.Net.Http;
 using NuGet;
 using Newtonsoft.Json;
 
+using MigrationWindow = BlazorTemplateStudio.MigrationWindow;
+using RelayCommand = BlazorTemplateStudioBase.RelayCommand;
 namespace WebProjectTemplate
 {
     /// <summary>
@@ -1591,7 +1593,7 @@ namespace WebProjectTemplate
             {
                 _targetLanguage = value;
                 // Any text containing "Visual Basic" selects VB; anything else selects C#.
-                ProjectConfigurator.targetLanguage = _targetLanguage.Contains("Visual Basic") ? MVCProjectLanguage.VB : MVCProjectLanguage.CSharp;
+                ProjectConfigurator.targetLanguage = _targetLanguage.Contains("Visual Basic") ? MVCProjectLanguage.VisualBasic : MVCProjectLanguage.CSharp;
                 RaisePropertyChanged("TargetLanguage");
             }
         }
@@ -1829,7 +1831,7 @@ namespace WebProjectTemplate
                 InfoItemVisibility = Visibility.Collapsed;
                 ValidationASPNETCore = Visibility.Collapsed;
                 CDNLinkVisibility = Visibility.Visible;
-                MVCVisibility = ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC ? Visibility.Visible : Visibility.Collapsed;
+                MVCVisibility = ProjectConfigurator.targetPlatform == TargetPlatform.MVC ? Visibility.Visible : Visibility.Collapsed;
                 CoreVisibility = ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE ? Visibility.Visible : Visibility.Collapsed;
                 // Defaults to source\repos under the user profile and creates it when missing. The
                 // setter also copies the value into the shared configuration.
@@ -1851,7 +1853,7 @@ namespace WebProjectTemplate
 
                 // New MVC projects get the two-page flow with a Next button and no platform suffix
                 // in the name.
-                if (TargetProjectConfigurations.IsConversionProject == false && ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC)
+                if (TargetProjectConfigurations.IsConversionProject == false && ProjectConfigurator.targetPlatform == TargetPlatform.MVC)
                 {
                     SampleCreatorVisibility = Visibility.Visible;
                     NextButtonVisibility = Visibility.Visible;
@@ -1903,7 +1905,7 @@ namespace WebProjectTemplate
                     CompressItemsVisibility = Visibility.Collapsed;
                     ProjectConfigurationView = Visibility.Collapsed;
                     CreateButtonVisibility = Visibility.Visible;
-                    ClassicName = ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC ? ClassicName : string.Empty;
+                    ClassicName = ProjectConfigurator.targetPlatform == TargetPlatform.MVC ? ClassicName : string.Empty;
                     WindowHeaderText = " Project Conversion - " + PlatformName;
 
                     if (ProjectWizardBase.CheckForInternetConnection())
@@ -2008,7 +2010,7 @@ namespace WebProjectTemplate
                         string themeDisplayImage = theme.Attribute(XName.Get("DisplayImage")) != null ? theme.Attribute(XName.Get("DisplayImage")).Value.ToString() : string.Empty;
                         string themeColor = theme.Attribute(XName.Get("color")).Value.ToString();
                         string productName1 = theme.Attribute(XName.Get("product")).Value.ToString();
-                        if (productName1 == "desktopJS" && ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC)
+                        if (productName1 == "desktopJS" && ProjectConfigurator.targetPlatform == TargetPlatform.MVC)
                         {
                             string themeInnerColor = theme.Attribute(XName.Get("innercolor")).Value.ToString();
                             DesktopThemes.Add(new Theme()
@@ -2047,7 +2049,7 @@ namespace WebProjectTemplate
                         {
                             // && binds tighter than ||, so the framework 4.0 exclusion applies
                             // only to MVC5.
-                            if (_isMVC5Installed == true && mvcVersion.Value.Contains("MVC5") && ProjectConfigurator.targerFrameworkVersion != ProjectFrameworkVersions.V4_0 || _isMVC4Installed == true && mvcVersion.Value.Contains("MVC4"))
+                            if (_isMVC5Installed == true && mvcVersion.Value.Contains("MVC5") && ProjectConfigurator.targerFrameworkVersion != ProjectFrameworkVersions.Net40 || _isMVC4Installed == true && mvcVersion.Value.Contains("MVC4"))
                             {
                                 MVCVersions.Add(mvcVersion.Value);
                             }
@@ -2225,7 +2227,7 @@ namespace WebProjectTemplate
                         }
 
                         // New MVC projects are not offered ASPX.
-                        if (ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC && TargetProjectConfigurations.IsConversionProject == false)
+                        if (ProjectConfigurator.targetPlatform == TargetPlatform.MVC && TargetProjectConfigurations.IsConversionProject == false)
                         {
                             ViewEngineList.Remove("ASPX");
                         }
@@ -2402,7 +2404,7 @@ namespace WebProjectTemplate
             try
             {
 
-                if (platformName == PlatFormName.BLAZOR || platformName == PlatFormName.ASPNETCORE || platformName == PlatFormName.UWP)
+                if (platformName == PlatFormName.Blazor || platformName == PlatFormName.ASPNETCORE || platformName == PlatFormName.UWP)
                 {
                     //Loads the local NuGet server
                     var projectConfigurations = (from o in XDocument.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
@@ -2495,7 +2497,7 @@ namespace WebProjectTemplate
                 collection.Add(new KeyValuePair<string, string>("client_id", clientId));
                 collection.Add(new KeyValuePair<string, string>("client_secret", clientSecret));
                 request.Content = new FormUrlEncodedContent(collection);
-                var client = new HttpClient();
+                var client = new System.Net.Http.HttpClient();
                 var response = client.SendAsync(request).Result;
                 var responseContent = response.Content.ReadAsStringAsync().Result;
                 var token = JsonConvert.DeserializeObject<Token>(responseContent);
@@ -2637,7 +2639,7 @@ namespace WebProjectTemplate
             {
                 if (TargetProjectConfigurations.IsConversionProject == false)
                 {
-                    if ((ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
+                    if ((ProjectConfigurator.targetPlatform == TargetPlatform.MVC || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
                     {
                         GetSelectedProducts();
                         // The list is built as "Name_" pieces, for example "Grid_Chart_". When
@@ -2658,7 +2660,7 @@ namespace WebProjectTemplate
                 }
                 if (TargetProjectConfigurations.IsConversionProject == true)
                 {
-                    if ((ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
+                    if ((ProjectConfigurator.targetPlatform == TargetPlatform.MVC || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE))
                     {
                         ProjectConfigurator.selectedProjectType = TargetProjectConfigurations.SelectedProject;
                         SaveProjectConfigurations();
@@ -2670,7 +2672,7 @@ namespace WebProjectTemplate
                         {
                             CloseMainWindow();
                             List<string> obj = new List<string>();
-                            if (ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETMVC || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE)
+                            if (ProjectConfigurator.targetPlatform == TargetPlatform.MVC || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE)
                             {
                                 selectedControls.Add("Common");
                             }

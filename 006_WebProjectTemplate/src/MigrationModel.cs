@@ -25,6 +25,8 @@ using NuGet;
 using Syncfusion.VSExtension.Logger;
 using log4net;
 
+using MigrationWindow = BlazorTemplateStudio.MigrationWindow;
+using RelayCommand = BlazorTemplateStudioBase.RelayCommand;
 namespace WebProjectTemplate
 {
     /// <summary>
@@ -86,8 +88,8 @@ namespace WebProjectTemplate
                 // Core, Blazor, Angular and React share the "ASP.NET Core" resources. Every
                 // platform except aspnet and aspnetWebForms uses "ASP.NET MVC", and those two use
                 // "ASP.NET".
-                _vXmlPath = (MigrationConfigurations.platformName == PlatFormName.aspnetcore || MigrationConfigurations.platformName == PlatFormName.blazor || MigrationConfigurations.platformName == PlatFormName.angular ||
-                                    MigrationConfigurations.platformName == PlatFormName.react) ? _installedLocation + "\\Resources\\ASP.NET Core" : (MigrationConfigurations.platformName != PlatFormName.aspnet && MigrationConfigurations.platformName != PlatFormName.aspnetWebForms) ? _installedLocation + "\\Resources\\ASP.NET MVC" : _installedLocation + "\\Resources\\ASP.NET";
+                _vXmlPath = (MigrationConfigurations.platformName == PlatFormName.ASPNETCORE || MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular ||
+                                    MigrationConfigurations.platformName == PlatFormName.React) ? _installedLocation + "\\Resources\\ASP.NET Core" : (MigrationConfigurations.platformName != PlatFormName.ASPNET && MigrationConfigurations.platformName != PlatFormName.ASPNET) ? _installedLocation + "\\Resources\\ASP.NET MVC" : _installedLocation + "\\Resources\\ASP.NET";
                 // The shared ASP.NET Core version list is emptied so that values left over from an
                 // earlier wizard run do not carry over.
                 WebProjectWizardBase.ProjectConfig.ASPNETCoreVersion.Clear();
@@ -102,22 +104,22 @@ namespace WebProjectTemplate
                 // For every platform other than aspnetcore and aspnetMVC this first fetches the
                 // Blazor WordProcessor versions. Blazor reuses that result below. For the
                 // remaining platforms the else-if branch replaces it, but only when online.
-                Versions = MigrationConfigurations.platformName == PlatFormName.aspnetcore
+                Versions = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE
                     ? NuGetPackageVersionList(MigrationConfigurations.platformName, "Syncfusion.EJ2.AspNet.Core")
-                    : MigrationConfigurations.platformName == PlatFormName.aspnetMVC
+                    : MigrationConfigurations.platformName == PlatFormName.MVC
                         ? NuGetPackageVersionList(MigrationConfigurations.platformName, "Syncfusion.EJ2.JavaScript")
                         : NuGetPackageVersionList(MigrationConfigurations.platformName, "Syncfusion.Blazor.WordProcessor");
-                if (MigrationConfigurations.platformName == PlatFormName.aspnetcore)
+                if (MigrationConfigurations.platformName == PlatFormName.ASPNETCORE)
                 {
                     this.CoreAssets.Add("CDN");
                     this.CoreAssets.Add("NPM");
                 }
-                else if (MigrationConfigurations.platformName == PlatFormName.aspnetMVC)
+                else if (MigrationConfigurations.platformName == PlatFormName.MVC)
                 {
                     this.AssetsFromMVC.Add("CDN");
                     this.AssetsFromMVC.Add("NuGet");
                 }
-                if (MigrationConfigurations.platformName == PlatFormName.blazor) 
+                if (MigrationConfigurations.platformName == PlatFormName.Blazor) 
                 {
                     // These locals hide the fields of the same name. Only the Versions property
                     // carries the merged list out of this block.
@@ -140,13 +142,13 @@ namespace WebProjectTemplate
                     Versions = versions;
                     VersionText = "Syncfusion Blazor Version";
                 }
-                else if (MigrationConfigurations.platformName != PlatFormName.aspnetcore && MigrationConfigurations.platformName != PlatFormName.aspnetMVC)
+                else if (MigrationConfigurations.platformName != PlatFormName.ASPNETCORE && MigrationConfigurations.platformName != PlatFormName.MVC)
                 {
                     if (ProjectWizardBase.CheckForInternetConnection())
                     {
                         Versions = NuGetPackageVersionList(MigrationConfigurations.platformName, "http://releases.example/");
                     }
-                    VersionText = MigrationConfigurations.platformName == PlatFormName.angular ? "Syncfusion Angular Version" : "Syncfusion React Version";
+                    VersionText = MigrationConfigurations.platformName == PlatFormName.Angular ? "Syncfusion Angular Version" : "Syncfusion React Version";
 
                 }
                 // Setting index 0 also sets MigrationConfigurations.assembliesFromGac to true
@@ -157,38 +159,38 @@ namespace WebProjectTemplate
                     // Themes are loaded only for conversion. For migration DesktopThemes stays
                     // null.
                     DesktopThemes = GetThemesList(_vXmlPath);
-                    TitleBarName = MigrationConfigurations.platformName == PlatFormName.aspnetcore
+                    TitleBarName = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE
                                      ? "Project Conversion - ASP.NET Core (Essential JS2)"
-                                        : MigrationConfigurations.platformName == PlatFormName.aspnetMVC
+                                        : MigrationConfigurations.platformName == PlatFormName.MVC
                                      ? "Project Conversion - ASP.NET MVC (Essential JS2)"
-                                     : MigrationConfigurations.platformName == PlatFormName.blazor
+                                     : MigrationConfigurations.platformName == PlatFormName.Blazor
                                      ? "Project Conversion - Blazor"
-                                     : MigrationConfigurations.platformName == PlatFormName.angular
+                                     : MigrationConfigurations.platformName == PlatFormName.Angular
                                      ? "Project Conversion - Angular"
                                      : "Project Conversion - React";
                     CheckboxContent = "Enable a backup before converting";
                 }
                 else
                 {
-                    TitleBarName = MigrationConfigurations.platformName == PlatFormName.aspnetcore
+                    TitleBarName = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE
                                       ? "Project Migration - ASP.NET Core (Essential JS2)"
-                                        : MigrationConfigurations.platformName == PlatFormName.aspnetMVC
+                                        : MigrationConfigurations.platformName == PlatFormName.MVC
                                      ? "Project Migration - ASP.NET MVC (Essential JS2)"
-                                     : MigrationConfigurations.platformName == PlatFormName.blazor
+                                     : MigrationConfigurations.platformName == PlatFormName.Blazor
                                      ? "Project Migration - Blazor"
-                                     : MigrationConfigurations.platformName == PlatFormName.angular
+                                     : MigrationConfigurations.platformName == PlatFormName.Angular
                                      ? "Project Migration - Angular"
                                      : "Project Migration - React";
                     CheckboxContent = "Enable a backup before migrating";
                 }
                 // The ASP.NET-style controls are shown only for the platforms not listed here.
-                ValidationASPNETCore = MigrationConfigurations.platformName == PlatFormName.aspnetcore || MigrationConfigurations.platformName == PlatFormName.blazor
-                                    || MigrationConfigurations.platformName == PlatFormName.angular || MigrationConfigurations.platformName == PlatFormName.react ? Visibility.Collapsed : Visibility.Visible;
-                ValidationOtherPlatform = MigrationConfigurations.platformName == PlatFormName.aspnetcore ? Visibility.Visible : Visibility.Collapsed;
-                ValidationBlazor = MigrationConfigurations.platformName == PlatFormName.blazor || MigrationConfigurations.platformName == PlatFormName.angular
-                                    || MigrationConfigurations.platformName == PlatFormName.react ? Visibility.Visible : Visibility.Collapsed;
-                ValidationAssets = MigrationConfigurations.platformName == PlatFormName.angular ||
-                                    MigrationConfigurations.platformName == PlatFormName.react ? Visibility.Visible : Visibility.Collapsed;
+                ValidationASPNETCore = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE || MigrationConfigurations.platformName == PlatFormName.Blazor
+                                    || MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React ? Visibility.Collapsed : Visibility.Visible;
+                ValidationOtherPlatform = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE ? Visibility.Visible : Visibility.Collapsed;
+                ValidationBlazor = MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular
+                                    || MigrationConfigurations.platformName == PlatFormName.React ? Visibility.Visible : Visibility.Collapsed;
+                ValidationAssets = MigrationConfigurations.platformName == PlatFormName.Angular ||
+                                    MigrationConfigurations.platformName == PlatFormName.React ? Visibility.Visible : Visibility.Collapsed;
                 // The theme selection appears only during conversion, matching the themes list
                 // loaded above.
                 ValidationBlazorThemes = MigrationWindow.isConversion ? Visibility.Visible : Visibility.Collapsed;
@@ -209,7 +211,7 @@ namespace WebProjectTemplate
             List<string> nugetversion = new List<string>();
             try
             {
-                if (platformName == PlatFormName.blazor || platformName == PlatFormName.aspnetcore || platformName == PlatFormName.aspnetMVC)
+                if (platformName == PlatFormName.Blazor || platformName == PlatFormName.ASPNETCORE || platformName == PlatFormName.MVC)
                 {
                     IPackageRepository repo = null;
                     // FirstOrDefault().Value throws if the XML has no NuGetFeedLink element. The
@@ -284,7 +286,7 @@ namespace WebProjectTemplate
                     new KeyValuePair<string, string>("client_secret", clientSecret)
                 };
                 tokenRequest.Content = new FormUrlEncodedContent(collection);
-                var client = new HttpClient();
+                var client = new System.Net.Http.HttpClient();
                 var httpResponse = client.SendAsync(tokenRequest);
                 var content = httpResponse.Result.Content.ReadAsStringAsync().Result;
                 return JsonConvert.DeserializeObject<Token>(content);
@@ -609,7 +611,7 @@ namespace WebProjectTemplate
         {
             ObservableCollection<Theme> themes = new ObservableCollection<Theme>();
             string xmlLocation = string.Empty;
-            if (MigrationConfigurations.platformName == PlatFormName.blazor)
+            if (MigrationConfigurations.platformName == PlatFormName.Blazor)
             {
                 xmlLocation = File.Exists(xmlPath + "\\XmlFiles\\ProjectConfigurations_Blazor.xml") ? xmlPath + "\\XmlFiles\\ProjectConfigurations_Blazor.xml" : Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Resources\\ProjectConfigurations_Blazor.xml";
             }
@@ -630,9 +632,9 @@ namespace WebProjectTemplate
                 var color = element.Attribute(XName.Get("color")).Value.ToString();
                 if (element.Attribute(XName.Get("product")).Value.ToString() == ("desktopJS"))
                 {
-                    if (MigrationConfigurations.platformName == PlatFormName.aspnetcore || MigrationConfigurations.platformName == PlatFormName.aspnetMVC ||
-                        MigrationConfigurations.platformName == PlatFormName.blazor || MigrationConfigurations.platformName == PlatFormName.angular || 
-                        MigrationConfigurations.platformName == PlatFormName.react)
+                    if (MigrationConfigurations.platformName == PlatFormName.ASPNETCORE || MigrationConfigurations.platformName == PlatFormName.MVC ||
+                        MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular || 
+                        MigrationConfigurations.platformName == PlatFormName.React)
                     {
                         if (element.Attribute(XName.Get("SupportedProjectTypes")).Value.ToString().Contains(TargetProjectConfigurations.SelectedProject))
                         {
@@ -654,8 +656,8 @@ namespace WebProjectTemplate
         /// <returns></returns>
         public List<string> InstalledVersion(PlatFormName platform)
         {
-            var foo = PlatFormName.Unknown;
-            platform = (platform == PlatFormName.aspnetWebForms) ? PlatFormName.aspnet : platform;
+            var foo = PlatFormName.UnsupportedPlatform;
+            platform = (platform == PlatFormName.ASPNET) ? PlatFormName.ASPNET : platform;
             string version = string.Empty;
             Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\InstalledVersions");
             // A missing registry key, for example when no build is installed, returns the list
@@ -673,16 +675,16 @@ namespace WebProjectTemplate
                         // whether or not it matched.
                         BuildInstalledPath = VersionKey.GetValue("") as string;
                         version = subKeyName;
-                        if ((VersionKey.GetValue("ASP.NET MVC - EJ2") != null && platform == PlatFormName.aspnetMVC)
-                            || (VersionKey.GetValue("ASP.NET CORE - EJ2") != null && platform == PlatFormName.aspnetcore))
-                            foo = platform == PlatFormName.aspnetcore ? PlatFormName.aspnetcore : platform == PlatFormName.aspnetMVC ? PlatFormName.aspnetMVC : PlatFormName.Unknown;
+                        if ((VersionKey.GetValue("ASP.NET MVC - EJ2") != null && platform == PlatFormName.MVC)
+                            || (VersionKey.GetValue("ASP.NET CORE - EJ2") != null && platform == PlatFormName.ASPNETCORE))
+                            foo = platform == PlatFormName.ASPNETCORE ? PlatFormName.ASPNETCORE : platform == PlatFormName.MVC ? PlatFormName.MVC : PlatFormName.UnsupportedPlatform;
                         // Versions containing "16.1" are never listed.
                         if (foo == platform && !Versionid.Contains(version) && !version.Contains("16.1"))
                             Versionid.Add(version);
                     }
                     // The match flag is reset for every subkey, so one matching version does not
                     // mark the next one.
-                    foo = PlatFormName.Unknown;
+                    foo = PlatFormName.UnsupportedPlatform;
                 }
             }
             return Versionid;

@@ -3,9 +3,8 @@ using System.Linq;
 using System.Windows;
 using Microsoft.Win32;
 using NuGet;
-using Syncfusion.VSExtension.UI;
 using VSLangProj;
-using static WebProjectTemplate.WebProjectWizardBase;
+using WebProjectWizardBase;
 using EnvDTE;
 using System.IO;
 

@@ -28,6 +28,8 @@ using System.Xml.Linq;
 using VSLangProj;
 using WebProjectWizardBase;
 
+using MigrationWindow = BlazorTemplateStudio.MigrationWindow;
+using MissedAssembliesDialog = BlazorTemplateStudio.MissedAssembliesDialog;
 namespace WebProjectTemplate
 {
     /// <summary>
@@ -132,9 +134,9 @@ namespace WebProjectTemplate
                         frameworkVersion = _projectWizardBase.GetApplicationFrameworkVersion(project.FullName);
                         // The order of the checks matters. "v4.5" is matched exactly before the
                         // v4.5.x pattern. Any other value, including "v4.6", "v4.7.2" or an empty
-                        // string, falls through to FRAMEWORK46. The '.' in the pattern is
+                        // string, falls through to net46. The '.' in the pattern is
                         // unescaped and matches any character.
-                        _targetFrameworkVersion = frameworkVersion.Equals("v3.5") ? TargetFramework.FRAMEWORK35 : frameworkVersion.Equals("v4.0") ? TargetFramework.FRAMEWORK40 : frameworkVersion.Equals("v4.5") ? TargetFramework.FRAMEWORK45 : Regex.IsMatch(frameworkVersion, @"v4.5.[\d]") ? TargetFramework.FRAMEWORK451 : TargetFramework.FRAMEWORK46;
+                        _targetFrameworkVersion = frameworkVersion.Equals("v3.5") ? TargetFramework.net35 : frameworkVersion.Equals("v4.0") ? TargetFramework.net40 : frameworkVersion.Equals("v4.5") ? TargetFramework.net45 : Regex.IsMatch(frameworkVersion, @"v4.5.[\d]") ? TargetFramework.net451 : TargetFramework.net46;
                         // Only these two exact aggregate GUID strings, in this case and order, are
                         // treated as MVC4. A project with an extra flavour GUID or a different
                         // order falls through to the later branches.
@@ -145,7 +147,7 @@ namespace WebProjectTemplate
                         }
                         else if (projectType.Equals("{8BB2217D-0F2D-49D1-97BC-3654ED321F3B}") || projectType.Equals("{9A19103F-16F7-4668-BE54-9A1E7A4F7556}") || projectType.Equals("{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}"))
                         {
-                            _targetMVCVersion = MVCProjectVersions.NetCoreWeb;
+                            _targetMVCVersion = MVCProjectVersions.MVC6;
                         }
                         else
                         {
@@ -154,7 +156,7 @@ namespace WebProjectTemplate
                         }
                         // This maps _targetMVCVersion onto itself; _mvcVersions is the field that
                         // checkMVCConflictedPackages and ConvertToSyncfusionMVC read.
-                        _mvcVersions = _targetMVCVersion == MVCProjectVersions.MVC4 ? MVCProjectVersions.MVC4 : _targetMVCVersion == MVCProjectVersions.MVC5 ? MVCProjectVersions.MVC5 : MVCProjectVersions.NetCoreWeb;
+                        _mvcVersions = _targetMVCVersion == MVCProjectVersions.MVC4 ? MVCProjectVersions.MVC4 : _targetMVCVersion == MVCProjectVersions.MVC5 ? MVCProjectVersions.MVC5 : MVCProjectVersions.MVC6;
                     }
                     else
                     {
@@ -539,7 +541,7 @@ namespace WebProjectTemplate
             _projectItems = _project.ProjectItems;
             string projectType = GetProjectTypeGuids(project);
             frameworkVersion = _projectWizardBase.GetApplicationFrameworkVersion(project.FullName);
-            _targetFrameworkVersion = frameworkVersion.Equals("v3.5") ? TargetFramework.FRAMEWORK35 : frameworkVersion.Equals("v4.0") ? TargetFramework.FRAMEWORK40 : frameworkVersion.Equals("v4.5") ? TargetFramework.FRAMEWORK45 : Regex.IsMatch(frameworkVersion, @"v4.5.[\d]") ? TargetFramework.FRAMEWORK451 : TargetFramework.FRAMEWORK46;
+            _targetFrameworkVersion = frameworkVersion.Equals("v3.5") ? TargetFramework.net35 : frameworkVersion.Equals("v4.0") ? TargetFramework.net40 : frameworkVersion.Equals("v4.5") ? TargetFramework.net45 : Regex.IsMatch(frameworkVersion, @"v4.5.[\d]") ? TargetFramework.net451 : TargetFramework.net46;
             if (projectType.Equals("{E3E379DF-F4C6-4180-9B81-6769533ABE47};{349c5851-65df-11da-9384-00065b846f21};{fae04ec0-301f-11d3-bf4b-00c04f79efbc}") || projectType.Equals("{E3E379DF-F4C6-4180-9B81-6769533ABE47};{349c5851-65df-11da-9384-00065b846f21};{F184B08F-C81C-45F6-A57F-5ABD9991F28F}"))
             {
                 isMVC4 = true;
@@ -547,14 +549,14 @@ namespace WebProjectTemplate
             }
             else if (projectType.Equals("{8BB2217D-0F2D-49D1-97BC-3654ED321F3B}") || projectType.Equals("{9A19103F-16F7-4668-BE54-9A1E7A4F7556}") || projectType.Equals("{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}"))
             {
-                _targetMVCVersion = MVCProjectVersions.NetCoreWeb;
+                _targetMVCVersion = MVCProjectVersions.MVC6;
             }
             else
             {
                 isMVC5 = true;
                 _targetMVCVersion = MVCProjectVersions.MVC5;
             }
-            _mvcVersions = _targetMVCVersion == MVCProjectVersions.MVC4 ? MVCProjectVersions.MVC4 : _targetMVCVersion == MVCProjectVersions.MVC5 ? MVCProjectVersions.MVC5 : MVCProjectVersions.NetCoreWeb;
+            _mvcVersions = _targetMVCVersion == MVCProjectVersions.MVC4 ? MVCProjectVersions.MVC4 : _targetMVCVersion == MVCProjectVersions.MVC5 ? MVCProjectVersions.MVC5 : MVCProjectVersions.MVC6;
             return _mvcVersions;
         }
         /// <summary>
@@ -607,7 +609,7 @@ namespace WebProjectTemplate
                 string projectPath = Path.GetDirectoryName(_project.FullName);
                 _assembliesList = new List<string>();
                 // slnPath is empty for MVC projects that are not Web Sites.
-                slnPath = MigrationConfigurations.platformName == PlatFormName.Website ? MigrationConfigurations.websiteDte.Solution.FullName : _mvcVersions == MVCProjectVersions.NetCoreWeb ? _project.DTE.Solution.FullName : string.Empty;
+                slnPath = MigrationConfigurations.platformName == PlatFormName.WEBSITE ? MigrationConfigurations.websiteDte.Solution.FullName : _mvcVersions == MVCProjectVersions.MVC6 ? _project.DTE.Solution.FullName : string.Empty;
                 Regex regexp = new Regex("Syncfusion(.*?)Culture");
                 MatchCollection ejculturefilestocke = regexp.Matches(System.IO.File.ReadAllText(_project.FullName));
                 List<string> conflictControls = new List<string>();
@@ -616,13 +618,13 @@ namespace WebProjectTemplate
                 // Item throws when the project has no Web.config. For Core projects that lack one,
                 // this ends the conversion through the catch block.
                 EnvDTE.ProjectItem webConfigFile = _projectItems.Item("Web.config");
-                ProjectConfigurator.targetPlatform = targetPlatform.ToString().ToLower() == TargetPlatform.ASPNETCORE.ToString().ToLower() ? TargetPlatform.ASPNETCORE : TargetPlatform.ASPNET;
+                ProjectConfigurator.targetPlatform = targetPlatform.ToString().ToLower() == TargetPlatform.ASPNETCORE.ToString().ToLower() ? TargetPlatform.ASPNETCORE : TargetPlatform.MVC;
                 if (isCallingFromTestAutomation)
                 {
                     _mvcVersions = GetMVCVersionProject(_project);
                 }
 
-                configPath = _mvcVersions != MVCProjectVersions.NetCoreWeb ? webConfigFile.Properties.Item("FullPath").Value.ToString() : string.Empty;
+                configPath = _mvcVersions != MVCProjectVersions.MVC6 ? webConfigFile.Properties.Item("FullPath").Value.ToString() : string.Empty;
                 string globalasaxpath = string.Empty;
                 string buildInstallPath = _projectWizardBase.GetBuildInstalledLocation(ConversionPlatform);
                 if (!isCallingFromTestAutomation)
@@ -649,7 +651,7 @@ namespace WebProjectTemplate
                     // projectPath is the directory of _project.FullName. The Substring length is
                     // the index of the last backslash in FullName, so for a short directory name
                     // it can exceed projectPath's length and throw.
-                    sourcePath = MigrationConfigurations.platformName != PlatFormName.Website ? projectPath.Substring(0, _project.FullName.LastIndexOf('\\')) : Path.GetDirectoryName(configPath);
+                    sourcePath = MigrationConfigurations.platformName != PlatFormName.WEBSITE ? projectPath.Substring(0, _project.FullName.LastIndexOf('\\')) : Path.GetDirectoryName(configPath);
                     destinationPath = dirName = Path.Combine(TargetProjectConfigurations.BackupDestinationLocation, _project.Name + "Backup");
                     // This finds a free backup folder name: "NameBackup", then "NameBackup1",
                     // "NameBackup2" and so on. count starts at 1.
@@ -688,7 +690,7 @@ namespace WebProjectTemplate
                 if ((isPackagesInstallProceed && conflictControls.Count > 0) || conflictControls.Count == 0)
                 {
                     executingAssemblyVersion = executingAssemblyVersion.Replace("-beta", string.Empty);
-                    PlatFormName platform = (targetPlatform == TargetPlatform.ASPNETCORE) ? (PlatFormName.AspnetCore) : (PlatFormName.Mvc);
+                    PlatFormName platform = (targetPlatform == TargetPlatform.ASPNETCORE) ? (PlatFormName.ASPNETCORE) : (PlatFormName.MVC);
                     ProjectConfig.isFromConversion = true;
                     _projectWizardBase.GetProjectData(_project, platform);
                     if (targetPlatform == TargetPlatform.ASPNETCORE)
@@ -725,7 +727,7 @@ namespace WebProjectTemplate
                 }
 
                 _projectWizardBase.EditCSLayoutfile(projectPath, AssetsFrom, theme, executingAssemblyVersion, ProjectConfigurator.selectedProjectType, ProjectConfigurator.targetPlatform.ToString(), MigrationWindow.isConversion, CallSyncfusionLicense._AssetEntries);
-                if (targetPlatform == TargetPlatform.ASPNET)
+                if (targetPlatform == TargetPlatform.MVC)
                 {
                     _projectWizardBase.AddNameSpace(projectPath);
                     AddTypescriptVersionInProject(projectFilePath);
@@ -739,7 +741,7 @@ namespace WebProjectTemplate
                 string licenseFilePath = string.Empty;
                 // The license file and the startup file chosen here depend on the platform:
                 // Global.asax.cs for ASP.NET, Startup.cs for Core.
-                if (targetPlatform == TargetPlatform.ASPNET)
+                if (targetPlatform == TargetPlatform.MVC)
                 {
                     licenseFilePath = buildInstallPath + "Utilities\\Sample Creator\\Web\\Projects\\ASPNETMVC\\" + "SyncfusionLicense.txt";
                     globalasaxpath = projectPath + "\\Global.asax.cs";
@@ -768,16 +770,16 @@ namespace WebProjectTemplate
                     if (!isCallingFromTestAutomation)
                     {
                         MigrationWindow migrationWindow = new MigrationWindow();
-                        Theme theme1 = migrationWindow.themes.SelectedValue as Theme;
+                        Theme theme1 = ((System.Windows.Controls.ComboBox)migrationWindow.FindName("themes")).SelectedValue as Theme;
                         string selectedtheme = theme1 != null ? theme1.Name : string.Empty;
                         // executingAssemblyVersion is never empty at this point, so the version
                         // from the window selection is not used.
-                        var selectedVersion = !string.IsNullOrEmpty(executingAssemblyVersion) ? executingAssemblyVersion : migrationWindow.Versions.SelectedItem != null ? migrationWindow.Versions.SelectedItem.ToString() : executingAssemblyVersion;
-                        _projectWizardBase.MigrateASPNETCoreProject(_project, MainWindowViewModel._tempXMLData, targetPlatform.ToString(), TargetProjectConfigurations.AssetsFrom, selectedVersion, MainWindowViewModel.selectedControls, ProjectConfigurator.coreVersion, ProjectConfigurator.selectedProjectType, resourceRemove, ProjectConfigurator.subPlatform, CallSyncfusionLicense._AssetEntries, MigrationWindow.isConversion, tempStatus, isCallingFromTestAutomation, MigrationWindow.isThemes, selectedtheme);
+                        var selectedVersion = !string.IsNullOrEmpty(executingAssemblyVersion) ? executingAssemblyVersion : ((System.Windows.Controls.ComboBox)migrationWindow.FindName("Versions")).SelectedItem != null ? ((System.Windows.Controls.ComboBox)migrationWindow.FindName("Versions")).SelectedItem.ToString() : executingAssemblyVersion;
+                        _projectWizardBase.MigrateASPNETCoreProject(_project, MainWindowViewModel._tempXMLData, targetPlatform.ToString(), TargetProjectConfigurations.AssetsFrom, selectedVersion, MainWindowViewModel.selectedControls, ProjectConfigurator.coreVersion, ProjectConfigurator.selectedProjectType, resourceRemove, ProjectConfigurator.subPlatform, CallSyncfusionLicense._AssetEntries, MigrationWindow.isConversion, tempStatus, isCallingFromTestAutomation, MigrationWindow.isConversion, selectedtheme);
                     }
                     else
                     {
-                        _projectWizardBase.MigrateASPNETCoreProject(_project, MainWindowViewModel._tempXMLData, targetPlatform.ToString(), TargetProjectConfigurations.AssetsFrom, cmbversionselectedItem, MainWindowViewModel.selectedControls, coreVersion, selectedProjectType, resourceRemove, subPlatform, CallSyncfusionLicense._AssetEntries, isConversion, tempStatus, isCallingFromTestAutomation, MigrationWindow.isThemes, string.Empty);
+                        _projectWizardBase.MigrateASPNETCoreProject(_project, MainWindowViewModel._tempXMLData, targetPlatform.ToString(), TargetProjectConfigurations.AssetsFrom, cmbversionselectedItem, MainWindowViewModel.selectedControls, coreVersion, selectedProjectType, resourceRemove, subPlatform, CallSyncfusionLicense._AssetEntries, isConversion, tempStatus, isCallingFromTestAutomation, MigrationWindow.isConversion, string.Empty);
                     }
                 }
                 // Under test automation the references, Web.config, reload and success message
@@ -959,7 +961,7 @@ namespace WebProjectTemplate
                             // starts empty.
                             System.IO.File.AppendAllText(tempFilePath, sr.ReadToEnd().Replace("C#", "VB").Replace("@;", string.Empty));
                         }
-                        else if (sourceFileName.ToLower() == "site.master" && language == ConvertLangauage.CS)
+                        else if (sourceFileName.ToLower() == "site.master" && language == ConvertLangauage.CSharp)
                         {
                             System.IO.File.AppendAllText(tempFilePath, sr.ReadToEnd().Replace("@;", ";"));
                         }

@@ -50,7 +50,7 @@ namespace WebProjectTemplate.View
         /// <param name="e">Holds the e</param>
         private void btnNo_Click(object sender, RoutedEventArgs e)
         {
-            selectedButton = MessageBoxButtonType.NoYes;
+            selectedButton = MessageBoxButtonType.No;
             // IsProceed is true for both Yes and No, so it means a button was chosen, not that the
             // user agreed. Check DialogResult for the actual answer.
             IsProceed = true;
