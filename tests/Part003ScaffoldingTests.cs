@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using EnvDTE;
 using Microsoft.AspNet.Scaffolding;
 using Microsoft.CodeAnalysis;
@@ -17,32 +15,14 @@ namespace Extensions.Tests
 {
     public class Part003ScaffoldingTests
     {
-        /// <summary>The host's side: a Visual Studio object whose members answer from a table (name → value).</summary>
-        private class Fake : RealProxy
-        {
-            private readonly Func<string, object[], object> answer;
+        private static Property Value(object value) => HostFake.Of<Property>(new Dictionary<string, object> { { "get_Value", value } });
 
-            private Fake(Type type, Func<string, object[], object> answer) : base(type) { this.answer = answer; }
+        private static Properties PropertiesOf(Dictionary<string, object> values) => HostFake.Of<Properties>((name, args) => Value(values[(string)args[0]]));
 
-            public static T Of<T>(Func<string, object[], object> answer) => (T)new Fake(typeof(T), answer).GetTransparentProxy();
-
-            public static T Of<T>(Dictionary<string, object> members) => Of<T>((name, args) => members.TryGetValue(name, out object value) ? value : null);
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                return new ReturnMessage(answer(call.MethodName, call.Args), null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        private static Property Value(object value) => Fake.Of<Property>(new Dictionary<string, object> { { "get_Value", value } });
-
-        private static Properties PropertiesOf(Dictionary<string, object> values) => Fake.Of<Properties>((name, args) => Value(values[(string)args[0]]));
-
-        private static CodeType CodeTypeOf(string name, string nameSpace) => Fake.Of<CodeType>(new Dictionary<string, object>
+        private static CodeType CodeTypeOf(string name, string nameSpace) => HostFake.Of<CodeType>(new Dictionary<string, object>
         {
             { "get_Name", name }, { "get_FullName", nameSpace + "." + name },
-            { "get_Namespace", Fake.Of<CodeNamespace>(new Dictionary<string, object> { { "get_FullName", nameSpace } }) },
+            { "get_Namespace", HostFake.Of<CodeNamespace>(new Dictionary<string, object> { { "get_FullName", nameSpace } }) },
         });
 
         /// <summary>A project folder with Shop.csproj and Models/Order.cs, built into bin/Debug/Shop.dll as Visual Studio would.</summary>
@@ -57,15 +37,15 @@ namespace Extensions.Tests
             CSharpCompilation.Create("Shop", new[] { CSharpSyntaxTree.ParseText(source) }, new[] { MetadataReference.CreateFromFile(typeof(object).Assembly.Location) },
                 new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary)).Emit(Path.Combine(folder, "bin", "Debug", "Shop.dll"));
             var added = new List<string>();
-            var items = Fake.Of<ProjectItems>((name, args) => { added.Add((string)args[0]); return null; });
-            var configuration = Fake.Of<Configuration>(new Dictionary<string, object> { { "get_Properties", PropertiesOf(new Dictionary<string, object> { { "OutputPath", Path.Combine("bin", "Debug") } }) } });
-            var project = Fake.Of<Project>(new Dictionary<string, object>
+            var items = HostFake.Of<ProjectItems>((name, args) => { added.Add((string)args[0]); return null; });
+            var configuration = HostFake.Of<Configuration>(new Dictionary<string, object> { { "get_Properties", PropertiesOf(new Dictionary<string, object> { { "OutputPath", Path.Combine("bin", "Debug") } }) } });
+            var project = HostFake.Of<Project>(new Dictionary<string, object>
             {
                 { "get_FullName", Path.Combine(folder, "Shop.csproj") },
                 { "get_Name", "Shop" },
                 { "get_ProjectItems", items },
                 { "get_Properties", PropertiesOf(new Dictionary<string, object> { { "FullPath", folder + Path.DirectorySeparatorChar }, { "OutputFileName", "Shop.dll" }, { "DefaultNamespace", "Shop" } }) },
-                { "get_ConfigurationManager", Fake.Of<ConfigurationManager>(new Dictionary<string, object> { { "get_ActiveConfiguration", configuration } }) },
+                { "get_ConfigurationManager", HostFake.Of<ConfigurationManager>(new Dictionary<string, object> { { "get_ActiveConfiguration", configuration } }) },
             });
             return (project, added);
         }
@@ -73,7 +53,7 @@ namespace Extensions.Tests
         private static CodeGenerationContext ContextFor(Project project)
         {
             var actions = new CodeGeneratorActionsService();
-            return new CodeGenerationContext(project, Fake.Of<IServiceProvider>((name, args) => (Type)args[0] == typeof(ICodeGeneratorActionsService) ? actions : null));
+            return new CodeGenerationContext(project, HostFake.Of<IServiceProvider>((name, args) => (Type)args[0] == typeof(ICodeGeneratorActionsService) ? actions : null));
         }
 
         [Fact]

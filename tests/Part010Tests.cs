@@ -1,7 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Runtime.Serialization;
 using InsertBlazorCode;
 using Xunit;
@@ -14,19 +13,6 @@ namespace Extensions.Tests
         private static SyncfusionCodeGeneratorMenuCommand Command()
         {
             return (SyncfusionCodeGeneratorMenuCommand)FormatterServices.GetUninitializedObject(typeof(SyncfusionCodeGeneratorMenuCommand));
-        }
-
-        // A Visual Studio project (EnvDTE.Project) that answers only its Name.
-        private class FakeProject : RealProxy
-        {
-            private readonly string name;
-            public FakeProject(string name) : base(typeof(EnvDTE.Project)) { this.name = name; }
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                if (call.MethodName != "get_Name") throw new NotSupportedException(call.MethodName);
-                return new ReturnMessage(name, null, 0, call.LogicalCallContext, call);
-            }
         }
 
         [Theory]
@@ -56,7 +42,7 @@ namespace Extensions.Tests
         [Fact]
         public void GetDependencyProjects_ListsTheProjectAndItsReferencedProjects()
         {
-            var project = (EnvDTE.Project)new FakeProject("Shop.Client").GetTransparentProxy();
+            var project = HostFake.Of<EnvDTE.Project>(new Dictionary<string, object> { { "get_Name", "Shop.Client" } });
             string projectFile = "<Project><ItemGroup><ProjectReference Include=\"..\\Shop.Shared\\Shop.Shared.csproj\" /></ItemGroup></Project>";
 
             Assert.Equal(new[] { "Shop.Client", "Shop.Shared" }, Command().GetDependencyProjects(projectFile, project));
