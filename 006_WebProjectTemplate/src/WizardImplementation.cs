@@ -770,6 +770,8 @@ namespace WebProjectTemplate
                     if (!isCallingFromTestAutomation)
                     {
                         MigrationWindow migrationWindow = new MigrationWindow();
+                        // The migration model fills the window's version and theme lists.
+                        migrationWindow.DataContext = new MigrationModel();
                         Theme theme1 = ((System.Windows.Controls.ComboBox)migrationWindow.FindName("themes")).SelectedValue as Theme;
                         string selectedtheme = theme1 != null ? theme1.Name : string.Empty;
                         // executingAssemblyVersion is never empty at this point, so the version
