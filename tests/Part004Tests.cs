@@ -58,5 +58,35 @@ namespace Extensions.Tests
                 }
             }
         }
+
+        // The sample pages of the per-project wizard: the catalogue's root and Tile list are what
+        // GetSelectedProductFeatures/GetSelectedProductsNode read, each product has its T4 page
+        // template and menu link, and the project template's menu holds the marker the links go in.
+        [Fact]
+        public void Shipped_samples_join_their_page_templates_and_menu()
+        {
+            XElement samples = XElement.Load(Beside("Resources", "ASP.NET Core", "XmlFiles", "BlazorSamples.xml"));
+            Assert.Equal("SampleSetting", samples.Name.LocalName);
+            Assert.Equal(samples.Elements("Product").Count(), samples.Element("Tile").Elements("TileProduct").Count());
+            foreach (XElement product in samples.Elements("Product"))
+            {
+                string name = product.Attribute("name").Value;
+                Assert.True(File.Exists(Beside("Resources", "ASP.NET Core", "TemplateFiles", "Blazor", name, "Razor", name + "Features.tt")));
+                Assert.All(product.Elements("Category"), c => Assert.NotNull(c.Attribute("displayname")));
+            }
+            Assert.Contains("@*IndexCode*@", File.ReadAllText(Beside("ProjectTemplates", "CSharp", "ServerNET80", "Shared", "NavMenu.razor")));
+        }
+
+        // The migrations rename outdated packages through the shipped configurations (005's
+        // GetNuGetName, as MigrationWindow calls it for ASP.NET Core and for MVC).
+        [Theory]
+        [InlineData("ASP.NET Core", "ASPNETCoreConfiguration.xml", "Syncfusion.EJ2", "", "Syncfusion.EJ2.AspNet.Core")]
+        [InlineData("ASP.NET MVC", "Assembly.XML", "Syncfusion.EJ2.MVC", "MVC5", "Syncfusion.EJ2.AspNet.Mvc5")]
+        public void Shipped_configurations_rename_outdated_packages(string platform, string file, string package, string mvcVersion, string expected)
+        {
+            var wizardBase = (BlazorTemplateStudioBase.ProjectWizardBase)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BlazorTemplateStudioBase.ProjectWizardBase));
+            var names = wizardBase.GetNuGetName(new System.Collections.Generic.List<string> { package }, "24.1.41", Beside("Resources", platform, "XmlFiles", file), mvcVersion);
+            Assert.Equal(new[] { expected }, names);
+        }
     }
 }

@@ -1107,6 +1107,7 @@ namespace BlazorTemplateStudio
                     else
                     {
                         _wizardCore = new MainWindowCore();
+                        _wizardCore.DataContext = new MainWindowViewModel();
                         _wizardCore.Owner = System.Windows.Application.Current.MainWindow;
                         if (ProjectConfigurator._isProceed)
                         {

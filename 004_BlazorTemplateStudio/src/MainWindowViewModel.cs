@@ -785,6 +785,7 @@ namespace BlazorTemplateStudio
                 CoreVersions = new ObservableCollection<string>();
                 SupportedVersions = new ObservableCollection<string>();
                 Authentications = new ObservableCollection<string>();
+                UserInterface = new ObservableCollection<Product>();
                 InteractivityTypes = new ObservableCollection<string>();
                 InteractivityLocations = new ObservableCollection<string>();
                 _olapProducts = new ObservableCollection<TopLevelProduct>();
@@ -1746,10 +1747,9 @@ namespace BlazorTemplateStudio
                             }
                         }
 
-                        // emptyControls stays empty only when every product passed. isAllFeatures
-                        // holds the last product's result, so this branch also requires Products
-                        // to be non-empty.
-                        if (isAllFeatures && string.IsNullOrEmpty(emptyControls))
+                        // emptyControls stays empty only when every product passed, or when no
+                        // product was chosen (the Core dialog offers none), which gives "Common".
+                        if (string.IsNullOrEmpty(emptyControls))
                         {
                             // The steps run in this order: build the product list, append
                             // "Common", save the settings, close the window, then split the list

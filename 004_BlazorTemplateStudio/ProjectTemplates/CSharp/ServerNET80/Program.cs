@@ -1,7 +1,10 @@
+using Syncfusion.Blazor;
+
 var builder = WebApplication.CreateBuilder(args);
 
 builder.Services.AddRazorPages();
 builder.Services.AddServerSideBlazor();
+builder.Services.AddSyncfusionBlazor();
 
 var app = builder.Build();
 
