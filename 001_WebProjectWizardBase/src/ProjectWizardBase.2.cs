@@ -117,7 +117,7 @@ namespace WebProjectWizardBase
                         }
                     }
                     // The file is written back even when no block matched. Platforms other than
-                    // AspNet45 leave the file untouched.
+                    // MVC leave the file untouched.
                     File.WriteAllText(configPath, webConfigStr);
                 }
             }

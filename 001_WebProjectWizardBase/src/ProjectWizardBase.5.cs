@@ -226,11 +226,11 @@ namespace WebProjectWizardBase
                                     {
                                         int version = Convert.ToInt32(nugetVersion.Split('.')[0].ToString() + (nugetVersion.Split('.')[1]).ElementAt(0).ToString() + nugetVersion.Split('.')[2].ToString() + nugetVersion.Split('.')[3].ToString());
                                         // Only an ASP.NET Core 2.0 request above 153026 becomes
-                                        // ASPNETCore20 (2.x). Every other case, including 2.0 at or below
+                                        // ASPNETCore21 (2.x). Every other case, including 2.0 at or below
                                         // the threshold, is treated as ASPNETCore30 for the name
                                         // and version lookups.
                                         aspnetCoreVersion = aspnetCoreVersion == ASPNETCoreVersion.ASPNETCore20 && version > 153026
-                                                           ? ASPNETCoreVersion.ASPNETCore20 : ASPNETCoreVersion.ASPNETCore30;
+                                                           ? ASPNETCoreVersion.ASPNETCore21 : ASPNETCoreVersion.ASPNETCore30;
                                         nugetVersion = GetNuGetVersion(nugetVersion, aspnetCoreVersion);
                                         nugetName = GetNuGetPackageName(nugetName, aspnetCoreVersion);
                                     }

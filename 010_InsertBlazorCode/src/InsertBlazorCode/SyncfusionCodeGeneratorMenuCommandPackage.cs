@@ -58,6 +58,11 @@ namespace InsertBlazorCode
             solutionChecker.OnQuerySolutionClose += (sender, e) => notificationProvider.OnQueryCloseSolution();
             solutionChecker.AfterCloseSolution += (sender, e) => notificationProvider.OnSolutionClosed();
             solutionChecker.Activate();
+            // The package loads once a solution exists, so the solution that loaded it may already be open.
+            if (dte != null && dte.Solution.IsOpen)
+            {
+                notificationProvider.NotificationLauncher(dte, solution, notificationFile, "Blazor", true, true);
+            }
         }
     }
 }
