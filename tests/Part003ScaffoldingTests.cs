@@ -73,7 +73,7 @@ namespace Extensions.Tests
                 { "HeaderReplacement", "AllowPaging=\"true\"" }, { "BottomReplacement", string.Empty }, { "selectedPrimaryKey", "Id" },
                 { "SelectedIdentiesList", new List<string>() }, { "BeforeHeader", string.Empty }, { "ScriptCode", string.Empty }, { "CheckBoxValue", string.Empty },
             };
-            generator.AddFiles("DataGrid", "Orders", "Order", false, parameters);
+            generator.AddFiles("DataGrid", "Orders", "Order", parameters);
 
             string folder = Path.GetDirectoryName(project.FullName);
             string page = File.ReadAllText(Path.Combine(folder, "Pages", "Orders.razor"));
@@ -82,6 +82,27 @@ namespace Extensions.Tests
             Assert.Contains("<GridColumn Field=\"Freight\"></GridColumn>", page);
             Assert.Contains("return this.context.Orders.ToListAsync();", File.ReadAllText(Path.Combine(folder, "Data", "OrderService.cs")));
             Assert.Equal(new[] { Path.Combine(folder, "Pages", "Orders.razor"), Path.Combine(folder, "Data", "OrderService.cs") }, added);
+        }
+
+        [Theory]
+        [InlineData("DataGrid", "FeatureType")]
+        [InlineData("Scheduler", "SelectedDataSource")]
+        public void RemoteData_PageCallsTheControllerThatIsGenerated(string control, string dataSourceKey)
+        {
+            var (project, added) = WriteProject("<Project Sdk=\"Microsoft.NET.Sdk.Web\"></Project>");
+            var generator = (SyncfusionCodeGenerator)new BeldeLixFactory().CreateInstance(ContextFor(project));
+            var parameters = new Dictionary<string, object>
+            {
+                { "ModelType", CodeTypeOf("Order", "Shop.Models") }, { "DbContext", CodeTypeOf("ShopContext", "Shop.Data") },
+                { "MethodName", "Orders" }, { "ControllerName", "Order" }, { "NameSpace", "Shop" }, { "EntityName", "Orders" }, { "Id", "Id" },
+                { "Properties", new List<string> { "Id" } }, { "SelectedViews", new List<string> { "Week" } }, { dataSourceKey, "Remote Data" },
+            };
+            generator.AddFiles(control, "Orders", "Order", parameters);
+
+            string folder = Path.GetDirectoryName(project.FullName);
+            Assert.Contains("<SfDataManager Url=\"api/Order\"", File.ReadAllText(Path.Combine(folder, "Pages", "Orders.razor")));
+            Assert.Contains("public class OrderController : ControllerBase", File.ReadAllText(Path.Combine(folder, "Controllers", "OrderController.cs")));
+            Assert.Equal(new[] { Path.Combine(folder, "Pages", "Orders.razor"), Path.Combine(folder, "Controllers", "OrderController.cs") }, added);
         }
 
         [Theory]

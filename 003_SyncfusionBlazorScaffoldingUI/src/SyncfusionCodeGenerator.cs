@@ -54,6 +54,8 @@ namespace Syncfusion.Blazor.Scaffolding.UI
         public override bool ShowUIAndValidate()
         {
             CustomMessageBox.IsProceed = true;
+            // The data source type that the Add button's name check reads is chosen anew in each run.
+            MainWindow.selectedType = string.Empty;
             _anotherViewModel = new SyncfusionViewModel(this.Context);
             MainWindow window = new MainWindow(_anotherViewModel, this.Context);
             return window.ShowDialog() == true && CustomMessageBox.IsProceed;
@@ -97,16 +99,18 @@ namespace Syncfusion.Blazor.Scaffolding.UI
                     };
                     break;
             }
-            this.AddFiles(control, SelectModelWindow.viewName, SelectModelWindow.controllerName, MainWindow.selectedType == "Remote Data", parameters);
+            this.AddFiles(control, SelectModelWindow.viewName, SelectModelWindow.controllerName, parameters);
         }
 
         /// <summary>
         /// Adds Pages/{view}.razor from the control's template and, for a control bound to a model,
         /// Controllers/{controller}Controller.cs for remote data or Data/{controller}Service.cs, the
-        /// files that the wizard's Add checks for name collisions.
+        /// files that the wizard's Add checks for name collisions. Remote data is read from the same
+        /// parameter the page template reads (FeatureType or SelectedDataSource).
         /// </summary>
-        public void AddFiles(string control, string viewName, string controllerName, bool remoteData, Dictionary<string, object> parameters)
+        public void AddFiles(string control, string viewName, string controllerName, Dictionary<string, object> parameters)
         {
+            bool remoteData = parameters.Any(p => (p.Key == "FeatureType" || p.Key == "SelectedDataSource") && "Remote Data".Equals(p.Value));
             var actions = (ICodeGeneratorActionsService)this.Context.ServiceProvider.GetService(typeof(ICodeGeneratorActionsService));
             string templates = Path.Combine(Path.GetDirectoryName(new System.Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "Templates");
             actions.AddFileFromTemplate(this.Context.ActiveProject, Path.Combine("Pages", viewName + ".razor"), Path.Combine(templates, control.Replace(" ", string.Empty).Replace("PDFViewer2", "PDFViewer") + ".t4"), parameters, false);

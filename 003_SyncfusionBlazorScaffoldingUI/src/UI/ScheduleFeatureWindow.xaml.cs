@@ -100,6 +100,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
             featureList.Clear();
             viewsFeatureList.Clear();
             selectedDataSourceType = dataSourceschedule.SelectedValue.ToString();
+            MainWindow.selectedType = selectedDataSourceType;
             docXml.Load(assemblyPath + "\\Resources\\Features.xml");
             //Add node values
 
