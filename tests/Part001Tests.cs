@@ -1,20 +1,41 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Xml.Linq;
 using WebProjectWizardBase;
 using Xunit;
 
 namespace Extensions.Tests
 {
-    // ProjectWizardBase's instance helpers (layout, web.config, reference, licence entry edits)
-    // are not tested here: its constructor turns the assembly's CodeBase into a Uri in a way that
-    // works on Windows only, so no instance can be made under Mono. Its static file helpers run.
+    // ProjectWizardBase's static file helpers, and the instance helpers that the MVC migration
+    // (MigrateProject) runs on the project's files: the layout, licence, reference and web.config edits.
     public class Part001Tests
     {
+        // ProjectWizardBase's constructor turns the assembly's CodeBase into a Uri in a way that
+        // works on Windows only, so under Mono the instance is made without it; the fields keep
+        // their defaults, and the helpers tested here read none of them.
+        private static ProjectWizardBase NewWizardBase()
+        {
+            return (ProjectWizardBase)FormatterServices.GetUninitializedObject(typeof(ProjectWizardBase));
+        }
+
         private static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "part001-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        // The code joins Windows paths (projectPath + "\\Views\\..."), which Mono maps to folders
+        // under MONO_IOMAP=all, as CI runs it (.ci/run); the test writes the file the same way.
+        private static string WriteProjectFile(string projectPath, string relativePath, string content)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(projectPath, relativePath.Replace('\\', Path.DirectorySeparatorChar))));
+            string file = projectPath + "\\" + relativePath;
+            File.WriteAllText(file, content);
+            return file;
         }
 
         // The route edit of RouteConfigFileChanges, and a file without the text.
@@ -46,6 +67,102 @@ namespace Extensions.Tests
 
             Assert.Empty(Directory.GetFiles(packages, "*", SearchOption.AllDirectories));
             Assert.True(Directory.Exists(nested));
+        }
+
+        // The old asset tags go and the selected asset's theme and scripts are set before </head>:
+        // CDN and NuGet bundles in an MVC layout, and the package's _content assets for Blazor 18+.
+        // The script names come from the product XML shipped beside the assemblies (ej2.min.js).
+        [Theory]
+        [InlineData("CDN", "ASP.NET MVC", "MVC", "Views\\Shared\\_Layout.cshtml",
+            "<head>\r\n    @Styles.Render(\"~/Content/ej2/material.css\")\r\n    <title>App</title>\r\n    </head>",
+            "<head>\r\n    \n    <title>App</title>\r\n    <link rel=\"stylesheet\" href=\"https://cdn.syncfusion.com/ej2/19.1.54/material.css\" />\r\n    <script src=\"https://cdn.syncfusion.com/ej2/19.1.54/dist/ej2.min.js\"></script>\r\n</head>")]
+        [InlineData("NuGet", "ASP.NET MVC", "MVC", "Views\\Shared\\_Layout.cshtml",
+            "<head>\r\n    <link href=\"https://cdn.syncfusion.com/ej2/18.4.30/material.css\" rel=\"stylesheet\" />\r\n    <script src=\"https://cdn.syncfusion.com/ej2/18.4.30/dist/ej2.min.js\"></script>\r\n    </head>",
+            "<head>\r\n@Styles.Render(\"~/Content/ej2/material.css\")\r\n@Scripts.Render(\"~/Scripts/ej2/ej2.min.js\")\r\n</head>")]
+        [InlineData("CDN", "Blazor Server App", "Blazor", "Pages\\_Host.cshtml",
+            "<head>\r\n    <link href=\"_content/Syncfusion.Blazor/styles/bootstrap4.css\" rel=\"stylesheet\" />\r\n</head>",
+            "<head>\r\n    <link rel=\"stylesheet\" href=\" _content/Syncfusion.Blazor/styles/material.css\" />\r\n    <script src=\"_content/Syncfusion.Blazor.Core/scripts/syncfusion-blazor.min.js\" type=\"text/javascript\"></script>\r\n</head>")]
+        public void EditCSLayoutfile_SwapsTheAssetReferencesOfTheLayout(string asset, string projectType, string platform, string page, string before, string after)
+        {
+            string project = NewFolder();
+            string layout = WriteProjectFile(project, page, before);
+
+            NewWizardBase().EditCSLayoutfile(project, asset, "material.css", "19.1.0.54", projectType, platform, false, new Dictionary<string, string>());
+
+            Assert.Equal(after, File.ReadAllText(layout));
+        }
+
+        // With a key file the registration and its using are added, or an older one takes the new
+        // key; without the key file, or before 16.2, the registration and the using are removed.
+        [Theory]
+        [InlineData("19.1.0.54", "KEY1",
+            "using System;\nclass MvcApplication\n{\n    void Application_Start()\n    {\n        RegisterAllAreas();\n    }\n}",
+            "using System;\nusing Syncfusion.Licensing;\nclass MvcApplication\n{\n    void Application_Start()\n    {\nSyncfusionLicenseProvider.RegisterLicense(\"KEY1\");\n        RegisterAllAreas();\n    }\n}")]
+        [InlineData("19.1.0.54", "KEY1",
+            "using System;\nusing Syncfusion.Licensing;\n    void Application_Start()\n    {\n        SyncfusionLicenseProvider.RegisterLicense(\"OLD\");\n        RegisterAllAreas();",
+            "using System;\nusing Syncfusion.Licensing;\n    void Application_Start()\n    {\n        SyncfusionLicenseProvider.RegisterLicense(\"KEY1\");\nRegisterAllAreas();")]
+        [InlineData("19.1.0.54", null,
+            "using System;\nusing Syncfusion.Licensing;\n    {\n        SyncfusionLicenseProvider.RegisterLicense(\"OLD\");\n        RegisterAllAreas();",
+            "using System;\n    {\n        RegisterAllAreas();")]
+        [InlineData("16.1.0.24", "KEY1",
+            "using System;\nusing Syncfusion.Licensing;\n    {\n        Syncfusion.Licensing.SyncfusionLicenseProvider.RegisterLicense(\"OLD\");\n        RegisterAllAreas();",
+            "using System;\n    {\n        RegisterAllAreas();")]
+        public void AddRemoveLicenseEntries_WritesTheRegistrationOfTheKeyFile(string version, string key, string before, string after)
+        {
+            string project = NewFolder();
+            string global = WriteProjectFile(project, "Global.asax.cs", before);
+            string keyFile = Path.Combine(project, "SyncfusionLicense.txt");
+            if (key != null)
+                File.WriteAllText(keyFile, key);
+
+            NewWizardBase().AddRemoveLicenseEntries(version, global, keyFile, PlatFormName.MVC.ToString(), project);
+
+            Assert.Equal(after, File.ReadAllText(global));
+        }
+
+        // Syncfusion references move to the lib folder and the version digits of the project's MVC
+        // version (MVC4: net40/x400, MVC5: net45/x450); others, and those already right, stay.
+        [Theory]
+        [InlineData("MVC4", "Syncfusion.EJ2.Mvc5, Version=19.1450.0.45", @"packages\Syncfusion.EJ2.MVC5.19.1.0.45\lib\net45\Syncfusion.EJ2.dll",
+            "Syncfusion.EJ2.Mvc5, Version=19.1400.0.45", @"packages\Syncfusion.EJ2.MVC5.19.1.0.45\lib\net40\Syncfusion.EJ2.dll")]
+        [InlineData("MVC5", "Syncfusion.EJ2.Mvc4, Version=19.1400.0.54", @"packages\Syncfusion.EJ2.MVC4.19.1.0.54\lib\net40\Syncfusion.EJ2.dll",
+            "Syncfusion.EJ2.Mvc4, Version=19.1450.0.54", @"packages\Syncfusion.EJ2.MVC4.19.1.0.54\lib\net45\Syncfusion.EJ2.dll")]
+        [InlineData("MVC5", "Syncfusion.EJ2.Mvc5, Version=19.1450.0.54", @"packages\Syncfusion.EJ2.MVC5.19.1.0.54\lib\net45\Syncfusion.EJ2.dll",
+            "Syncfusion.EJ2.Mvc5, Version=19.1450.0.54", @"packages\Syncfusion.EJ2.MVC5.19.1.0.54\lib\net45\Syncfusion.EJ2.dll")]
+        public void UpdateReferences_PointsSyncfusionReferencesAtTheMvcVersion(string mvcVersion, string include, string hintPath, string newInclude, string newHintPath)
+        {
+            string other = @"packages\Newtonsoft.Json.12.0.3\lib\net45\Newtonsoft.Json.dll";
+            XNamespace ns = "http://schemas.microsoft.com/developer/msbuild/2003";
+            string projectFile = Path.Combine(NewFolder(), "App.csproj");
+            new XDocument(new XElement(ns + "Project", new XElement(ns + "ItemGroup",
+                new XElement(ns + "Reference", new XAttribute("Include", include), new XElement(ns + "HintPath", hintPath)),
+                new XElement(ns + "Reference", new XAttribute("Include", "Newtonsoft.Json, Version=12.0.0.0"), new XElement(ns + "HintPath", other))))).Save(projectFile);
+
+            NewWizardBase().UpdateReferences(projectFile, null, PlatFormName.MVC, mvcVersion);
+
+            var references = XDocument.Load(projectFile).Descendants(ns + "Reference").Select(r => r.Attribute("Include").Value + "|" + r.Element(ns + "HintPath").Value);
+            Assert.Equal(new[] { newInclude + "|" + newHintPath, "Newtonsoft.Json, Version=12.0.0.0|" + other }, references);
+        }
+
+        // Each Syncfusion binding redirect is moved to the selected build in the form its old version
+        // had (x450/x460/x451 → MVC form, x400 → plain for EJ2 from v21), other assemblies stay.
+        [Theory]
+        [InlineData("MVC5", "19.1.0.54", "Syncfusion.EJ2.Mvc5", "18.4450.0.30", "19.1450.0.54")]
+        [InlineData("MVC4", "19.1.0.54", "Syncfusion.EJ2.Mvc4", "18.4460.0.30", "19.1400.0.54")]
+        [InlineData("MVC5", "21.1.35", "Syncfusion.EJ2", "20.4400.0.38", "21.1.35.0")]
+        [InlineData("MVC5", "21.1.35", "Syncfusion.Compression.Base", "20.4400.0.38", "21.1450.35.0")]
+        [InlineData("MVC5", "21.1.35", "Syncfusion.Licensing", "20.4.0.38", "21.1.35.0")]
+        public void EditWebConfigFile_RedirectsSyncfusionAssembliesToTheBuild(string mvcVersion, string version, string assembly, string oldVersion, string newVersion)
+        {
+            const string Block = "<dependentAssembly>\r\n        <assemblyIdentity name=\"{0}\" publicKeyToken=\"3d67ed1f87d44c89\" culture=\"neutral\" />\r\n        <bindingRedirect oldVersion=\"0.0.0.0-{1}\" newVersion=\"{1}\" />\r\n      </dependentAssembly>";
+            const string Config = "<configuration><runtime><assemblyBinding>\r\n      {0}\r\n      {1}\r\n</assemblyBinding></runtime></configuration>";
+            string newtonsoft = string.Format(Block, "Newtonsoft.Json", "12.0.0.0").Replace("3d67ed1f87d44c89", "30ad4fe6b2a6aeed");
+            string config = Path.Combine(NewFolder(), "Web.config");
+            File.WriteAllText(config, string.Format(Config, string.Format(Block, assembly, oldVersion), newtonsoft));
+
+            NewWizardBase().EditWebConfigFile(config, null, PlatFormName.MVC, version, mvcVersion);
+
+            Assert.Equal(string.Format(Config, string.Format(Block, assembly, newVersion), newtonsoft), File.ReadAllText(config));
         }
     }
 }

@@ -747,7 +747,7 @@ namespace WebProjectWizardBase
                             if (!string.IsNullOrEmpty(netversion))
                             {
                                 // Update the netversion
-                                string updatedValue = hintPath.Replace(extractedValue, netversion);
+                                string updatedValue = hintPath.Replace("net" + extractedValue, "net" + netversion);
                                 reference.Descendants().FirstOrDefault(d => d.Name.LocalName == "HintPath").SetValue(updatedValue);
 
                                 // Update the version format in the include attribute
