@@ -615,10 +615,11 @@ namespace Syncfusion.Web.Extension
                 if (oleMenuCommand != null)
                 {
                     // The DTE is fetched again on every query and published to ProjectConfig. The
-                    // wizard and the logger read ProjectConfig.
+                    // migration window reads 005's copy and 001's helpers read 001's, so both are set.
                     DTE dte = GetService(typeof(DTE)) as DTE;
                     _dte = dte as DTE2;
                     BlazorTemplateStudioBase.ProjectConfig.dte = dte as DTE2;
+                    WebProjectWizardBase.ProjectConfig.dte = dte as DTE2;
                     if (_dte != null)
                     {
                         #region Show menu command based on project type
@@ -635,11 +636,13 @@ namespace Syncfusion.Web.Extension
                                 string cgServerProject = Path.GetDirectoryName(_project.FullName);
                                 string projectFileText = File.ReadAllText(_project.FullName);
                                 BlazorTemplateStudioBase.ProjectConfig.projectName = _project.Name;
+                                WebProjectWizardBase.ProjectConfig.projectName = _project.Name;
                                 // This strips "<projectName>.sln" from the solution path. For
                                 // example, "C:\src\App\App.sln" with project "App" becomes
                                 // "C:\src\App\". When the .sln file name differs from the project
                                 // name, the full solution path is kept unchanged.
                                 BlazorTemplateStudioBase.ProjectConfig.solutionPath = solution.FullName.Replace(BlazorTemplateStudioBase.ProjectConfig.projectName + ".sln", string.Empty);
+                                WebProjectWizardBase.ProjectConfig.solutionPath = BlazorTemplateStudioBase.ProjectConfig.solutionPath;
 
                                 //Add log4Net config path
                                 BlazorTemplateStudioBase.ProjectConfig.log4NetConfig = Path.Combine(new Uri(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString(), "Log4net.config");

@@ -31,7 +31,7 @@ namespace BlazorTemplateStudio
              // ASP.NET Core maps to ASPNETCORE; every other platform maps to MVC.
              ProjectConfigurator.targetPlatform = platformName==PlatFormName.ASPNETCORE?TargetPlatform.ASPNETCORE:TargetPlatform.MVC;
              TargetProjectConfigurations.AssembliesFromGac= "Added From GAC";
-             TargetProjectConfigurations.AssetLocationFrom = "NPM";
+             TargetProjectConfigurations.AssetsFrom = "NPM";
              TargetProjectConfigurations.CDNLink = CDNExit;
              // For ASP.NET Core the CDNExit argument is overridden, and CDN and NPM are both turned
              // off.

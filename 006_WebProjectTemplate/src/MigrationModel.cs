@@ -86,10 +86,9 @@ namespace WebProjectTemplate
                 TemplateVersion = FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).ProductVersion.ToString();
                 _installedLocation = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 // Core, Blazor, Angular and React share the "ASP.NET Core" resources. Every
-                // platform except aspnet and aspnetWebForms uses "ASP.NET MVC", and those two use
-                // "ASP.NET".
+                // platform except ASPNET uses "ASP.NET MVC", and ASPNET uses "ASP.NET".
                 _vXmlPath = (MigrationConfigurations.platformName == PlatFormName.ASPNETCORE || MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular ||
-                                    MigrationConfigurations.platformName == PlatFormName.React) ? _installedLocation + "\\Resources\\ASP.NET Core" : (MigrationConfigurations.platformName != PlatFormName.ASPNET && MigrationConfigurations.platformName != PlatFormName.ASPNET) ? _installedLocation + "\\Resources\\ASP.NET MVC" : _installedLocation + "\\Resources\\ASP.NET";
+                                    MigrationConfigurations.platformName == PlatFormName.React) ? _installedLocation + "\\Resources\\ASP.NET Core" : (MigrationConfigurations.platformName != PlatFormName.ASPNET) ? _installedLocation + "\\Resources\\ASP.NET MVC" : _installedLocation + "\\Resources\\ASP.NET";
                 // The shared ASP.NET Core version list is emptied so that values left over from an
                 // earlier wizard run do not carry over.
                 WebProjectWizardBase.ProjectConfig.ASPNETCoreVersion.Clear();
@@ -101,7 +100,7 @@ namespace WebProjectTemplate
                 {
                     Directory.CreateDirectory(BackupLocation);
                 }
-                // For every platform other than aspnetcore and aspnetMVC this first fetches the
+                // For every platform other than ASPNETCORE and MVC this first fetches the
                 // Blazor WordProcessor versions. Blazor reuses that result below. For the
                 // remaining platforms the else-if branch replaces it, but only when online.
                 Versions = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE
@@ -657,7 +656,6 @@ namespace WebProjectTemplate
         public List<string> InstalledVersion(PlatFormName platform)
         {
             var foo = PlatFormName.UnsupportedPlatform;
-            platform = (platform == PlatFormName.ASPNET) ? PlatFormName.ASPNET : platform;
             string version = string.Empty;
             Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\InstalledVersions");
             // A missing registry key, for example when no build is installed, returns the list

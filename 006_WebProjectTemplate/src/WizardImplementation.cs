@@ -770,7 +770,11 @@ namespace WebProjectTemplate
                     if (!isCallingFromTestAutomation)
                     {
                         MigrationWindow migrationWindow = new MigrationWindow();
-                        // The migration model fills the window's version and theme lists.
+                        // The migration model fills the window's version and theme lists for this
+                        // project's ASP.NET Core conversion.
+                        MigrationConfigurations.platformName = PlatFormName.ASPNETCORE;
+                        MigrationConfigurations.Project = _project;
+                        MigrationWindow.isConversion = true;
                         migrationWindow.DataContext = new MigrationModel();
                         Theme theme1 = ((System.Windows.Controls.ComboBox)migrationWindow.FindName("themes")).SelectedValue as Theme;
                         string selectedtheme = theme1 != null ? theme1.Name : string.Empty;

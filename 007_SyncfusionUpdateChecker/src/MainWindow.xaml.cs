@@ -98,7 +98,7 @@ namespace Syncfusion.Update.Checker
         {
             if (e.Key == Key.Escape)
             {
-                this.Hide();
+                this.Close();
             }
         }
 

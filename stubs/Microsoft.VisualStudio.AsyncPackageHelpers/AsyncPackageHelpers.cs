@@ -12,7 +12,6 @@ namespace Microsoft.VisualStudio.AsyncPackageHelpers
     public enum PackageAutoLoadFlags
     {
         None = 0x0,
-        SkipWhenUIContextRulesActive = 0x1,
         BackgroundLoad = 0x2
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the maker's WPF controls (ChromelessWindow, ComboBoxAdv, ButtonAdv,
-// TabNavigationControl), which NuGet does not serve. Each is a thin subclass of the matching
-// WPF control with only the members this repository uses.
+// TabNavigationControl) and their shared namespace Syncfusion.Windows.Shared, which NuGet does not
+// serve. Each is a thin subclass of the matching WPF control with only the members this repository uses.
 using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
