@@ -17,7 +17,7 @@ namespace BlazorTemplateStudio
     /// The Windows fusion assembly cache that CreateAssemblyCache hands back; no member of it is called.
     /// </summary>
     [ComImport, Guid("e707dcde-d1cd-11d2-bab9-00c04f8eceae"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    internal interface IAssemblyCache
+    public interface IAssemblyCache
     {
     }
 }

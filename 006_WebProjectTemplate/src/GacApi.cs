@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using VSLangProj;
 using System.Windows.Forms;
+using IAssemblyCache = BlazorTemplateStudio.IAssemblyCache;
 namespace WebProjectTemplate
 {
     internal class GacApi
@@ -13,13 +14,5 @@ namespace WebProjectTemplate
         internal static extern IntPtr CreateAssemblyCache(
                             out IAssemblyCache ppAsmCache,
                             Int32 reserved);
-    }
-
-    /// <summary>
-    /// The Windows fusion assembly cache that CreateAssemblyCache hands back; no member of it is called.
-    /// </summary>
-    [ComImport, Guid("e707dcde-d1cd-11d2-bab9-00c04f8eceae"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    internal interface IAssemblyCache
-    {
     }
 }
