@@ -21,6 +21,7 @@ using Newtonsoft.Json;
 using BlazorTemplateStudioBase;
 using Microsoft.VisualStudio.Shell.Interop;
 using Task = System.Threading.Tasks.Task;
+using ProjectJson = WebProjectWizardBase.ProjectJson;
 
 namespace BlazorTemplateStudioBase
 {

@@ -13,6 +13,7 @@ using System.Text;
 using System.Windows;
 using System.Xml;
 using System.Xml.Linq;
+using ErrorLog = WebProjectWizardBase.ErrorLog;
 
 namespace BlazorTemplateStudioBase
 {
