@@ -13,6 +13,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using CustomCmdLineHost = WebProjectWizardBase.CustomCmdLineHost;
 namespace BlazorTemplateStudioBase
 {
     public partial class ProjectWizardBase
