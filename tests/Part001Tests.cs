@@ -21,30 +21,13 @@ namespace Extensions.Tests
             return (ProjectWizardBase)FormatterServices.GetUninitializedObject(typeof(ProjectWizardBase));
         }
 
-        private static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "part001-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
-        // The code joins Windows paths (projectPath + "\\Views\\..."), which Mono maps to folders
-        // under MONO_IOMAP=all, as CI runs it (.ci/run); the test writes the file the same way.
-        private static string WriteProjectFile(string projectPath, string relativePath, string content)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(projectPath, relativePath.Replace('\\', Path.DirectorySeparatorChar))));
-            string file = projectPath + "\\" + relativePath;
-            File.WriteAllText(file, content);
-            return file;
-        }
-
         // The route edit of RouteConfigFileChanges, and a file without the text.
         [Theory]
         [InlineData("routes.MapRoute(defaults: new { controller = \"Home\", action = \"Index\" });", true, "routes.MapRoute(defaults: new { controller = \"Layout\", action = \"Index\" });")]
         [InlineData("routes.MapRoute(defaults: new { controller = \"About\" });", false, "routes.MapRoute(defaults: new { controller = \"About\" });")]
         public void FindAndReplace_RewritesTheFileOnlyWhenTheTextIsThere(string content, bool expected, string after)
         {
-            string file = Path.Combine(NewFolder(), "RouteConfig.cs");
+            string file = Path.Combine(TestFolder.New(), "RouteConfig.cs");
             File.WriteAllText(file, content);
 
             bool replaced = ProjectWizardBase.FindAndReplace(file, "controller = \"Home\"", "controller = \"Layout\"");
@@ -56,7 +39,7 @@ namespace Extensions.Tests
         [Fact]
         public void EmptyFolder_DeletesTheFilesOfEveryLevelAndKeepsTheFolders()
         {
-            string packages = Path.Combine(NewFolder(), "packages");
+            string packages = Path.Combine(TestFolder.New(), "packages");
             string nested = Path.Combine(packages, "Syncfusion.EJ2.MVC5", "lib");
             Directory.CreateDirectory(nested);
             File.WriteAllText(Path.Combine(packages, "repositories.config"), "<repositories />");
@@ -84,8 +67,8 @@ namespace Extensions.Tests
             "<head>\r\n    <link rel=\"stylesheet\" href=\" _content/Syncfusion.Blazor/styles/material.css\" />\r\n    <script src=\"_content/Syncfusion.Blazor.Core/scripts/syncfusion-blazor.min.js\" type=\"text/javascript\"></script>\r\n</head>")]
         public void EditCSLayoutfile_SwapsTheAssetReferencesOfTheLayout(string asset, string projectType, string platform, string page, string before, string after)
         {
-            string project = NewFolder();
-            string layout = WriteProjectFile(project, page, before);
+            string project = TestFolder.New();
+            string layout = TestFolder.WriteProjectFile(project, page, before);
 
             NewWizardBase().EditCSLayoutfile(project, asset, "material.css", "19.1.0.54", projectType, platform, false, new Dictionary<string, string>());
 
@@ -109,8 +92,8 @@ namespace Extensions.Tests
             "using System;\n    {\n        RegisterAllAreas();")]
         public void AddRemoveLicenseEntries_WritesTheRegistrationOfTheKeyFile(string version, string key, string before, string after)
         {
-            string project = NewFolder();
-            string global = WriteProjectFile(project, "Global.asax.cs", before);
+            string project = TestFolder.New();
+            string global = TestFolder.WriteProjectFile(project, "Global.asax.cs", before);
             string keyFile = Path.Combine(project, "SyncfusionLicense.txt");
             if (key != null)
                 File.WriteAllText(keyFile, key);
@@ -133,7 +116,7 @@ namespace Extensions.Tests
         {
             string other = @"packages\Newtonsoft.Json.12.0.3\lib\net45\Newtonsoft.Json.dll";
             XNamespace ns = "http://schemas.microsoft.com/developer/msbuild/2003";
-            string projectFile = Path.Combine(NewFolder(), "App.csproj");
+            string projectFile = Path.Combine(TestFolder.New(), "App.csproj");
             new XDocument(new XElement(ns + "Project", new XElement(ns + "ItemGroup",
                 new XElement(ns + "Reference", new XAttribute("Include", include), new XElement(ns + "HintPath", hintPath)),
                 new XElement(ns + "Reference", new XAttribute("Include", "Newtonsoft.Json, Version=12.0.0.0"), new XElement(ns + "HintPath", other))))).Save(projectFile);
@@ -157,7 +140,7 @@ namespace Extensions.Tests
             const string Block = "<dependentAssembly>\r\n        <assemblyIdentity name=\"{0}\" publicKeyToken=\"3d67ed1f87d44c89\" culture=\"neutral\" />\r\n        <bindingRedirect oldVersion=\"0.0.0.0-{1}\" newVersion=\"{1}\" />\r\n      </dependentAssembly>";
             const string Config = "<configuration><runtime><assemblyBinding>\r\n      {0}\r\n      {1}\r\n</assemblyBinding></runtime></configuration>";
             string newtonsoft = string.Format(Block, "Newtonsoft.Json", "12.0.0.0").Replace("3d67ed1f87d44c89", "30ad4fe6b2a6aeed");
-            string config = Path.Combine(NewFolder(), "Web.config");
+            string config = Path.Combine(TestFolder.New(), "Web.config");
             File.WriteAllText(config, string.Format(Config, string.Format(Block, assembly, oldVersion), newtonsoft));
 
             NewWizardBase().EditWebConfigFile(config, null, PlatFormName.MVC, version, mvcVersion);

@@ -39,23 +39,6 @@ namespace Extensions.Tests
             return (ProjectWizardBase)FormatterServices.GetUninitializedObject(typeof(ProjectWizardBase));
         }
 
-        private static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "part005-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
-        // The code joins Windows paths (projectPath + "\\Views\\..."), which Mono maps to folders
-        // under MONO_IOMAP=all, as CI runs it (.ci/run); the test writes the file the same way.
-        private static string WriteProjectFile(string projectPath, string relativePath, string content)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(projectPath, relativePath.Replace('\\', Path.DirectorySeparatorChar))));
-            string file = projectPath + "\\" + relativePath;
-            File.WriteAllText(file, content);
-            return file;
-        }
-
         private static string Entries(Dictionary<string, string> details)
         {
             return string.Join(";", details.OrderBy(d => d.Key).Select(d => d.Key + "=" + d.Value));
@@ -118,7 +101,7 @@ namespace Extensions.Tests
         [InlineData("App1.csproj", "<Project>\n  <ItemGroup>\n    <PackageReference Include=\"Syncfusion.EJ2.AspNet.Core\" Version=\"98.1.0.1\" />\n    <PackageReference Include=\"Syncfusion.Licensing\" Version=\"98.2.0.2\" />\n  </ItemGroup>\n</Project>")]
         public void MigrationNugetPackage_ListsTheSyncfusionPackagesToMove(string fileName, string content)
         {
-            string file = Path.Combine(NewFolder(), fileName);
+            string file = Path.Combine(TestFolder.New(), fileName);
             File.WriteAllText(file, content);
 
             var packages = NewWizardBase().MigrationNugetPackage(file, "98.2.0.2");
@@ -129,9 +112,9 @@ namespace Extensions.Tests
         [Fact]
         public void AddHelperAndScriptsEntries_AddsTheScriptTagAndTagHelperOnce()
         {
-            string project = NewFolder();
-            string layout = WriteProjectFile(project, "Views\\Shared\\_Layout.cshtml", "<html>\n<body>\n</body>\n</html>");
-            string imports = WriteProjectFile(project, "Views\\_ViewImports.cshtml", "@using App1");
+            string project = TestFolder.New();
+            string layout = TestFolder.WriteProjectFile(project, "Views\\Shared\\_Layout.cshtml", "<html>\n<body>\n</body>\n</html>");
+            string imports = TestFolder.WriteProjectFile(project, "Views\\_ViewImports.cshtml", "@using App1");
             var wizardBase = NewWizardBase();
 
             wizardBase.addHelperandScriptsEntries(project);
@@ -144,10 +127,10 @@ namespace Extensions.Tests
         [Fact]
         public void AddNameSpace_RegistersTheAssemblyAndNamespaceAndTheScriptManager()
         {
-            string project = NewFolder();
-            string config = WriteProjectFile(project, "Views\\Web.config",
+            string project = TestFolder.New();
+            string config = TestFolder.WriteProjectFile(project, "Views\\Web.config",
                 "<configuration><system.web><compilation><assemblies /></compilation></system.web><system.web.webPages.razor><pages><namespaces /></pages></system.web.webPages.razor></configuration>");
-            string layout = WriteProjectFile(project, "Views\\Shared\\_Layout.cshtml", "<body>\n</body>");
+            string layout = TestFolder.WriteProjectFile(project, "Views\\Shared\\_Layout.cshtml", "<body>\n</body>");
 
             NewWizardBase().AddNameSpace(project);
 
@@ -165,7 +148,7 @@ namespace Extensions.Tests
         [InlineData("Global.asax.vb", "MVC", "Imports System\nPublic Class MvcApplication\n    Sub Application_Start()\n    End Sub\nEnd Class")]
         public void GlobalAsaxEntries_AddReplaceAndRemoveTheLicenceRegistration(string fileName, string platform, string content)
         {
-            string file = Path.Combine(NewFolder(), fileName);
+            string file = Path.Combine(TestFolder.New(), fileName);
             File.WriteAllText(file, content);
             var wizardBase = NewWizardBase();
 
@@ -188,7 +171,7 @@ namespace Extensions.Tests
         [InlineData("<link class=\"e theme-\"=\"\" />", "<link class=\"etheme-\" />")]
         public void ReplaceLayoutFileContent_MendsAttributesAndDropsBlankLines(string content, string expected)
         {
-            string file = Path.Combine(NewFolder(), "_Layout.cshtml");
+            string file = Path.Combine(TestFolder.New(), "_Layout.cshtml");
             File.WriteAllText(file, content);
 
             NewWizardBase().ReplaceLayoutFileContent(file);

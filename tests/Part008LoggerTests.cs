@@ -11,8 +11,7 @@ namespace Extensions.Tests
         [Fact]
         public void Logger_WritesTheExceptionToTheProjectsErrorFile()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "logger-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
+            string folder = TestFolder.New();
             string config = Path.Combine(folder, "Log4net.config");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log4net.config"), config);
 

@@ -31,8 +31,7 @@ namespace Extensions.Tests
         [InlineData("net7.0", "builder.Services.AddRazorComponents();", false)]
         public void IsNET80Project_ReadsTheProjectsProgramFile(string framework, string program, bool shown)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "part010-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
+            string folder = TestFolder.New();
             string programFile = Path.Combine(folder, "Program.cs");
             File.WriteAllText(programFile, program);
 
