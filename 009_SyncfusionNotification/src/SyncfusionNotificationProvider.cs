@@ -341,7 +341,7 @@ namespace Syncfusion.Notification
                     // This is the at-most-once-a-day gate. LaunchNotifications sets
                     // notificationCount to 1 only when it shows a window, and the static counter
                     // then blocks further pop-ups for the rest of the session.
-                    if (notificationCount == 0 && isSyncfusionProject && !string.IsNullOrEmpty(syncfusionAssemblypath))
+                    if (notificationCount == 0 && isSyncfusionProject && (!string.IsNullOrEmpty(syncfusionAssemblypath) || coreAngularReact))
                     {
                         LaunchNotifications();
 
@@ -1292,6 +1292,7 @@ namespace Syncfusion.Notification
                 assemblyNameList.Clear();
                 latestNuget = string.Empty;
                 coreAngularReact = false;
+                syncfusionAssemblypath = string.Empty;
                 nugetFlag = false;
                 currentAssemblyversion = string.Empty;
             }
@@ -1336,6 +1337,7 @@ namespace Syncfusion.Notification
                 assemblyNameList.Clear();
                 latestNuget = string.Empty;
                 coreAngularReact = false;
+                syncfusionAssemblypath = string.Empty;
                 nugetFlag = false;
                 currentAssemblyversion = string.Empty;
             }

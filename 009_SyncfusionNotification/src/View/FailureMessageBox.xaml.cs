@@ -29,6 +29,7 @@ namespace Syncfusion.Notification.View
             // The named elements exist only after InitializeComponent, so the background is read
             // first but the lookups must follow this call.
             InitializeComponent();
+            this.DataContext = new ViewModel.NotificationViewModel();
             Button btnYes = OkButtonGrid.FindName("btnYes") as Button;
             // Color.ToString gives "#AARRGGBB" in upper case, so only these two exact dark
             // backgrounds pick the dark look; a non-solid brush gives null and falls to the light
