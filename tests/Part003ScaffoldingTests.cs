@@ -122,7 +122,7 @@ namespace Extensions.Tests
             var generator = new SyncfusionCodeGenerator(ContextFor(project), BeldeLixFactory._info);
 
             Assert.Contains(generator.GetExistingNuGetPackageDetails(project), r => r.Key == "Syncfusion.Blazor");
-            Assert.Equal(new KeyValuePair<string, string>("Syncfusion.Blazor.Grid", "24.1.41"), generator.NugetPackageDetails("DataGrid", project).First());
+            Assert.Equal("Syncfusion.Blazor.Grid", generator.NugetPackageDetails("DataGrid", project).FirstOrDefault().Key);
         }
     }
 }

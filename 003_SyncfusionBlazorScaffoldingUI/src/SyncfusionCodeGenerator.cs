@@ -135,19 +135,15 @@ namespace Syncfusion.Blazor.Scaffolding.UI
         }
 
         /// <summary>
-        /// The individual package the control needs and the theme package, each with the version of
-        /// the maker's packages the project already holds (empty when it holds none).
+        /// The individual package the control needs (id; the caller reads no version).
         /// </summary>
         public Dictionary<string, string> NugetPackageDetails(string controlName, Project project)
         {
             var packages = new Dictionary<string, string>();
-            if (!ControlPackages.ContainsKey(controlName))
+            if (ControlPackages.ContainsKey(controlName))
             {
-                return packages;
+                packages.Add(ControlPackages[controlName], string.Empty);
             }
-            string version = this.GetExistingNuGetPackageDetails(project).Where(p => p.Key.StartsWith("Syncfusion.Blazor")).Select(p => p.Value).FirstOrDefault() ?? string.Empty;
-            packages.Add(ControlPackages[controlName], version);
-            packages.Add("Syncfusion.Blazor.Themes", version);
             return packages;
         }
     }

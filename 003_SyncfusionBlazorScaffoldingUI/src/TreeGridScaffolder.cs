@@ -152,7 +152,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI
                     }
 
                     // The checks are independent, so one property can be added to several lists.
-                    if (Object.Equals(((ISymbol)prop.Type).Name, typeof(int).Name) || Object.Equals(((ISymbol)prop.Type).Name, typeof(int?).Name) || ((ISymbol)prop.Type).ToString() == "int?")
+                    if (Object.Equals(((ISymbol)prop.Type).Name, typeof(int).Name) || Object.Equals(((ISymbol)prop.Type).Name, typeof(int?).Name) || ((ISymbol)prop.Type).ToString().Contains("int"))
                     {
                         intProperties.Add(name);
                     }

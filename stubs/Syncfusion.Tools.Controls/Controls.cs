@@ -37,6 +37,32 @@ namespace Syncfusion.Windows.Tools.Controls
             get { return (IEnumerable)GetValue(SelectedItemsProperty) ?? new object[0]; }
             set { SetValue(SelectedItemsProperty, value); }
         }
+
+        /// <summary>With AllowMultiSelect, a picked item is added to SelectedItems, or taken from it if there; the pick is then cleared.</summary>
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            object item = SelectedItem;
+            if (AllowMultiSelect && item != null)
+            {
+                IList items = GetValue(SelectedItemsProperty) as IList ?? new ArrayList();
+                if (items.Contains(item))
+                {
+                    items.Remove(item);
+                }
+                else
+                {
+                    items.Add(item);
+                }
+
+                SetCurrentValue(SelectedItemsProperty, items);
+            }
+
+            base.OnSelectionChanged(e);
+            if (AllowMultiSelect && item != null)
+            {
+                SelectedIndex = -1;
+            }
+        }
     }
 
     /// <summary>Stand-in: the maker's button; here a plain Button.</summary>
