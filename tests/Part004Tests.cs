@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Xunit;
 
@@ -39,7 +40,13 @@ namespace Extensions.Tests
             Assert.True(parameters.ContainsKey("$TemplateLanguage$") && parameters.ContainsKey("$TemplateType$"));
 
             XElement config = XElement.Load(Beside("Resources", "ASP.NET Core", "XmlFiles", "ProjectConfigurations_Blazor.xml"));
-            Assert.NotEmpty(config.Element("NuGetFeedLink").Value);
+            // The root wizard asks the same NuGet v2 feed as the other configurations; the conversion
+            // window finds a theme for each kind of Blazor project it tells apart.
+            Assert.Equal(XElement.Load(Beside("Resources", "ASP.NET Core", "XmlFiles", "ProjectConfigurations.xml")).Element("NuGetFeedLink").Value, config.Element("NuGetFeedLink").Value);
+            foreach (string kind in new[] { "Syncfusion Blazor Server App", "Syncfusion Blazor WebAssembly App", "Syncfusion Blazor (ASP.NET Core hosted)" })
+            {
+                Assert.Contains(config.Descendants("Theme"), theme => theme.Attribute("SupportedProjectTypes").Value.Contains(kind));
+            }
             XElement catalogue = XElement.Load(Beside("Resources", "ASP.NET Core", "XmlFiles", "BlazorTemplateConfiguration.xml"));
             foreach (XElement type in config.Element("ProjectTypes").Elements("ProjectType"))
             {
@@ -60,21 +67,26 @@ namespace Extensions.Tests
         }
 
         // The sample pages of the per-project wizard: the catalogue's root and Tile list are what
-        // GetSelectedProductFeatures/GetSelectedProductsNode read, each product has its T4 page
-        // template and menu link, and the project template's menu holds the marker the links go in.
+        // GetSelectedProductFeatures/GetSelectedProductsNode read, each product's T4 page template
+        // routes the menu link that 005 writes for it, and the project template's
+        // menu and index page hold the markers the links go in.
         [Fact]
         public void Shipped_samples_join_their_page_templates_and_menu()
         {
+            var wizardBase = (BlazorTemplateStudioBase.ProjectWizardBase)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BlazorTemplateStudioBase.ProjectWizardBase));
             XElement samples = XElement.Load(Beside("Resources", "ASP.NET Core", "XmlFiles", "BlazorSamples.xml"));
             Assert.Equal("SampleSetting", samples.Name.LocalName);
             Assert.Equal(samples.Elements("Product").Count(), samples.Element("Tile").Elements("TileProduct").Count());
             foreach (XElement product in samples.Elements("Product"))
             {
                 string name = product.Attribute("name").Value;
-                Assert.True(File.Exists(Beside("Resources", "ASP.NET Core", "TemplateFiles", "Blazor", name, "Razor", name + "Features.tt")));
+                string page = File.ReadAllText(Beside("Resources", "ASP.NET Core", "TemplateFiles", "Blazor", name, "Razor", name + "Features.tt"));
+                string link = wizardBase.FormatBlazorActionLinks(name, name + "Features", name, BlazorTemplateStudioBase.ASPNETCoreVersion.NET80);
+                Assert.Contains("@page \"/" + Regex.Match(link, "href=\"([^\"]*)\"").Groups[1].Value + "\"", page);
                 Assert.All(product.Elements("Category"), c => Assert.NotNull(c.Attribute("displayname")));
             }
-            Assert.Contains("@*IndexCode*@", File.ReadAllText(Beside("ProjectTemplates", "CSharp", "ServerNET80", "Shared", "NavMenu.razor")));
+            Assert.Contains("@*IndexCode*@", File.ReadAllText(Beside("ProjectTemplates", "CSharp", "ServerNET80", "Components", "Layout", "NavMenu.razor")));
+            Assert.Contains("###ControlCode###", File.ReadAllText(Beside("ProjectTemplates", "CSharp", "ServerNET80", "Components", "Pages", "Index.razor")));
         }
 
         // The migrations rename outdated packages through the shipped configurations (005's

@@ -1478,8 +1478,8 @@ namespace BlazorTemplateStudio
                 var codeText = string.Empty;
                 var pList = new List<string>();
 
-                // With nothing selected, the ###ControlCode### placeholder stays in the page.
-                if (MainWindowblazor.controlList.SelectedItems.Count != 0)
+                // With no control selected, the ###ControlCode### placeholder is cleared from the page.
+                if (MainWindowblazor.controlList != null && MainWindowblazor.controlList.SelectedItems.Count != 0)
                 {
                     foreach (Product pdt in MainWindowblazor.controlList.SelectedItems)
                     {
@@ -1512,10 +1512,9 @@ namespace BlazorTemplateStudio
                             }
                         }
                     }
-
-                    indexCtnt = indexCtnt.Replace("###ControlCode###", codeText);
-                    File.WriteAllText(indexPath, indexCtnt, _projectWizardBase.GetEncodingFormat(indexPath));
                 }
+                indexCtnt = indexCtnt.Replace("###ControlCode###", codeText);
+                File.WriteAllText(indexPath, indexCtnt, _projectWizardBase.GetEncodingFormat(indexPath));
             }
             catch (Exception ex)
             {

@@ -1118,12 +1118,6 @@ namespace BlazorTemplateStudio
                             if (!InteractivityLocations.Contains(location.Value))
                                 InteractivityLocations.Add(location.Value);
                         }
-                        // ProjectTypeList is still empty here, because project types are read
-                        // further down. So the project-type sync in the TargetCoreVersion setter,
-                        // and its rerun of SelectedProjectType, do nothing yet. Only the 2.0
-                        // message and the PWA visibility are applied.
-                        if (this.CoreVersions.Count > 0)
-                            this.TargetCoreVersion = this.CoreVersions[0];
                         // Authentications starts in file order. The SelectedProjectType and
                         // interactivity setters later add or remove entries.
                         if (this.Authentications.Count > 0)
@@ -1160,6 +1154,11 @@ namespace BlazorTemplateStudio
                                 ProjectTypeList.Add(_projctTypeDetail);
                             }
                         }
+                        // Set once the project types are listed, so that the TargetCoreVersion setter
+                        // also selects the project type at SelectedProjectIndex (the first by
+                        // default), which the window reads when it opens.
+                        if (this.CoreVersions.Count > 0)
+                            this.TargetCoreVersion = this.CoreVersions[0];
                     }
                     if (!this._isBreak)
                     {
