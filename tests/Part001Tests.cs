@@ -21,6 +21,18 @@ namespace Extensions.Tests
             return (ProjectWizardBase)FormatterServices.GetUninitializedObject(typeof(ProjectWizardBase));
         }
 
+        // VersionCompatibility reads its SDK table beside the assembly: the section of each target
+        // framework it checks holds NETCoreSDK entries with the SDK and the range of versions.
+        [Fact]
+        public void VersionCompatibility_SdkTableShipsBesideTheAssembly()
+        {
+            XElement table = XElement.Load(Path.Combine(Path.GetDirectoryName(typeof(VersionCompatibility).Assembly.Location), "Resources", "ASP.NET Core", "XmlFiles", "BlazorSDKConfigurations.xml"));
+
+            Assert.Equal("NETSDK", table.Name.LocalName);
+            foreach (string section in new[] { "NET30SDK", "NET31SDK", "NET50SDK" })
+                Assert.Contains(table.Element(section).Elements("NETCoreSDK"), n => n.Attribute("SDKVersion") != null && n.Attribute("SupportFrom") != null && n.Attribute("SupportTo") != null);
+        }
+
         // The route edit of RouteConfigFileChanges, and a file without the text.
         [Theory]
         [InlineData("routes.MapRoute(defaults: new { controller = \"Home\", action = \"Index\" });", true, "routes.MapRoute(defaults: new { controller = \"Layout\", action = \"Index\" });")]

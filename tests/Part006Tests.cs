@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Xml.Linq;
 using WebProjectTemplate;
 using Xunit;
@@ -72,6 +73,22 @@ namespace Extensions.Tests
             }
             // MainWindowViewModel starts on theme index 4 and saves the theme at that index.
             Assert.True(mvc.Element("Themes").Elements("Theme").Count() > 4 && core.Element("Themes").Elements("Theme").Count() > 4);
+        }
+
+        // The per-project wizard writes the licence hint of a new ASP.NET Core project (001's
+        // AddLicenseEntry, on an instance made without its Windows-only constructor) for the project
+        // type the shipped configuration offers, into the Program.cs of the shipped template.
+        [Fact]
+        public void Licence_entry_is_written_for_the_shipped_Core_project_type()
+        {
+            string type = XElement.Load(Beside("Resources", "ASP.NET Core", "XmlFiles", "ProjectConfigurations.xml")).Element("ProjectTypes").Element("ProjectType").Attribute("Name").Value;
+            string project = TestFolder.New();
+            string program = TestFolder.WriteProjectFile(project, "Program.cs", File.ReadAllText(Beside("ProjectTemplates", "CSharp", "Cr80", "Program.cs")));
+            var wizardBase = (WebProjectWizardBase.ProjectWizardBase)FormatterServices.GetUninitializedObject(typeof(WebProjectWizardBase.ProjectWizardBase));
+
+            wizardBase.AddLicenseEntry(null, project, type, WebProjectWizardBase.ASPNETCoreVersion.ASPNETCore80, TargetPlatform.ASPNETCORE.ToString());
+
+            Assert.Contains("RegisterLicense(\"YOUR LICENSE KEY\");", File.ReadAllText(program));
         }
     }
 }

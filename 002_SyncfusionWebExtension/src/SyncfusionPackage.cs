@@ -366,11 +366,11 @@ namespace Syncfusion.Web.Extension
             {
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
-                    // true selects the conversion flow and false the migration flow, both for the
-                    // wizard and for the offline message box.
+                    // true selects the conversion flow of the offline message box; the conversion
+                    // window takes it as its CDN choice (MVC turns CDN off).
                     bool isConversion = true;
-                    BlazorTemplateStudio.MigrationConfigurations.platformName = BlazorTemplateStudioBase.PlatFormName.MVC;
-                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudioBase.PlatFormName.MVC, isConversion);
+                    WebProjectTemplate.MigrationConfigurations.platformName = WebProjectWizardBase.PlatFormName.MVC;
+                    var migrationWindow = new WebProjectTemplate.MainWindow(_project, WebProjectWizardBase.PlatFormName.MVC, isConversion);
                     // Owning the dialog by the IDE main window keeps it modal over Visual Studio.
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
@@ -427,11 +427,11 @@ namespace Syncfusion.Web.Extension
             {
                 // The platform is set before the connectivity check, so it changes even when no
                 // wizard opens.
-                BlazorTemplateStudio.MigrationConfigurations.platformName = BlazorTemplateStudioBase.PlatFormName.ASPNETCORE;
+                WebProjectTemplate.MigrationConfigurations.platformName = WebProjectWizardBase.PlatFormName.ASPNETCORE;
                 if (WebProjectWizardBase.ProjectWizardBase.CheckForInternetConnection())
                 {
                     bool isConversion = true;
-                    var migrationWindow = new BlazorTemplateStudio.MigrationWindow(_project, BlazorTemplateStudioBase.PlatFormName.ASPNETCORE, isConversion);
+                    var migrationWindow = new WebProjectTemplate.MainWindow(_project, WebProjectWizardBase.PlatFormName.ASPNETCORE, isConversion);
                     migrationWindow.Owner = System.Windows.Application.Current.MainWindow;
                     migrationWindow.ShowDialog();
                 }

@@ -715,6 +715,7 @@ namespace WebProjectTemplate
                 {
                     _wizardCore = new MainWindowCore();
                     _wizardCore.DataContext = new MainWindowViewModel();
+                    _wizardCore.ProjectTypes.Content = new ProjectTypeView();
                     _wizardCore.Owner = Application.Current.MainWindow;
                     // When _isProceed is false the dialog is skipped and the run ends as "Exit".
                     if (ProjectConfigurator._isProceed)

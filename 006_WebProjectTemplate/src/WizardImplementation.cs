@@ -599,7 +599,7 @@ namespace WebProjectTemplate
             {
                 int count = 1;
                 string AssetsFrom = TargetProjectConfigurations.AssetsFrom;
-                string theme = TargetProjectConfigurations.SelectedTheme;
+                string theme = TargetProjectConfigurations.SelectedTheme.ToLower().Replace("-theme", "").Replace(" ", "").Replace("v5", "5").Replace("v4", "4") + ".css";
                 PlatFormName ConversionPlatform = (PlatFormName)Enum.Parse(typeof(PlatFormName), targetPlatform.ToString());
                 string dteVersions = ProjectConfig.dte.Version;
                 // VS versions not listed (for example 14.0 or 15.0) map to VS2015.
