@@ -646,6 +646,7 @@ namespace Syncfusion.Web.Extension
 
                                 //Add log4Net config path
                                 BlazorTemplateStudioBase.ProjectConfig.log4NetConfig = Path.Combine(new Uri(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString(), "Log4net.config");
+                                WebProjectWizardBase.ProjectConfig.log4NetConfig = BlazorTemplateStudioBase.ProjectConfig.log4NetConfig;
                                 string fmVersion = string.Empty;
                                 projGuid = GetProjectTypeGuids(_project);
                                 string projDir = Path.GetDirectoryName(this._project.FullName);

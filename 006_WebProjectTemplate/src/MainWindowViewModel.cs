@@ -396,6 +396,19 @@ namespace WebProjectTemplate
             }
         }
 
+        public bool IsBackup
+        {
+            get
+            {
+                return TargetProjectConfigurations.IsBackup;
+            }
+            set
+            {
+                TargetProjectConfigurations.IsBackup = value;
+                RaisePropertyChanged("IsBackup");
+            }
+        }
+
         /// <summary>
         /// Rejects any character the file system forbids, plus the extra punctuation listed. An
         /// empty name passes, and a null one throws.

@@ -615,16 +615,13 @@ namespace WebProjectTemplate
                 List<string> conflictControls = new List<string>();
                 bool isPackagesInstallProceed = false;
                 string tempStatus = "Syncfusion: " + _project.Name + ", ";
-                // Item throws when the project has no Web.config. For Core projects that lack one,
-                // this ends the conversion through the catch block.
-                EnvDTE.ProjectItem webConfigFile = _projectItems.Item("Web.config");
                 ProjectConfigurator.targetPlatform = targetPlatform.ToString().ToLower() == TargetPlatform.ASPNETCORE.ToString().ToLower() ? TargetPlatform.ASPNETCORE : TargetPlatform.MVC;
                 if (isCallingFromTestAutomation)
                 {
                     _mvcVersions = GetMVCVersionProject(_project);
                 }
 
-                configPath = _mvcVersions != MVCProjectVersions.MVC6 ? webConfigFile.Properties.Item("FullPath").Value.ToString() : string.Empty;
+                configPath = _mvcVersions != MVCProjectVersions.MVC6 ? _projectItems.Item("Web.config").Properties.Item("FullPath").Value.ToString() : string.Empty;
                 string globalasaxpath = string.Empty;
                 string buildInstallPath = _projectWizardBase.GetBuildInstalledLocation(ConversionPlatform);
                 if (!isCallingFromTestAutomation)
