@@ -89,6 +89,21 @@ namespace Extensions.Tests
             Assert.Contains("###ControlCode###", File.ReadAllText(Beside("ProjectTemplates", "CSharp", "ServerNET80", "Components", "Pages", "Index.razor")));
         }
 
+        // Localization for the shipped Web App with server interactivity: LocalizationChanges (the
+        // wizard holds WPF types) copies these files, shipped as data and not compiled in, and finds
+        // its anchors in ServerNET80; the HTTPS edit reads its launch profiles.
+        [Fact]
+        public void Shipped_localization_files_and_template_anchors_join()
+        {
+            Assert.True(File.Exists(Beside("Resources", "ASP.NET Core", "ResxFiles", "Resources", "SfResources.resx")));
+            Assert.Contains("@using Syncfusion.Blazor.DropDowns", File.ReadAllText(Beside("Resources", "ASP.NET Core", "WebAppServerFiles", "Components", "Layout", "CultureSwitcher.razor")));
+            Assert.DoesNotContain(Studio.GetManifestResourceNames(), name => name.Contains("SfResources"));
+            string template = Beside("ProjectTemplates", "CSharp", "ServerNET80");
+            Assert.Matches(@"<a\s*href=""http://blazor.syncfusion.com/""\s*target=""_blank"">View\s*Demos</a>", File.ReadAllText(Path.Combine(template, "Components", "Layout", "MainLayout.razor")));
+            Assert.Matches(@"if\s*\(!app\.Environment\.IsDevelopment\(\)\)(.|\n)*app.Run\(\);", File.ReadAllText(Path.Combine(template, "Program.cs")));
+            Assert.Matches(@"""applicationUrl"":\s*""https://[^;""]*;http://", File.ReadAllText(Path.Combine(template, "Properties", "launchSettings.json")));
+        }
+
         // The migrations rename outdated packages through the shipped configurations (005's
         // GetNuGetName, as MigrationWindow calls it for ASP.NET Core and for MVC).
         [Theory]

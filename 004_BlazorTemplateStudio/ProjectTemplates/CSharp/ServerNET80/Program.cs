@@ -9,6 +9,11 @@ builder.Services.AddSyncfusionBlazor();
 
 var app = builder.Build();
 
+if (!app.Environment.IsDevelopment())
+{
+    app.UseHsts();
+}
+
 app.UseHttpsRedirection();
 app.UseStaticFiles();
 app.UseAntiforgery();
