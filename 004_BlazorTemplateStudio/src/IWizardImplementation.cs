@@ -1358,7 +1358,7 @@ namespace BlazorTemplateStudio
                 // .NET 7 anchors on app.MapBlazorHub, .NET 8 and 9 on app.Run (a .NET 8 Web App maps
                 // no hub), and others on endpoints.MapBlazorHub. The controller mapping is inserted
                 // before the anchor.
-                match = ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 ? Regex.Match(content, @"app.MapBlazorHub\(\);") : ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80 ? Regex.Match(content, @"app.Run\(\);") : ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET90 ? Regex.Match(content, @"app.Run\(\);"): Regex.Match(content, @"endpoints.MapBlazorHub\(\);");
+                match = ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET70 ? Regex.Match(content, @"app.MapBlazorHub\(\);") : ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET80 || ProjectConfigurator.coreVersion == ASPNETCoreVersion.NET90 ? Regex.Match(content, @"app.Run\(\);") : Regex.Match(content, @"endpoints.MapBlazorHub\(\);");
                 if (match.Success)
                 {
                     if (projectType.ToLower().Contains("server app") || projectType.ToLower().Contains("web app") && TargetProjectConfigurations.SelectedInteractivityType.ToLower().Equals("server"))
