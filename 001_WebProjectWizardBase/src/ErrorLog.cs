@@ -14,7 +14,7 @@ namespace WebProjectWizardBase
         private string _errorLogFolderName = "MVCProjWizardError";
 
         /// <summary>
-        /// Appends one timestamped entry per call, creating the folder beside the entry assembly if
+        /// Appends one timestamped entry per call, creating the folder beside the entry assembly (or this assembly when there is none) if
         /// missing; file system errors are not caught here and reach the caller.
         /// </summary>
         public void LogExceptionMessageToFile(string exceptionMsg)
@@ -45,7 +45,7 @@ namespace WebProjectWizardBase
 
         private string GetApplicationPath()
         {
-            string applicationPath = Assembly.GetEntryAssembly().CodeBase.ToString();
+            string applicationPath = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).CodeBase.ToString();
             applicationPath = Path.GetDirectoryName(applicationPath);
 
             if(!applicationPath.EndsWith("\\")) {
