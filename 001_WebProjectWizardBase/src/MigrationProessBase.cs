@@ -159,9 +159,8 @@ namespace WebProjectWizardBase
                         }
                     }
                     
-                    // The project file is changed before the user answers, and this branch always
+                    // The project file is changed only after the user agrees, and this branch always
                     // shows the dialog.
-                    File.WriteAllText(project.FullName, packageReference);
                     message = "Starting with version 18.1.0.36 (2020 Volume 1 Beta), Syncfusion Blazor has naming changes in Namespace, Component name, and NuGet package name.";
                 }
                 else
@@ -194,6 +193,10 @@ namespace WebProjectWizardBase
                     customMessageBox.Owner = Application.Current.MainWindow;
                     customMessageBox.ShowDialog();
                     status = customMessageBox.selectedButton == MessageBoxButtonType.Yes;
+                    if (status && packageReference != File.ReadAllText(project.FullName))
+                    {
+                        File.WriteAllText(project.FullName, packageReference);
+                    }
                 }
                 return status;
             }
