@@ -184,9 +184,9 @@ namespace WebProjectWizardBase
             if(File.Exists(packagePath))
             {
                 string packageContent = File.ReadAllText(packagePath);
-                // Only the es5 entry is removed, and the text is replaced wholesale. Any comma
-                // next to the entry is left behind.
-                Match match9 = Regex.Match(packageContent, "\"@syncfusion/ej2-js-es5\":.*\"(.*?)\"");
+                // Only the es5 entry is removed, and the text is replaced wholesale. One comma
+                // next to the entry is removed with it.
+                Match match9 = Regex.Match(packageContent, ",\\s*\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"|\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"\\s*,|\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"");
                 if (match9.Success)
                 {
                     packageContent = packageContent.Replace(match9.Value, string.Empty);
