@@ -407,7 +407,7 @@ namespace WebProjectWizardBase
 
         /// <summary>
         /// Grouping and Frozen Rows and Columns are kept mutually exclusive on the Grid product.
-        /// Selecting Grouping clears Frozen; when Frozen is checked and any non-null name is
+        /// Selecting Grouping clears Frozen; when Frozen is checked and any other non-null name is
         /// passed, Grouping is cleared. An empty name resolves an existing conflict by clearing
         /// Frozen.
         /// </summary>
@@ -427,7 +427,7 @@ namespace WebProjectWizardBase
                             // exception is only logged.
                             if (feature.Text == "Frozen Rows and Columns" && feature.IsChecked.Value)
                             {
-                                if (selectedFeatureName != null)
+                                if (selectedFeatureName != null && selectedFeatureName != "Grouping")
                                 {
                                     foreach (Feature feat in element.Feature)
                                     {
