@@ -345,14 +345,13 @@ namespace WebProjectWizardBase
                 List<XElement> xFeatureElements = new List<XElement>();
                 foreach (var element1 in xcatEle)
                 {
+                    xFeatureCodePath.Clear();
                     if (features.Contains(element1.Attribute("FeatureCommon").Value.ToString()) && element1.Attribute("IsCombo").Value.ToString() == "False")
                     {
                         xFeatureCodePath.Add(element1);
                     }
-                    // This is rebuilt on each pass from every non-combo element gathered so far.
-                    // The else branch below replays earlier replacements again, so each
-                    // replacement is applied once for every later element that does not take the
-                    // combo path.
+                    // This is rebuilt on each pass from the current non-combo element only, so
+                    // the else branch below applies each replacement once.
                     var xproductEle = xFeatureCodePath.ToList().Elements("View").ToList().Elements("FindAndReplace").ToList();
                     if (FeatureString != null || xEle.Attribute("name").Value.ToString() != null)
                     {
@@ -428,12 +427,13 @@ namespace WebProjectWizardBase
                 List<XElement> xComboFeatureElements = new List<XElement>();
                 foreach (var element1 in xcatEle)
                 {
+                    xFeatureCodePath.Clear();
                     if (element1.Attribute("IsCombo").Value.ToString() == "False")
                     {
                         xFeatureCodePath.Add(element1);
                     }
-                    // Gathered from every non-combo element so far, so the else branch below
-                    // reapplies earlier replacements on later passes.
+                    // Gathered from the current non-combo element only, so the else branch below
+                    // applies each replacement once.
                     xComboElement = xFeatureCodePath.ToList().Elements("Controller").ToList().Elements("FindAndReplace").ToList();
                     if (xElem.Attribute("name").Value.ToString() != null)
                     {
