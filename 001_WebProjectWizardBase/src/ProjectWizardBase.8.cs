@@ -109,14 +109,14 @@ namespace WebProjectWizardBase
                         }
                     }
 
-                    // The C# branch drops spaces from the product name, but the VB and ASPX
-                    // branches keep them. The file names here must match what ProcessCopy wrote.
+                    // Every branch drops spaces from the product name. The file names here must
+                    // match what ProcessCopy wrote.
                     if (IsRazor && MVCLanguageID == 1)
                         featurePath = featurePath + "\\" + xProduct.Attribute("name").Value.ToString().Replace(" ", "") + "Features.cshtml";
                     else if (IsRazor && MVCLanguageID != 1)
-                        featurePath = featurePath + "\\" + xProduct.Attribute("name").Value.ToString() + "Features.vbhtml";
+                        featurePath = featurePath + "\\" + xProduct.Attribute("name").Value.ToString().Replace(" ", "") + "Features.vbhtml";
                     else
-                        featurePath = featurePath + "\\" + xProduct.Attribute("name").Value.ToString() + "Features.aspx";
+                        featurePath = featurePath + "\\" + xProduct.Attribute("name").Value.ToString().Replace(" ", "") + "Features.aspx";
 
                     featurePath = featurePath.Contains("3DChart") ? featurePath.Replace("3DChart", "ThreeDimensionalChart") : featurePath;
 
