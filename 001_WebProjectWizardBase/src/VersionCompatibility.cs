@@ -128,7 +128,7 @@ namespace WebProjectWizardBase
                     {
                         //compare only versions
                         //Issue - 820836 - sdk version 2.1.300-rc1-008673 was considered as grater than 2.1.300
-                        if (int.Parse(sdk.Split('-')[0].Replace(".",string.Empty)) < int.Parse(sdkversion.Split('-')[0].Replace(".", string.Empty)) && sdk.Contains("rc"))
+                        if (int.Parse(sdk.Split('-')[0].Replace(".",string.Empty)) < int.Parse(sdkversion.Split('-')[0].Replace(".", string.Empty)) && (sdk.Contains("rc") || sdkversion.Contains("rc")))
                         {
                             return "The .NET SDK Core version " + sdk + " is not supported by Syncfusion Blazor v" + selectedVersion + ". Upgrade to the .NET Core version.";
                         }
