@@ -435,7 +435,7 @@ namespace Syncfusion.Blazor.Scaffolding.PropertyClass
             var checkConstructor = Regex.Matches(text, @"public\s*.*\s*class\s*.*\s*" + dbContext.ShortTypeName + @"\s*:\s*.*\s*DbContext\s*.*\s*{");
             // A DbSet for the model counts as present only if it is public and followed by a brace
             // block. That covers {get; set;} and the line inserted below.
-            var alreadyAddedEntity = Regex.Match(text, @"public\s*.*\s*DbSet\<.*" + modelClass.ShortTypeName + @"\s*\>(.|\n)*?\{(.|\n)*?}");
+            var alreadyAddedEntity = Regex.Match(text, @"public\s*.*\s*DbSet\<(.*\W)?" + modelClass.ShortTypeName + @"\s*\>(.|\n)*?\{(.|\n)*?}");
             // Nothing is inserted if the model already has a set, or if no header matched.
             if (!alreadyAddedEntity.Success && checkConstructor.Count != 0)
             {
