@@ -336,9 +336,8 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                 {
                     foreach (XmlNode node in this.docXml.SelectNodes("Controls/Control[@Name='Charts']/Features/Feature"))
                     {
-                        // Combo items match by substring, so item "B" picks up both "A-B" and
-                        // "C-Bx".
-                        if (node.Attributes["Name"].Value.Contains(selectedItem))
+                        // Combo items match the full "group-item" name exactly.
+                        if (node.Attributes["Name"].Value == comboFeature.Text + "-" + selectedItem)
                         {
                             this.GetGridFeatureValue(node);
                         }
