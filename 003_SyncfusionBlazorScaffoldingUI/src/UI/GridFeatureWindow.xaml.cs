@@ -459,13 +459,20 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                 }
             }
 
-            // When the model changed, the primary key choices are refilled from the new model's
-            // properties.
+            // When the model changed, the primary key and identity column choices are refilled
+            // from the new model's properties.
             if (MainWindow.saveModel != MainWindow.selectedModel)
             {
                 foreach (ComboFeatures data in singleComboBoxFeaturesList)
                 {
                     if (data.Text == "Set Primary Key")
+                    {
+                        data.ComboSelectedItems = new ObservableCollection<string>(modelProperty.GetProperties(SyncfusionCodeGenerator._anotherViewModel.SelectedModelType.TypeName).Properties.Select(name => name.Name).ToList());
+                    }
+                }
+                foreach (ComboFeatures data in multipleComboBoxFeaturesList)
+                {
+                    if (data.Text == "Set Identity Columns")
                     {
                         data.ComboSelectedItems = new ObservableCollection<string>(modelProperty.GetProperties(SyncfusionCodeGenerator._anotherViewModel.SelectedModelType.TypeName).Properties.Select(name => name.Name).ToList());
                     }
