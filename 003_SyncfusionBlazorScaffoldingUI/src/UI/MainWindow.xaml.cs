@@ -430,17 +430,15 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                     }
                     // Shared and Miscellaneous Files projects are not package targets and are
                     // skipped.
-                    if (!project.Name.Contains(".Shared") && !project.Name.Contains("Miscellaneous Files"))
+                    if (!project.Name.Contains(".Shared") && !project.Name.Contains("Miscellaneous Files") && project.UniqueName == Context.ActiveProject.UniqueName)
                     {
-                        // Reassigned for each project, so only the last project checked decides
-                        // the package warning.
+                        // Only the project being scaffolded into decides the package warning.
                         nugetResult = CheckBlazorNugetIsPresent(project).FirstOrDefault();
                     }
                 }
                 else
                 {
-                    // The subproject check does not search a Components folder, unlike the
-                    // top-level case.
+                    // The subproject check searches the same folders as the top-level case.
                     foreach (var projItem in project.ProjectItems)
                     {
                         Project subProject = ((ProjectItem)projItem).SubProject;
@@ -478,8 +476,21 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                                         }
                                     }
                                 }
+                                if (item.Name == "Components")
+                                {
+                                    foreach (var folder in item.ProjectItems)
+                                    {
+                                        foreach (var itemName in ((ProjectItem)folder).ProjectItems)
+                                        {
+                                            if (((ProjectItem)itemName).Name == SelectModelWindow.viewName + ".razor")
+                                            {
+                                                viewNameCollision = true;
+                                            }
+                                        }
+                                    }
+                                }
                             }
-                            if (!subProject.Name.Contains(".Shared") && !subProject.Name.Contains("Miscellaneous Files"))
+                            if (!subProject.Name.Contains(".Shared") && !subProject.Name.Contains("Miscellaneous Files") && subProject.UniqueName == Context.ActiveProject.UniqueName)
                             {
                                 nugetResult = CheckBlazorNugetIsPresent(subProject).FirstOrDefault();
                             }
