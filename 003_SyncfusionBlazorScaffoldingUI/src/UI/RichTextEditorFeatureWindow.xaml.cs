@@ -153,6 +153,7 @@ public partial class RichTextEditorFeatureWindow : UserControl
             }
             featureNameList.Clear();
         featureList.Clear();
+        tempFeatureList.Clear();
         singleComboBoxFeaturesList.Clear();
         comboBoxFeaturesDetails.Clear();
         comboBoxFeatureSelectionDetails.Clear();
