@@ -137,26 +137,26 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
         /// <param name="e"></param>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // These static fields outlive any one instance of the page. They are reset each time
-            // the page loads, so mappings and a service URL from an earlier run are never handed
-            // on. Boxes that are restored further down fill their fields again through their
-            // SelectionChanged handlers.
-            selectedSubject = string.Empty;
-            selectedId = string.Empty;
-            selectedStartTime = string.Empty;
-            selectedEndTime = string.Empty;
-            selectedIsAllDay = string.Empty;
-            selectedStartTimezone = string.Empty;
-            selectedEndTimezone = string.Empty;
-            selectedRecurrenceID = string.Empty;
-            selectedRecurrenceRule = string.Empty;
-            selectedRecurrenceException = string.Empty;
-            selectedLocation = string.Empty;
-            selectedDescription = string.Empty;
-            selectedHasChildMapping = string.Empty;
-            selectedIdMapping = string.Empty;
-            selectedParentIdMapping = string.Empty;
-            serviceUrlText = string.Empty;
+            // These static fields outlive any one instance of the page. They are refilled from
+            // the boxes each time the page loads, so mappings and a service URL that the boxes no
+            // longer show are never handed on. Boxes that are restored further down fill their
+            // fields again through their SelectionChanged handlers.
+            selectedSubject = Subject.SelectedItem as string ?? string.Empty;
+            selectedId = Id.SelectedItem as string ?? string.Empty;
+            selectedStartTime = StartTime.SelectedItem as string ?? string.Empty;
+            selectedEndTime = EndTime.SelectedItem as string ?? string.Empty;
+            selectedIsAllDay = IsAllDay.SelectedItem as string ?? string.Empty;
+            selectedStartTimezone = StartTimeZone.SelectedItem as string ?? string.Empty;
+            selectedEndTimezone = EndTimeZone.SelectedItem as string ?? string.Empty;
+            selectedRecurrenceID = RecurenceId.SelectedItem as string ?? string.Empty;
+            selectedRecurrenceRule = RecurenceRule.SelectedItem as string ?? string.Empty;
+            selectedRecurrenceException = RecurenceException.SelectedItem as string ?? string.Empty;
+            selectedLocation = Location.SelectedItem as string ?? string.Empty;
+            selectedDescription = Description.SelectedItem as string ?? string.Empty;
+            selectedHasChildMapping = HasChildMapping.SelectedItem as string ?? string.Empty;
+            selectedIdMapping = idMapping.SelectedItem as string ?? string.Empty;
+            selectedParentIdMapping = parentIdMapping.SelectedItem as string ?? string.Empty;
+            serviceUrlText = ServiceURLText.Text ?? string.Empty;
             // A PDF Viewer in a Hosted project also needs a service URL. Add stays off until
             // ServiceURLText_TextChanged finds both a URL and a view name.
             if (SyncfusionViewModel.SelectedControlItem.Equals("PDF Viewer") && (projectChecker.SelectedProject(SyncfusionCodeGenerator._anotherContext.ActiveProject) == "Hosted"))
@@ -831,7 +831,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
             viewName = viewNameText.Text;
             if (SyncfusionViewModel.SelectedControlItem.Equals("Rich Text Editor") || SyncfusionViewModel.SelectedControlItem.Equals("Document Editor") || SyncfusionViewModel.SelectedControlItem.Equals("PDF Viewer") || SyncfusionViewModel.SelectedControlItem.Equals("PDF Viewer 2"))
             {
-                if (!String.IsNullOrEmpty(viewNameText.Text) && !projectChecker.SelectedProject(SyncfusionCodeGenerator._anotherContext.ActiveProject).Equals("Hosted"))
+                if (!String.IsNullOrEmpty(viewNameText.Text) && (SyncfusionViewModel.SelectedControlItem.Equals("Rich Text Editor") || SyncfusionViewModel.SelectedControlItem.Equals("Document Editor") || !projectChecker.SelectedProject(SyncfusionCodeGenerator._anotherContext.ActiveProject).Equals("Hosted")))
                 {
                     SyncfusionViewModel.IsAddButtonEnable = true;
                 }
