@@ -138,6 +138,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
             SyncfusionViewModel.IsAddButtonEnable = true;
             SingleComboboxCount = 0;
             FeatureNameList.Clear();
+            multipleComboSelected.Clear();
             featureList.Clear();
             singleComboBoxFeaturesList.Clear();
             multipleComboBoxFeaturesList.Clear();
