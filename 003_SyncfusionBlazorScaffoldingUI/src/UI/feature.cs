@@ -74,7 +74,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
             set
             {
                 this.isEnable = value;
-                this.RaisePropertyChanged("IsEnable");
+                this.RaisePropertyChanged("IsEnabled");
 
             }
 
