@@ -181,6 +181,10 @@ namespace BlazorTemplateStudio
             // This opens HKLM\SOFTWARE\Syncfusion\Essential Suite\InstalledVersions\<version>, for
             // example ...\InstalledVersions\16.2.0.41.
             RegistryKey productVersionKey = Registry.LocalMachine.OpenSubKey(productVersionRegistryKey + @"\" + version);
+            if (productVersionKey == null)
+            {
+                return installLocation;
+            }
             // The major part, and the minor part when the major is 16, must parse as integers, or
             // int.Parse throws.
             string[] splittedVersion = version.Split('.');
@@ -221,6 +225,10 @@ namespace BlazorTemplateStudio
             // If the new version is selected, the import location should be pointed to latest version only
             string productVersionRegistryKey = essentialStudioPath;
             RegistryKey productVersionKey = Registry.LocalMachine.OpenSubKey(productVersionRegistryKey + @"\" + version);
+            if (productVersionKey == null)
+            {
+                return installLocation;
+            }
             string[] splittedVersion = version.Split('.');
             // This uses the same 16.2 cut-off as GetBaseAssembliesInstallLocation.
             if ((int.Parse(splittedVersion[0]) == 16 && int.Parse(splittedVersion[1]) >= 2) || (int.Parse(splittedVersion[0]) > 16))
