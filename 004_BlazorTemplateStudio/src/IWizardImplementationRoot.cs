@@ -351,10 +351,10 @@ namespace BlazorTemplateStudio
             {
                 projectDirectory = projectDirectory.Replace("\\Shared", "\\Server");
             }
-            // The tool install has to run before the update so that "dotnet ef" exists. The exit
-            // codes are never read, so the update runs even when the install reports that the tool
-            // is already present.
-            DotnetCommandProcess(projectDirectory, "dotnet tool install --global dotnet-ef --version 5.0.6");
+            // The tool install or update has to run before the database update so that
+            // "dotnet ef" exists. A command that ends with a non-zero exit code is logged, and the
+            // database update still runs after a failed tool step.
+            DotnetCommandProcess(projectDirectory, "dotnet tool update --global dotnet-ef --version 8.*");
             DotnetCommandProcess(projectDirectory, "dotnet ef database update");
         }
 
@@ -379,6 +379,10 @@ namespace BlazorTemplateStudio
             p.StartInfo.CreateNoWindow = true;
             p.Start();
             p.WaitForExit();
+            if (p.ExitCode != 0)
+            {
+                SyncfusionLogger.Logger(_solutionPath, new Exception("Command \"" + arguments + "\" exited with code " + p.ExitCode), LogManager.GetLogger(typeof(IWizardImplementationRoot)), log4netConfigPath, _projectName);
+            }
         }
 
         /// <summary> 
@@ -467,14 +471,15 @@ namespace BlazorTemplateStudio
                             }
                         }
                         _count = _missingPackages.Count;
+                        _isMissingPackagesProceed = true;
 
                         if (_count != 0)
                         {
                             int _messageBoxType = 1;
                             MissingPackages missingpackagesChild = new MissingPackages(_missingPackages, _messageBoxType);
-                            // This flag is static, starts as true and is assigned only here. A
-                            // declined prompt therefore stays in effect for later runs in the same
-                            // process, and automated runs reuse the last value.
+                            // This flag is static and is reset for every interactive run. A
+                            // declined prompt affects only the current run, and automated runs
+                            // reuse the last value.
                             _isMissingPackagesProceed = missingpackagesChild.IsProceed;
                         }
                     }
@@ -718,12 +723,16 @@ namespace BlazorTemplateStudio
                                     {
                                         // Only the busy message, compared as exact English text,
                                         // leads to one retry after ten seconds. Any other
-                                        // exception ends here without a log, and the loop goes on
-                                        // to the next template.
+                                        // exception is logged, and the loop goes on to the next
+                                        // template.
                                         if (e.Message.Equals("The message filter indicated that the application is busy"))
                                         {
                                             System.Threading.Thread.Sleep(10000);
                                             sol.AddFromTemplate(projTemplatesPath, targetFrameworkVersion, projectNameWithExtension, false);
+                                        }
+                                        else
+                                        {
+                                            SyncfusionLogger.Logger(_solutionPath, e, LogManager.GetLogger(typeof(IWizardImplementationRoot)), log4netConfigPath, _projectName);
                                         }
                                     }
 
@@ -828,8 +837,8 @@ namespace BlazorTemplateStudio
                     }
                     else
                     {
-                        // This backout is caught by the method's own catch below and logged. It
-                        // does not reach the rethrow in RunFinished.
+                        // This backout is passed on by the method's own catch below, so it
+                        // reaches the rethrow in RunFinished.
                         throw new WizardBackoutException();
                     }
                 }
@@ -962,6 +971,10 @@ namespace BlazorTemplateStudio
                         dte.Quit();
                     }
                 }
+            }
+            catch (WizardBackoutException)
+            {
+                throw;
             }
             catch (Exception exception)
             {
