@@ -206,6 +206,7 @@ namespace BlazorTemplateStudio
                 else
                     assemblyfrom.Items.Add("Installed Location");
             }
+            MigrationConfigurations.platformName = platformName;
             if (MigrationConfigurations.platformName == PlatFormName.Blazor || MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React)
             {
                 EssentialVersion.Visibility = Visibility.Hidden;
@@ -224,9 +225,8 @@ namespace BlazorTemplateStudio
                 this.backUp.Margin = MigrationWindow.isConversion && MigrationConfigurations.platformName == PlatFormName.Blazor ? new Thickness(-105, 120, 16, 21) : !MigrationWindow.isConversion && (MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React) ? new Thickness(-105, 120, 16, 21) : MigrationWindow.isConversion && (MigrationConfigurations.platformName == PlatFormName.Angular || MigrationConfigurations.platformName == PlatFormName.React) ? new Thickness(-105, 170, 16, 21) : new Thickness(-105, 70, 16, 21);
             }
             ErrorMessage.Visibility = Visibility.Hidden;
-            // GetProjectData also sets MigrationConfigurations.platformName. The platform checks
-            // made earlier in this constructor therefore read whatever value was left by a
-            // previous dialog.
+            // GetProjectData also sets MigrationConfigurations.platformName, to the same value
+            // assigned earlier in this constructor for the platform checks.
             GetProjectData(Project, platformName);
             this.DataContext = new MigrationModel();
         }
@@ -673,7 +673,7 @@ namespace BlazorTemplateStudio
                 Match cdnLinkEntry = Regex.Match(content, "<link.*\"https://cdn.syncfusion.com/ej2/(.*?)/.*?\"\\s*/>");
                 if (cdnLinkEntry.Success)
                 {
-                    majorVersion = selectedComboVersion.Replace(selectedComboVersion.Split('.')[2] + ".", string.Empty);
+                    majorVersion = Regex.Replace(selectedComboVersion, @"^([^.]*\.[^.]*\.)[^.]*\.", "$1");
                     if (_projectWizardBase.isBetaBuild(selectedComboVersion))
                     {
                         majorVersion += "-beta";
@@ -814,29 +814,43 @@ namespace BlazorTemplateStudio
             Encoding result = null;
             try
             {
-                FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                if (fs.CanSeek)
+                using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    byte[] bom = new byte[4];
-                    fs.Read(bom, 0, 4);
-                    // Any of the UTF-8, UTF-16 LE/BE or UTF-32 BE byte-order marks maps to
-                    // Encoding.Unicode. Everything else, including files with no mark, is treated
-                    // as ASCII.
-                    if ((bom[0] == 0xef && bom[1] == 0xbb && bom[2] == 0xbf) || (bom[0] == 0xff && bom[1] == 0xfe) || (bom[0] == 0xfe && bom[1] == 0xff) || (bom[0] == 0x00 && bom[1] == 0x00 && bom[2] == 0xfe && bom[3] == 0xff))
+                    if (fs.CanSeek)
                     {
-                        result = Encoding.Unicode;
+                        byte[] bom = new byte[4];
+                        fs.Read(bom, 0, 4);
+                        // Each of the UTF-8, UTF-16 LE/BE or UTF-32 BE byte-order marks maps to
+                        // its matching encoding. Files with no mark are treated as UTF-8 without
+                        // a mark.
+                        if (bom[0] == 0xef && bom[1] == 0xbb && bom[2] == 0xbf)
+                        {
+                            result = Encoding.UTF8;
+                        }
+                        else if (bom[0] == 0xff && bom[1] == 0xfe)
+                        {
+                            result = Encoding.Unicode;
+                        }
+                        else if (bom[0] == 0xfe && bom[1] == 0xff)
+                        {
+                            result = Encoding.BigEndianUnicode;
+                        }
+                        else if (bom[0] == 0x00 && bom[1] == 0x00 && bom[2] == 0xfe && bom[3] == 0xff)
+                        {
+                            result = new UTF32Encoding(true, true);
+                        }
+                        else
+                        {
+                            result = new UTF8Encoding(false);
+                        }
+                        // The position is reset to the start, but the stream is not returned to the
+                        // caller, so only the chosen encoding is used.
+                        fs.Seek(0, System.IO.SeekOrigin.Begin);
                     }
                     else
                     {
                         result = Encoding.ASCII;
                     }
-                    // The position is reset to the start, but the stream is not returned to the
-                    // caller, so only the chosen encoding is used.
-                    fs.Seek(0, System.IO.SeekOrigin.Begin);
-                }
-                else
-                {
-                    result = Encoding.ASCII;
                 }
 
                 return result;
@@ -1016,12 +1030,12 @@ namespace BlazorTemplateStudio
                 }
 
                 this._count = nugetfileName.Count;
+                _isMissingPackagesProceed = true;
                 if (this._count != 0)
                 {
                     int missingItem = 1;
-                    // _isMissingPackagesProceed is static and is set only when something is
-                    // missing. A "no" from an earlier run therefore blocks later runs that have
-                    // nothing missing.
+                    // _isMissingPackagesProceed is static. It is reset above and taken from the
+                    // prompt only when something is missing.
                     _isMissingPackagesProceed = new MissingPackages(nugetfileName, missingItem).IsProceed;
                 }
                 if (_isMissingPackagesProceed)
@@ -1642,7 +1656,7 @@ namespace BlazorTemplateStudio
                     // This derives the same short CDN version as RemoveExistingAssetEntries, but
                     // from the combo selection. The beta check below reads the
                     // selectedComboVersion field instead.
-                    string majorVersion = cmbversion.SelectedItem.ToString().Replace(cmbversion.SelectedItem.ToString().Split('.')[2] + ".", string.Empty);
+                    string majorVersion = Regex.Replace(cmbversion.SelectedItem.ToString(), @"^([^.]*\.[^.]*\.)[^.]*\.", "$1");
                     if (_projectWizardBase.isBetaBuild(selectedComboVersion))
                     {
                         majorVersion += "-beta";
@@ -2110,9 +2124,9 @@ namespace BlazorTemplateStudio
                 Regex regex = new Regex(@"<HintPath>([\r\n]|(.*?" + item + @")(.*?))*</HintPath>");
                 MatchCollection matches = regex.Matches(projectFileContent);
                 projectFileContent = regex.Replace(projectFileContent, "");
-                // ss holds only the last assembly's match count. That count alone decides whether
+                // ss adds up the match counts of all assemblies. That total decides whether
                 // the file is written.
-                ss = matches.Count;
+                ss += matches.Count;
             }
             try
             {
