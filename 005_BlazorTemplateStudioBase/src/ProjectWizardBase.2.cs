@@ -933,6 +933,7 @@ namespace BlazorTemplateStudioBase
                         d.MoveTo(newName);
 
                         FullDirList(newDirectory, searchPattern, findString, replaceString, destinationLocation);
+                        continue;
                     }
                     catch
                     {
