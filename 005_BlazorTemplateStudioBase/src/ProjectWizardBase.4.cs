@@ -141,14 +141,14 @@ namespace BlazorTemplateStudioBase
                 //loop through Xcategory element
                 foreach (var procat in xcatEle)
                 {
+                    _viewList.Clear();
                     //check whether features of xml and the selected features are same
                     if (features.Contains(procat.Attribute("FeatureCommon").Value.ToString()) && procat.Attribute("IsCombo").Value.ToString() == "False")
                     {
                         _viewList.Add(procat);
                     }
-                    // This list builds up across iterations, so each later category applies every
-                    // non-combo rule gathered so far again. A find-and-replace whose result still
-                    // contains its own find string is therefore applied more than once.
+                    // This list is reset on each iteration, so each non-combo category applies
+                    // only its own rules, once.
                     var selectedFeatures = _viewList.ToList().Elements("View").ToList().Elements("FindAndReplace").ToList();
                     // The second test never fails once the name attribute exists, so this block
                     // runs for every category. A missing name attribute throws instead.
@@ -189,9 +189,7 @@ namespace BlazorTemplateStudioBase
                                 }
 
                             }
-                            // A combo category skips the non-combo pass for this iteration, so any
-                            // rules collected so far are applied again on the next non-combo
-                            // category.
+                            // A combo category skips the non-combo pass for this iteration.
                             continue;
                         }
 
@@ -246,14 +244,15 @@ namespace BlazorTemplateStudioBase
 
                 foreach (var procat in xcatEle)
                 {
+                    _controllerList.Clear();
                     //check whether features of xml and the selected features are same.
                     if (procat.Attribute("IsCombo").Value.ToString() == "False")
                     {
                         _controllerList.Add(procat);
                     }
 
-                    // This list grows the same way as in the view method, so earlier non-combo
-                    // rules run again for every later category.
+                    // This list is reset the same way as in the view method, so each non-combo
+                    // category runs only its own rules.
                     _allElements = _controllerList.ToList().Elements("Controller").ToList().Elements("FindAndReplace").ToList();
 
                     if (xElem.Attribute("name").Value.ToString() != null)
