@@ -410,11 +410,12 @@ namespace BlazorTemplateStudioBase
                                 }
                                 File.WriteAllText(clientFolder + @"\Program.cs", clientContent);
                             }
-                            // builderContent is the projectPath Program.cs read above. If the
-                            // first branch already added AddMemoryCache there, this check skips
+                            // builderContent is re-read from the projectPath Program.cs here. If
+                            // an earlier branch already added AddMemoryCache there, this check skips
                             // adding it again.
                             if (selectedControls.Contains("PDF Viewer 2"))
                             {
+                                builderContent = File.ReadAllText(projectPath + @"\Program.cs");
                                 if (!builderContent.Contains("builder.Services.AddMemoryCache();"))
                                 {
                                     builderContent = builderContent.Replace("builder.Services.AddSyncfusionBlazor();", "builder.Services.AddSyncfusionBlazor();" + "\n" + "builder.Services.AddMemoryCache();");
