@@ -547,14 +547,13 @@ namespace BlazorTemplateStudioBase
                             XElement xeleNuGets = xeleProduct.Element("NuGets");
 
                             // Removes matches from the passed-in XElement, so the change lasts for
-                            // later callers that use the same tree. The match is a substring test
-                            // on the whole element text, so a short package name can remove other
-                            // entries as well.
+                            // later callers that use the same tree. The match is on the exact
+                            // package name at the start of the Include attribute.
                             foreach (string package in _missingPackages)
                             {
                                 foreach (var missingPackage in xeleNuGets.Descendants("NuGet").ToList())
                                 {
-                                    if (missingPackage.ToString().Contains(package))
+                                    if (missingPackage.Attribute("Include")?.Value.Split(',')[0] == package)
                                     {
                                        missingPackage.Remove();
                                     }
