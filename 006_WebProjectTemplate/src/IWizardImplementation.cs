@@ -259,10 +259,9 @@ namespace WebProjectTemplate
 
             if (targetPlatform.Equals(TargetPlatform.MVC.ToString()))
             {
-                // FindProjectItem searches the whole solution and returns the first "Web.config"
-                // it finds. Its path is kept for EditWebConfigFile, which runs after the project
-                // is unloaded.
-                webConfigLocation = (string)((EnvDTE._Solution)wizardproject.DTE.Solution).FindProjectItem("Web.config").Properties.Item("FullPath").Value;
+                // The Web.config in the project's root folder is used. Its path is kept for
+                // EditWebConfigFile, which runs after the project is unloaded.
+                webConfigLocation = Path.Combine(ProjectPath, "Web.config");
 
                 PlatFormName _targetPlatform = (PlatFormName)Enum.Parse(typeof(PlatFormName), targetPlatform);
                 _mvcVersions = (_projectMVCVersion == MVCProjectVersions.MVC4.ToString() ? MVCProjectVersions.MVC4 : MVCProjectVersions.MVC5);
@@ -528,7 +527,7 @@ namespace WebProjectTemplate
 
         /// <summary>
         /// Every recognised byte order mark (UTF-8, UTF-16 in either byte order, UTF-32 big-endian)
-        /// maps to UTF-8 with a BOM, and no BOM maps to ASCII. Opening needs write access, so a
+        /// maps to UTF-8 with a BOM, and no BOM maps to UTF-8 without a BOM. Opening needs write access, so a
         /// read-only or locked file lands in the catch, which logs and returns null.
         /// </summary>
         private Encoding GetEncoding(string fileName)
@@ -552,7 +551,7 @@ namespace WebProjectTemplate
                         }
                         else
                         {
-                            encoding = Encoding.ASCII;
+                            encoding = new UTF8Encoding(false);
                         }
 
                         file.Seek(0, SeekOrigin.Begin);
