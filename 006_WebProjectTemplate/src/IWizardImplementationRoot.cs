@@ -187,6 +187,12 @@ namespace WebProjectTemplate
                 // Rethrown so the template engine backs out what it generated.
                 throw;
             }
+            catch (WizardCancelledException)
+            {
+                TargetProjectConfigurations.SelectedProductList = string.Empty;
+                ProjectConfigurator.targetPlatform = TargetPlatform.None;
+                throw;
+            }
 			catch (Exception ex)
 			{
 				SyncfusionLogger.Logger(_solutionPath, ex, LogManager.GetLogger(typeof(IWizardImplementationRoot)), log4netConfigPath, _projectName);
@@ -291,6 +297,7 @@ namespace WebProjectTemplate
                             }
 
                         }
+                        _isMissingPackagesProceed = true;
                         _count = _missingPackages.Count;
                         if (_count != 0)
                         {
@@ -405,12 +412,12 @@ namespace WebProjectTemplate
                                                 File.WriteAllText(templateLocation, templateTextVsTemplate);
                                             }
                                         }
-                                        // id comes from the path before the suffix is removed and
-                                        // is reused after. The suffix checks look at the whole
-                                        // path, parent folders included.
-                                        int id = nonSharedPackageDestination.LastIndexOf('\\');
-                                        rootProjectName = nonSharedPackageDestination.Substring(id + 1);
-                                        rootProjectName = nonSharedPackageDestination.Contains("Shared") ? ((IWizardImplementation.ReplaceLastOccurrence(nonSharedPackageDestination, ".Shared", string.Empty)).Substring(id + 1)) : (nonSharedPackageDestination.Contains("Server") ? ((IWizardImplementation.ReplaceLastOccurrence(nonSharedPackageDestination, ".Server", string.Empty)).Substring(id + 1)) : (nonSharedPackageDestination.Contains("Client") ?((IWizardImplementation.ReplaceLastOccurrence(nonSharedPackageDestination, ".Client", string.Empty)).Substring(id + 1)): (nonSharedPackageDestination.Contains("App") ? ((IWizardImplementation.ReplaceLastOccurrence(nonSharedPackageDestination, ".App", string.Empty)).Substring(id + 1)) : rootProjectName)));
+                                        // id comes from the project name before the suffix is
+                                        // removed and is reused after. The suffix checks look at
+                                        // the whole project name.
+                                        int id = projectRoot.LastIndexOf('\\');
+                                        rootProjectName = projectRoot.Substring(id + 1);
+                                        rootProjectName = projectRoot.Contains("Shared") ? ((IWizardImplementation.ReplaceLastOccurrence(projectRoot, ".Shared", string.Empty)).Substring(id + 1)) : (projectRoot.Contains("Server") ? ((IWizardImplementation.ReplaceLastOccurrence(projectRoot, ".Server", string.Empty)).Substring(id + 1)) : (projectRoot.Contains("Client") ?((IWizardImplementation.ReplaceLastOccurrence(projectRoot, ".Client", string.Empty)).Substring(id + 1)): (projectRoot.Contains("App") ? ((IWizardImplementation.ReplaceLastOccurrence(projectRoot, ".App", string.Empty)).Substring(id + 1)) : rootProjectName)));
                                         // Replace the token before AddFromTemplate, which copies
                                         // the template files.
                                         foreach (string files in Directory.GetFiles(Directory.GetParent(templateLocation).ToString(), "*.*", SearchOption.AllDirectories).Where(file => file.EndsWith(".csproj")))
@@ -794,8 +801,13 @@ namespace WebProjectTemplate
             }
             catch (WizardBackoutException ex)
             {
-                // Only backout leaves this method. Other errors show a message, are logged, and
-                // RunStarted returns normally.
+                // Only backout and cancellation leave this method. Other errors show a message,
+                // are logged, and RunStarted returns normally.
+                throw;
+            }
+            catch (WizardCancelledException)
+            {
+                ProjectConfigurator._isProceed = true;
                 throw;
             }
             catch (Exception ex)
