@@ -129,6 +129,10 @@ namespace WebProjectTemplate
             // The key is read from HKEY_LOCAL_MACHINE under InstalledVersions, one subkey per
             // installed build number.
             RegistryKey regKey = Registry.LocalMachine.OpenSubKey(essentialPath + "\\" + version);
+            if (regKey == null)
+            {
+                return null;
+            }
             string[] splitted = version.Split('.');
             if (((int.Parse(splitted[0]) == 16 && int.Parse(splitted[1]) >= 2) || int.Parse(splitted[0]) > 16))
             {
@@ -164,6 +168,10 @@ namespace WebProjectTemplate
              version = version.Contains("11.4") ? "11.4.0.26\\" : System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).ProductVersion.ToString();
             string essentialPath = @"SOFTWARE\Syncfusion\Essential Suite\InstalledVersions";
             RegistryKey regKey = Registry.LocalMachine.OpenSubKey(essentialPath + "\\" + version);
+            if (regKey == null)
+            {
+                return null;
+            }
             // The same 16.2 rule decides the folder layout below. The version needs at least two
             // numeric parts for int.Parse to succeed.
             string[] splitted = version.Split('.');
