@@ -10,7 +10,7 @@ namespace Syncfusion.Notification.Common
     public class AsynchronousCall
     {
         private Func<bool> _canExecute;
-        BackgroundWorker _worker = new BackgroundWorker();
+        BackgroundWorker _worker = new BackgroundWorker { WorkerSupportsCancellation = true };
         public AsynchronousCall(Action action, Func<bool> canExecute = null, Action completed = null, Action<Exception> error = null)
         {
             _worker.DoWork += (s, e) => { action(); };
