@@ -252,7 +252,7 @@ namespace InsertBlazorCode
         }
 
         IIOCProvider iocProvider;
-        ServiceProvider ServiceProvider = new ServiceProvider();
+        static ServiceProvider ServiceProvider = new ServiceProvider();
 
         public ViewModelBase(IIOCProvider iocProvider)
         {
@@ -331,7 +331,7 @@ namespace InsertBlazorCode
             else
             {
                 bool iPropertyValue = true;
-                if (bool.TryParse(param.ToString(), out iPropertyValue))
+                if (bool.TryParse(param?.ToString(), out iPropertyValue))
                     RaiseCloseRequest(iPropertyValue);
                 else
                     RaiseCloseRequest(true);
