@@ -1072,7 +1072,7 @@ namespace ObleMex
                                                     else
                                                     {
                                                         ComboFeatures nestedComboBox = null;
-                                                        foreach (var item in product.ComboFeatures)
+                                                        foreach (var item in product.UserComboFeatures)
                                                         {
                                                             if (item.Text == nestedProduct.Name)
                                                             {
@@ -1084,12 +1084,12 @@ namespace ObleMex
                                                         // When no combo with this name is found, the search
                                                         // result is null, and this leaves the loop before
                                                         // Remove is called.
-                                                        if (!product.ComboFeatures.Contains(nestedComboBox))
+                                                        if (!product.UserComboFeatures.Contains(nestedComboBox))
                                                         {
                                                             break;
                                                         }
 
-                                                        product.ComboFeatures.Remove(nestedComboBox);
+                                                        product.UserComboFeatures.Remove(nestedComboBox);
                                                         break;
                                                     }
                                                 }
@@ -1118,7 +1118,7 @@ namespace ObleMex
                                                     if (nestedProduct.IsDataBinidng)
                                                     {
                                                         DataBindingMultiselctComboFeatures nestedComboBox = null;
-                                                        foreach (var item in product.DataBindingDataSourceMultiselectComboFeatures)
+                                                        foreach (var item in product.DataBindingMultiselectComboFeatures)
                                                         {
                                                             if (item.Text == nestedProduct.Name)
                                                             {
