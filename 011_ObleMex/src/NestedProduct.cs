@@ -9,7 +9,7 @@ namespace ObleMex
     /// One nested option under a product: its label, link, data source and type, value and
     /// mandatory flag, bound to the wizard view.
     /// </summary>
-    public class NestedProduct 
+    public class NestedProduct : INotifyPropertyChanged
     {
         #region Nested Constructor
 
