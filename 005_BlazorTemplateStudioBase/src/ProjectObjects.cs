@@ -213,6 +213,7 @@ namespace BlazorTemplateStudioBase
             if (key != null)
             {
                 path = (string)key.GetValue("InstallPath");
+                iltkpath = !string.IsNullOrEmpty(path) ? path : string.Empty;
                 if (string.IsNullOrEmpty(path) && !string.IsNullOrEmpty(version))
                 {
                     key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\ASP.NET MVC 4\" + version);
@@ -231,7 +232,7 @@ namespace BlazorTemplateStudioBase
                 if (string.IsNullOrEmpty(iltkpath) && vsVersion.ToString().Contains("2017"))
                 {
                     key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\ASP.NET MVC 4\Visual Studio 2013");
-                    if (key != null)
+                    if (key == null)
                     {
                         key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\ASP.NET MVC 4\Visual Studio 2015");
                     }
