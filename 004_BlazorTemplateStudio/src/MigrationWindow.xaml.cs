@@ -1544,9 +1544,9 @@ namespace BlazorTemplateStudio
             if (File.Exists(fileName))
             {
                 string content = File.ReadAllText(fileName);
-                // This matches the ej2-js-es5 dependency from its key to its quoted value. A
-                // trailing comma, if present, is left in package.json.
-                Match fileNameLine = Regex.Match(content, "\"@" + "syncfusion/ej2-js-es5" + "\":.*\"(.*?)\"");
+                // This matches the ej2-js-es5 dependency from its key to its quoted value, with
+                // one comma beside it, so package.json stays valid.
+                Match fileNameLine = Regex.Match(content, ",\\s*\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"|\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"\\s*,|\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"");
                 if (fileNameLine.Success)
                 {
                     content = content.Replace(fileNameLine.Value, "");
