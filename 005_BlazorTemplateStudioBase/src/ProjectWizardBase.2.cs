@@ -795,7 +795,7 @@ namespace BlazorTemplateStudioBase
                         foreach (Feature feature in product.Feature)
                         {
                             /* Grouping unchecking when Frozen Rows and Columns is selected. */
-                            if (feature.Text == "Frozen Rows and Columns" && feature.IsChecked.Value && selectedFeatureName != null)
+                            if (feature.Text == "Frozen Rows and Columns" && feature.IsChecked.Value && selectedFeatureName != null && selectedFeatureName != "Grouping")
                             {
                                 foreach (Feature featureInGrouping in product.Feature)
                                 {
