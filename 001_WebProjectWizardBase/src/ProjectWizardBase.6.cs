@@ -542,9 +542,7 @@ namespace WebProjectWizardBase
                 return null;
             }
 
-            // A renamed folder is walked under its new name, then the loop also recurses into the
-            // old DirectoryInfo; after MoveTo that object points at the new path, so the folder is
-            // walked twice. Rename failures are swallowed.
+            // A renamed folder is walked under its new name only. Rename failures are swallowed.
             foreach (DirectoryInfo subDir in dir.GetDirectories())
             {
                 _folders.Add(subDir);
@@ -556,6 +554,7 @@ namespace WebProjectWizardBase
                         DirectoryInfo dicInfo = new DirectoryInfo(str);
                         subDir.MoveTo(str);
                         FullDirList(dicInfo, searchPattern, findString, replaceString, destinationLocation);
+                        continue;
                     }
                     catch
                     {
