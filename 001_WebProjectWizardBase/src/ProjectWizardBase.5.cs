@@ -176,12 +176,12 @@ namespace WebProjectWizardBase
                             foreach (XElement xElss in xEl.Descendants("NuGet").ToList())
                             {
 
-                                if (xElss.ToString().Contains(package))
+                                if (xElss.Attribute("Include")?.Value.Split(',')[0] == package)
                                 {
                                     // This removes the element from the caller's XML tree, so
                                     // later calls with the same xElement no longer see these
-                                    // packages. The match is a substring test on the whole element
-                                    // text.
+                                    // packages. The match is on the exact package name at the
+                                    // start of the Include attribute.
                                     xElss.Remove();
 
                                 }
