@@ -2190,10 +2190,13 @@ namespace BlazorTemplateStudio
             string result = string.Empty;
             string version = cmbversion.SelectedItem == null ? FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).ProductVersion : cmbversion.SelectedItem.ToString();
             RegistryKey installedRegistry = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Syncfusion\\Essential Suite\\InstalledVersions\\" + version);
+            if (installedRegistry == null)
+            {
+                return result;
+            }
             string[] versions = version.Split('.');
             // Builds 16.2 and later read a per-platform EJ2 install value from the registry. Older
-            // builds read the key's default value. installedRegistry is null when the version key
-            // is absent, and GetValue then throws.
+            // builds read the key's default value.
             if ((int.Parse(versions[0]) == 16 && int.Parse(versions[1]) >= 2) || int.Parse(versions[0]) > 16)
             {
                 if (platForm == PlatFormName.ASPNETCORE)
