@@ -350,7 +350,7 @@ namespace BlazorTemplateStudio
                 string scriptPath=string.Empty , jsonPath = string.Empty;
                 if (!string.IsNullOrEmpty(studioVersion))
                 {
-                    npmVersion = studioVersion.Replace(studioVersion.Split('.')[2] + ".", string.Empty);
+                    npmVersion = Regex.Replace(studioVersion, @"^([^.]*\.[^.]*\.)[^.]*\.", "$1");
                 }
                 // Builds 16.3 and later use the es5 package and its scripts folder. Earlier builds
                 // use the combined ej2 package and its dist folder.
@@ -2635,11 +2635,11 @@ namespace BlazorTemplateStudio
                     {
                         // The CDN version drops the third part. From major version 18 on, a beta
                         // suffix is kept; earlier versions drop it.
-                        cdnVersion = buildVersion.Replace(buildVersion.Split('.')[2] + ".", string.Empty);
+                        cdnVersion = Regex.Replace(buildVersion, @"^([^.]*\.[^.]*\.)[^.]*\.", "$1");
                     }
                     else
                     {
-                        cdnVersion = buildVersion.Replace(buildVersion.Split('.')[2] + ".", string.Empty).Replace("-beta","");
+                        cdnVersion = Regex.Replace(buildVersion, @"^([^.]*\.[^.]*\.)[^.]*\.", "$1").Replace("-beta","");
                     }
                 }
                 LoadAssetEntries();
