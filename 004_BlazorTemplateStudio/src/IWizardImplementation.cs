@@ -2556,7 +2556,7 @@ namespace BlazorTemplateStudio
             }
         }
         /// <summary>
-        /// Any recognised BOM yields Encoding.Unicode and no BOM yields ASCII. Null is returned
+        /// Each recognised BOM yields its own encoding and no BOM yields UTF-8 without a BOM. Null is returned
         /// when the file cannot be opened.
         /// </summary>
         private Encoding GetEncoding(string fileName)
@@ -2576,11 +2576,11 @@ namespace BlazorTemplateStudio
                        (bom[0] == 0xfe && bom[1] == 0xff) || // utf-16 and ucs-2
                        (bom[0] == 0x00 && bom[1] == 0x00 && bom[2] == 0xfe && bom[3] == 0xff)) // ucs-4
                     {
-                        enc = Encoding.Unicode;
+                        enc = bom[0] == 0xef ? Encoding.UTF8 : bom[0] == 0xff ? Encoding.Unicode : bom[0] == 0xfe ? Encoding.BigEndianUnicode : (Encoding)new UTF32Encoding(true, true);
                     }
                     else
                     {
-                        enc = Encoding.ASCII;
+                        enc = new UTF8Encoding(false);
                     }
 
                     // Position the file cursor back to the start of the file
