@@ -1197,6 +1197,7 @@ namespace BlazorTemplateStudio
                 cssName = (this.themes.SelectedValue as Theme).Name.ToLower().Replace(" ", "") + ".css";
                 // Every project in the solution except ".Shared" projects is processed, not only
                 // the one the dialog was opened for.
+                _isMissingPackagesProceed = true;
                 foreach (Project project in ProjectConfig.dte.Solution.Projects)
                 {
                     if (!project.Name.Contains(".Shared"))
