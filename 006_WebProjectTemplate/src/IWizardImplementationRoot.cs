@@ -200,18 +200,18 @@ namespace WebProjectTemplate
 
 		}
 		/// <summary>
-		/// Order matters: the second command needs the ef tool that the first installs. Each call
-		/// blocks until its command exits.
+		/// Order matters: the second command needs the ef tool that the first installs or updates.
+		/// Each call blocks until its command exits.
 		/// </summary>
 		public void ApplyMigrationAuthentication(string projectDirectory)
 		{
-			DotnetCommandProcess(projectDirectory, "dotnet tool install --global dotnet-ef --version 5.0.6");
+			DotnetCommandProcess(projectDirectory, "dotnet tool update --global dotnet-ef --version 8.*");
 			DotnetCommandProcess(projectDirectory, "dotnet ef database update");
 		}
 		/// <summary>
 		/// Runs through cmd /C, so the whole argument string is parsed by the shell. There is no
 		/// window and no output capture. WaitForExit has no timeout and blocks the calling thread
-		/// until the command ends.
+		/// until the command ends. A non-zero exit code is logged.
 		/// </summary>
 		public void DotnetCommandProcess(string projectLocation, string arguments)
 		{
@@ -226,6 +226,10 @@ namespace WebProjectTemplate
 			process.StartInfo.CreateNoWindow = true;
 			process.Start();
 			process.WaitForExit();
+			if (process.ExitCode != 0)
+			{
+				SyncfusionLogger.Logger(_solutionPath, new Exception("Command \"" + arguments + "\" exited with code " + process.ExitCode), LogManager.GetLogger(typeof(IWizardImplementationRoot)), log4netConfigPath, _projectName);
+			}
 		}
 
 		/// <summary>
@@ -438,7 +442,7 @@ namespace WebProjectTemplate
 
                                     // Wait 5 s, then add the project. If the IDE reports itself
                                     // busy, wait 10 s and retry once; a second failure reaches the
-                                    // outer catch. Any other error is dropped here, and the loop
+                                    // outer catch. Any other error is logged here, and the loop
                                     // goes on to the next template.
                                     try
                                     {
@@ -452,6 +456,10 @@ namespace WebProjectTemplate
                                         {
                                             System.Threading.Thread.Sleep(10000);
                                             solution.AddFromTemplate(templateLocation, nonSharedPackageDestination, projectRoot, false);
+                                        }
+                                        else
+                                        {
+                                            SyncfusionLogger.Logger(_solutionPath, ex, LogManager.GetLogger(typeof(IWizardImplementationRoot)), log4netConfigPath, _projectName);
                                         }
                                     }
                                     if (iscallFromTestingAutomation)
@@ -660,6 +668,10 @@ namespace WebProjectTemplate
                         dte.Quit();
                     }
                 }
+            }
+            catch (WizardBackoutException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
