@@ -273,9 +273,8 @@ namespace BlazorTemplateStudio
                 ProjectConfigurator._isProceed = true;
                 if (_customMessageRoot.Equals("CloseApp") || string.IsNullOrEmpty(_customMessageRoot))
                 {
-                    // Only WizardBackoutException leaves RunFinished, through the rethrow below.
-                    // WizardCancelledException, thrown here or further down, ends in the general
-                    // catch and is only logged.
+                    // WizardBackoutException and WizardCancelledException, thrown here or further
+                    // down, leave RunFinished through the rethrows below.
                     throw new WizardBackoutException();
                 }
                 else if (_customMessageRoot.Equals("Exit"))
@@ -319,8 +318,8 @@ namespace BlazorTemplateStudio
                 {
                     Console.WriteLine("Syncfusion: " + _projectName + ", Syncfusion project has been created successfully." + Environment.NewLine);
                 }
-                // A close message of "Close" ends in a cancel, which the catch below logs, instead
-                // of the success text on the status bar.
+                // A close message of "Close" ends in a cancel, which the catch below passes on,
+                // instead of the success text on the status bar.
                 if (TargetProjectConfigurations.CloseWindowMessage != "Close")
                 {
                     dte.StatusBar.Text = "Syncfusion Blazor: " + _projectName + ", Syncfusion project has been created successfully.";
@@ -332,6 +331,12 @@ namespace BlazorTemplateStudio
             }
             catch (WizardBackoutException)
             {
+                throw;
+            }
+            catch (WizardCancelledException)
+            {
+                TargetProjectConfigurations.SelectedProductList = string.Empty;
+                ProjectConfigurator.targetPlatform = TargetPlatform.None;
                 throw;
             }
             catch (Exception exception)
@@ -1105,7 +1110,7 @@ namespace BlazorTemplateStudio
                         mainWindowblazor = new MainWindowblazor();
                         mainWindowblazor.Owner = System.Windows.Application.Current.MainWindow;
                         // When the proceed flag is false no dialog is shown, and "Exit" is
-                        // recorded so that ShouldAddProjectItem still lets the items through.
+                        // recorded, which cancels the run below.
                         if (ProjectConfigurator._isProceed)
                         {
                             mainWindowblazor.ShowDialog();
@@ -1192,9 +1197,8 @@ namespace BlazorTemplateStudio
                 }
                 else
                 {
-                    // A closed or empty selection backs out through the rethrow below. "Exit"
-                    // throws a cancel that the general catch turns into an error box and a log
-                    // entry.
+                    // A closed or empty selection backs out and "Exit" cancels, through the
+                    // rethrows below.
                     if (_customMessageRoot.Equals("CloseApp") || string.IsNullOrEmpty(_customMessageRoot))
                     {
                         throw new WizardBackoutException();
@@ -1207,6 +1211,11 @@ namespace BlazorTemplateStudio
             }
             catch (WizardBackoutException)
             {
+                throw;
+            }
+            catch (WizardCancelledException)
+            {
+                ProjectConfigurator._isProceed = true;
                 throw;
             }
             catch (Exception exception)
