@@ -249,7 +249,7 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                         foreach (XmlNode node in docXml.SelectNodes("Controls/Control[@Name='DataGrid']/Features[@Name='" + selectedType + "']/Feature"))
                         {
                             // selection type of the features in combobox  
-                            if (node.Attributes["Name"].Value.Contains(featureName) && node.Attributes["SelectionType"].Value == "Single")
+                            if (node.Attributes["Name"].Value == data.Text + "-" + featureName && node.Attributes["SelectionType"].Value == "Single")
                             {
                                 GetGridFeatureValue(node);
                                 // The lookup uses the plain choice, but the name recorded in

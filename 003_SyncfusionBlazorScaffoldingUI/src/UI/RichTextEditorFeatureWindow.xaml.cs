@@ -93,9 +93,8 @@ public partial class RichTextEditorFeatureWindow : UserControl
                     foreach (XmlNode node in docXml.SelectNodes(
                     "Controls/Control[@Name='Rich Text Editor']/Features/Feature"))
                     {
-                        // This is a substring match, so a selected option such as "HTML" picks the
-                        // first Single node whose full name contains it, in catalog order.
-                        if (node.Attributes["Name"].Value.Contains(selectedItem) && node.Attributes["SelectionType"].Value == "Single")
+                        // Combo items match the full "group-item" name exactly.
+                        if (node.Attributes["Name"].Value == comboFeature.Text + "-" + selectedItem && node.Attributes["SelectionType"].Value == "Single")
                         {
                             GetGridFeatureValue(node);
                             break;

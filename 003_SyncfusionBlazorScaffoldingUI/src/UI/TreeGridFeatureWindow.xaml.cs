@@ -303,10 +303,8 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                 {
                     foreach (XmlNode xmlFeatureNode in this.docXml.SelectNodes("Controls/Control[@Name='Tree Grid']/Features[@Name='" + selectedType + "']/Feature"))
                     {
-                        // Matches by substring plus SelectionType. The first Single node whose
-                        // name contains the option text wins, so an option that is part of another
-                        // feature's name can match that earlier node.
-                        if (xmlFeatureNode.Attributes["Name"].Value.Contains(selectedOptionText) && xmlFeatureNode.Attributes["SelectionType"].Value == "Single")
+                        // Matches the full "group-option" name plus SelectionType.
+                        if (xmlFeatureNode.Attributes["Name"].Value == itemComboBox.Text + "-" + selectedOptionText && xmlFeatureNode.Attributes["SelectionType"].Value == "Single")
                         {
                             GetGridFeatureValue(xmlFeatureNode);
                             // Renamed after the XML lookup, so the lookup still uses "Excel" but
