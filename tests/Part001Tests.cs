@@ -159,5 +159,39 @@ namespace Extensions.Tests
 
             Assert.Equal(string.Format(Config, string.Format(Block, assembly, newVersion), newtonsoft), File.ReadAllText(config));
         }
+
+        // The Core migration drops the es5 package from package.json with one comma beside it, so
+        // npm can still read the file, wherever the entry stands.
+        [Theory]
+        [InlineData("{\r\n  \"devDependencies\": {\r\n    \"@syncfusion/ej2-js-es5\": \"^18.1.48\",\r\n    \"gulp\": \"^4.0.2\"\r\n  }\r\n}", "{\r\n  \"devDependencies\": {\r\n    \r\n    \"gulp\": \"^4.0.2\"\r\n  }\r\n}")]
+        [InlineData("{\r\n  \"devDependencies\": {\r\n    \"del\": \"^5.1.0\",\r\n    \"@syncfusion/ej2-js-es5\": \"^18.1.48\",\r\n    \"gulp\": \"^4.0.2\"\r\n  }\r\n}", "{\r\n  \"devDependencies\": {\r\n    \"del\": \"^5.1.0\",\r\n    \"gulp\": \"^4.0.2\"\r\n  }\r\n}")]
+        [InlineData("{\r\n  \"devDependencies\": {\r\n    \"gulp\": \"^4.0.2\",\r\n    \"@syncfusion/ej2-js-es5\": \"^18.1.48\"\r\n  }\r\n}", "{\r\n  \"devDependencies\": {\r\n    \"gulp\": \"^4.0.2\"\r\n  }\r\n}")]
+        public void RemoveNpmEntry_RemovesTheEs5EntryWithItsComma(string before, string after)
+        {
+            string project = TestFolder.New();
+            string packageJson = TestFolder.WriteProjectFile(project, "package.json", before);
+
+            NewWizardBase().removeNpmEntry(project);
+
+            Assert.Equal(after, File.ReadAllText(packageJson));
+        }
+
+        // Each selected feature's find-and-replace runs once, even where its replacement keeps
+        // the marker that the next feature's replacement looks for.
+        [Fact]
+        public void FeatureCodeReplacementInViews_AppliesEachFeaturesReplacementOnce()
+        {
+            string view = Path.Combine(TestFolder.New(), "GridFeatures.cshtml");
+            File.WriteAllText(view, "<!--featureCode-->");
+            var categories = new List<XElement>
+            {
+                XElement.Parse("<Category FeatureCommon='Paging' IsCombo='False'><View><FindAndReplace language='1' FindString='&lt;!--featureCode--&gt;'><ReplaceString>AllowPaging &lt;!--featureCode--&gt;</ReplaceString></FindAndReplace></View></Category>"),
+                XElement.Parse("<Category FeatureCommon='Sorting' IsCombo='False'><View><FindAndReplace language='1' FindString='&lt;!--featureCode--&gt;'><ReplaceString>AllowSorting &lt;!--featureCode--&gt;</ReplaceString></FindAndReplace></View></Category>")
+            };
+
+            NewWizardBase().FeatureCodeReplacementInViews(categories, new XElement("Product", new XAttribute("name", "Grid")), "Grid", string.Empty, new[] { "Paging", "Sorting" }, "Same", view, string.Empty, null, 1, 1);
+
+            Assert.Equal("AllowPaging AllowSorting <!--featureCode-->", File.ReadAllText(view));
+        }
     }
 }

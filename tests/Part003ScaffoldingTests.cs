@@ -9,6 +9,7 @@ using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.CSharp;
 using Syncfusion.Blazor.Scaffolding.PropertyClass;
 using Syncfusion.Blazor.Scaffolding.UI;
+using Syncfusion.Blazor.Scaffolding.UI.UI;
 using Xunit;
 
 namespace Extensions.Tests
@@ -103,6 +104,36 @@ namespace Extensions.Tests
             Assert.Contains("<SfDataManager Url=\"api/Order\"", File.ReadAllText(Path.Combine(folder, "Pages", "Orders.razor")));
             Assert.Contains("public class OrderController : ControllerBase", File.ReadAllText(Path.Combine(folder, "Controllers", "OrderController.cs")));
             Assert.Equal(new[] { Path.Combine(folder, "Pages", "Orders.razor"), Path.Combine(folder, "Controllers", "OrderController.cs") }, added);
+        }
+
+        // The context gets a set for the model unless it has one already; a set for another model
+        // whose name ends in the model's name doesn't count.
+        [Theory]
+        [InlineData("public virtual DbSet<SalesOrder> SalesOrders { get; set; }", true)]
+        [InlineData("public DbSet<Shop.Models.Order> Orders {get;set;}", false)]
+        public void AddEntityMetada_AddsTheSetOnlyWhenTheModelHasNone(string set, bool added)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "context-" + Guid.NewGuid().ToString("N") + ".cs");
+            File.WriteAllText(file, "namespace Shop.Data\n{\n    public class ShopContext : DbContext\n    {\n        " + set + "\n    }\n}\n");
+            CodeType dbContext = HostFake.Of<CodeType>(new Dictionary<string, object>
+            {
+                { "get_Name", "ShopContext" }, { "get_FullName", "Shop.Data.ShopContext" },
+                { "get_Bases", HostFake.Of<CodeElements>((name, args) => new object[] { CodeTypeOf("DbContext", "Microsoft.EntityFrameworkCore") }.GetEnumerator()) },
+            });
+            var space = HostFake.Of<CodeNamespace>(new Dictionary<string, object> { { "get_Members", HostFake.Of<CodeElements>((name, args) => new object[] { dbContext }.GetEnumerator()) } });
+            var item = HostFake.Of<ProjectItem>(new Dictionary<string, object>
+            {
+                { "get_Name", "ShopContext.cs" }, { "get_ProjectItems", HostFake.Of<ProjectItems>((name, args) => new object[0].GetEnumerator()) },
+                { "get_FileCodeModel", HostFake.Of<FileCodeModel>(new Dictionary<string, object> { { "get_CodeElements", HostFake.Of<CodeElements>((name, args) => new object[] { space }.GetEnumerator()) } }) },
+                { "get_Properties", PropertiesOf(new Dictionary<string, object> { { "FullPath", file } }) },
+            });
+            var project = HostFake.Of<Project>(new Dictionary<string, object> { { "get_Name", "Shop" }, { "get_Kind", "" }, { "get_ProjectItems", HostFake.Of<ProjectItems>((name, args) => new object[] { item }.GetEnumerator()) } });
+            var dte = HostFake.Of<DTE>(new Dictionary<string, object> { { "get_Solution", HostFake.Of<Solution>(new Dictionary<string, object> { { "get_Projects", HostFake.Of<Projects>((name, args) => new object[] { project }.GetEnumerator()) } }) } });
+            SyncfusionCodeGenerator._anotherContext = new CodeGenerationContext(project, HostFake.Of<IServiceProvider>((name, args) => (Type)args[0] == typeof(DTE) ? dte : null));
+
+            new ModelProperty(SyncfusionCodeGenerator._anotherContext).AddEntityMetada(new SyncfusionModelType(dbContext), new SyncfusionModelType(CodeTypeOf("Order", "Shop.Models")));
+
+            Assert.Equal(added, File.ReadAllText(file).Contains("public DbSet<Shop.Models.Order>Order{get; set;}"));
         }
 
         [Theory]

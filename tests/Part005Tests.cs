@@ -52,6 +52,8 @@ namespace Extensions.Tests
             "Microsoft.EntityFrameworkCore=6.0.0;Syncfusion.Blazor.Grid=98.1.0.47;Syncfusion.Blazor.Themes=98.1.0.47")]
         [InlineData("Data Grid", "Syncfusion.Blazor.Grid", "98.2.0.1", "Blazor Server App", "BWasm",
             "Syncfusion.Blazor.Themes=98.2.0.1")]
+        [InlineData("Data Grid", "Syncfusion.Blazor", "98.2.0.1", "Blazor Server App", "BSer",
+            "Microsoft.EntityFrameworkCore=6.0.0;Syncfusion.Blazor.Grid=98.2.0.1;Syncfusion.Blazor.Themes=98.2.0.1")]
         [InlineData("Charts", "", "16.2.0.41", "Blazor WebAssembly App", "BWasm",
             "Syncfusion.Blazor.Charts=16.2.0.41;Syncfusion.Licensing=16.2.0.41")]
         public void GetNuGetDetails_BuildsTheEntriesOfTheSelectedProducts(string product, string missing, string version, string projectType, string template, string expected)
@@ -163,6 +165,24 @@ namespace Extensions.Tests
             Assert.Contains("Syncfusion.Licensing", added);
             Assert.DoesNotContain("RegisterLicense", removed);
             Assert.DoesNotContain("Syncfusion.Licensing", removed);
+        }
+
+        // Each selected category's find-and-replace runs once, even where its replacement keeps
+        // its own marker.
+        [Fact]
+        public void FeatureCodeReplacementInViews_AppliesEachCategorysReplacementOnce()
+        {
+            string view = Path.Combine(TestFolder.New(), "GridFeatures.razor");
+            File.WriteAllText(view, "<!--A--><!--B-->");
+            var categories = new List<XElement>
+            {
+                XElement.Parse("<Category FeatureCommon='Paging' IsCombo='False'><View><FindAndReplace language='1' FindString='&lt;!--A--&gt;'><ReplaceString>x&lt;!--A--&gt;</ReplaceString></FindAndReplace></View></Category>"),
+                XElement.Parse("<Category FeatureCommon='Sorting' IsCombo='False'><View><FindAndReplace language='1' FindString='&lt;!--B--&gt;'><ReplaceString>y&lt;!--B--&gt;</ReplaceString></FindAndReplace></View></Category>")
+            };
+
+            NewWizardBase().FeatureCodeReplacementInViews(categories, new XElement("Product", new XAttribute("name", "Data Grid")), "Data Grid", string.Empty, new[] { "Paging", "Sorting" }, "Same", view, string.Empty, null, 1, 1);
+
+            Assert.Equal("x<!--A-->y<!--B-->", File.ReadAllText(view));
         }
 
         // The attribute fragments left by the layout rewrite are mended and blank lines dropped.
