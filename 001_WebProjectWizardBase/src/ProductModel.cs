@@ -189,8 +189,8 @@ namespace WebProjectWizardBase
         public bool? IsEnable(Product product)
         {
             bool? result = false;
-            bool m_nullcheck = false;
-            bool? n_nullcheckc = null;
+            bool hasUncheckedFeature = false;
+            bool? comboSelected = null;
 
             bool? isEnable = false;
             bool j = false;
@@ -204,23 +204,23 @@ namespace WebProjectWizardBase
                 foreach (Feature f in product.Feature)
                 {
                     // A single checked feature sets result to true, and any unchecked one marks
-                    // the selection as partial through m_nullcheck.
+                    // the selection as partial through hasUncheckedFeature.
                     if (f.IsChecked == true)
                         result = true;
                     else
-                        m_nullcheck = true;
+                        hasUncheckedFeature = true;
                 }
 
 
                 if (product.ComboFeatures.Count == 0)
-                    n_nullcheckc = null;
+                    comboSelected = null;
                 else
                  
                     foreach (ComboFeatures a in product.ComboFeatures)
                     {
                         // Overwritten on each pass, so only the last combo decides whether the
                         // combos count as selected.
-                        n_nullcheckc = a.SelectedItem != "Select" ? true : false;
+                        comboSelected = a.SelectedItem != "Select" ? true : false;
 
                         // The unconditional break below means only the first IsComboMust entry of
                         // each combo is ever examined.
@@ -240,12 +240,12 @@ namespace WebProjectWizardBase
                 // Partial (null) when features are mixed, when features are on but the last combo
                 // is still "Select", or when a required combo is set while some feature is
                 // unchecked. Example: two features with one checked gives result true and
-                // m_nullcheck true, so the state is null.
-                if (((result == true && m_nullcheck) || (n_nullcheckc != null && n_nullcheckc == null))
-                    || (result == true && n_nullcheckc == false) || (j && m_nullcheck))
+                // hasUncheckedFeature true, so the state is null.
+                if (((result == true && hasUncheckedFeature) || (comboSelected != null && comboSelected == null))
+                    || (result == true && comboSelected == false) || (j && hasUncheckedFeature))
                     isEnable = null;
                 else
-                    isEnable = result == true || (result == null && n_nullcheckc == true);
+                    isEnable = result == true || (result == null && comboSelected == true);
                 // A product without a sample is never shown as partial; any partial state is
                 // promoted to fully checked.
                 if (!product.IsAddSample && isEnable == null)

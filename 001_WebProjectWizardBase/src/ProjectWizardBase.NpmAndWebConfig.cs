@@ -186,10 +186,10 @@ namespace WebProjectWizardBase
                 string packageContent = File.ReadAllText(packagePath);
                 // Only the es5 entry is removed, and the text is replaced wholesale. One comma
                 // next to the entry is removed with it.
-                Match match9 = Regex.Match(packageContent, ",\\s*\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"|\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"\\s*,|\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"");
-                if (match9.Success)
+                Match es5Entry = Regex.Match(packageContent, ",\\s*\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"|\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"\\s*,|\"@syncfusion/ej2-js-es5\":\\s*\"[^\"]*\"");
+                if (es5Entry.Success)
                 {
-                    packageContent = packageContent.Replace(match9.Value, string.Empty);
+                    packageContent = packageContent.Replace(es5Entry.Value, string.Empty);
                     File.WriteAllText(packagePath, packageContent);
                 }
             }
@@ -510,7 +510,7 @@ namespace WebProjectWizardBase
         public string removeExisistingCoreAssetEntries(string projectPath, string selectedAsset, string cmbversionselectedItem)
         {
             string path = string.Empty;
-            string DictionaryAssetIntroserp = string.Empty;
+            string assetName = string.Empty;
             string content = string.Empty;
             // The MVC layout is preferred over the Razor Pages layout.
             path = (File.Exists(projectPath + "\\Views\\Shared\\_Layout.cshtml")) ? projectPath + "\\Views\\Shared\\_Layout.cshtml" : projectPath + "\\Pages\\Shared\\_Layout.cshtml";
@@ -528,7 +528,7 @@ namespace WebProjectWizardBase
                         content = content.Replace(match3.Value + "\r\n", string.Empty);
                         // The captured theme file name is returned so the caller can reuse it for
                         // the new asset reference.
-                        DictionaryAssetIntroserp = match3.Groups[1].ToString();
+                        assetName = match3.Groups[1].ToString();
                     }
                     //To remove the ScriptSheet Local import
                     Match match4 = Regex.Match(content, "<script\\s*.*~/js/ej2/(.*?)\"\\s*>\\s*</script>");
@@ -554,7 +554,7 @@ namespace WebProjectWizardBase
                     }
 
                     File.WriteAllText(path, content);
-                    return DictionaryAssetIntroserp;
+                    return assetName;
                 }
                 else
                 {
@@ -564,7 +564,7 @@ namespace WebProjectWizardBase
                     if (match6.Success)
                     {
                         content = content.Replace(match6.Value + "\r\n", string.Empty);
-                        DictionaryAssetIntroserp = match6.Groups[1].ToString();
+                        assetName = match6.Groups[1].ToString();
                     }
                     else
                     {
@@ -572,7 +572,7 @@ namespace WebProjectWizardBase
                         if (match7.Success)
                         {
                             content = content.Replace(match7.Value + "\r\n", string.Empty);
-                            DictionaryAssetIntroserp = match7.Groups[1].ToString();
+                            assetName = match7.Groups[1].ToString();
                         }
                     }
                     Match match8 = Regex.Match(content, "<script.*\"https://cdn.syncfusion.com/ej2/(.*?)\"\\s*>\\s*</script>");
@@ -583,7 +583,7 @@ namespace WebProjectWizardBase
                     File.WriteAllText(path, content);
                 }
             }
-            return DictionaryAssetIntroserp;
+            return assetName;
         }
     }
 }

@@ -290,7 +290,7 @@ namespace BlazorTemplateStudio
         /// <summary>
         /// The _MVC language ID.
         /// </summary>
-        private int _mvcLanguageID;
+        private int _mvcVersionID;
 
         /// <summary>
         /// The _language ID.
@@ -1879,12 +1879,12 @@ namespace BlazorTemplateStudio
                                 {
                                     string text = stReader.ReadToEnd();
                                     stReader.Close();
-                                    string  saproname = prjName.Replace(".Client", "");
+                                    string  baseProjectName = prjName.Replace(".Client", "");
                                     // The controller namespace uses the server project name and
                                     // the shared project name, both derived from the client name
                                     // without ".Client".
-                                    text = text.Replace("$safeprojectname$",saproname +".Server");
-                                    text = text.Replace("$sharedrojectname$", saproname);
+                                    text = text.Replace("$safeprojectname$",baseProjectName +".Server");
+                                    text = text.Replace("$sharedrojectname$", baseProjectName);
                                     File.Create(finalPath + @"\Server\Controllers\PdfViewerController.cs").Close();
                                     File.WriteAllText(finalPath + @"\Server\Controllers\PdfViewerController.cs", text, _projectWizardBase.GetEncodingFormat(finalPath + @"\Server\Controllers\PdfViewerController.cs"));
                                 }
@@ -2897,7 +2897,7 @@ namespace BlazorTemplateStudio
                     DeskTheme = ProjectConfigurator.GetDesktopTheme();
                     _projectMVCVersion = ProjectConfigurator.targetMVCVersion;
                     _targetLanguage = ProjectConfigurator.targetLanguage;
-                    _mvcLanguageID = _projectMVCVersion == MVCProjectVersions.MVC3 ? 1 : _projectMVCVersion == MVCProjectVersions.MVC4 ? 2 : 3;
+                    _mvcVersionID = _projectMVCVersion == MVCProjectVersions.MVC3 ? 1 : _projectMVCVersion == MVCProjectVersions.MVC4 ? 2 : 3;
                     _languageID = _targetLanguage == MVCProjectLanguage.CSharp ? 1 : 2;
                     _assetsFrom = ProjectConfigurator.AssetLocation;
 

@@ -3661,13 +3661,13 @@ namespace BlazorTemplateStudio
                         {
                             this.ProductSelectedFeatures.Clear();
                             var test = pdt.ComboFeatures.Cast<ComboFeatures>().Where(cmb => cmb != null).Select(cmb => cmb.Text).ToList();
-                            var test1 = pdt.Feature.Cast<Feature>().Where(chk => chk != null).Select(chk => chk.Text).ToList();
+                            var featureNames = pdt.Feature.Cast<Feature>().Where(chk => chk != null).Select(chk => chk.Text).ToList();
                             foreach (string item in test)
                             {
                                 this.ProductSelectedFeatures.Add(item);
                             }
 
-                            foreach (string item in test1)
+                            foreach (string item in featureNames)
                             {
                                 this.ProductSelectedFeatures.Add(item);
                             }

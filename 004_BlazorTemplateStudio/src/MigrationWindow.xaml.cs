@@ -275,12 +275,12 @@ namespace BlazorTemplateStudio
                 }
 
 
-                TargetPlatform ss = new TargetPlatform();
+                TargetPlatform migrationPlatform;
                 // Any platform that is not Core, MVC or Blazor maps to Angular here, including
                 // React. The checks below that look for TargetPlatform.React therefore never see
                 // it from this assignment.
-                ss = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE ? TargetPlatform.ASPNETCORE : MigrationConfigurations.platformName == PlatFormName.MVC ? TargetPlatform.MVC : MigrationConfigurations.platformName == PlatFormName.Blazor ? TargetPlatform.Blazor : TargetPlatform.Angular;
-                ProjectConfigurator.targetPlatform = ss;
+                migrationPlatform = MigrationConfigurations.platformName == PlatFormName.ASPNETCORE ? TargetPlatform.ASPNETCORE : MigrationConfigurations.platformName == PlatFormName.MVC ? TargetPlatform.MVC : MigrationConfigurations.platformName == PlatFormName.Blazor ? TargetPlatform.Blazor : TargetPlatform.Angular;
+                ProjectConfigurator.targetPlatform = migrationPlatform;
 
                 MessageBoxButtonType messageBoxType = MessageBoxButtonType.No;
                 // MVC and Core ask about backup in a Yes/No/Cancel box. The other platforms read
@@ -2117,7 +2117,7 @@ namespace BlazorTemplateStudio
         internal void RemoveHintPath(string projectFilePath, List<string> assembliesList)
         {
             string projectFileContent = File.ReadAllText(projectFilePath);
-            int ss = 0;
+            int matchCount = 0;
             foreach (string item in assembliesList)
             {
                 // The name is placed into the pattern unescaped, so a dot in an assembly name
@@ -2125,13 +2125,13 @@ namespace BlazorTemplateStudio
                 Regex regex = new Regex(@"<HintPath>([\r\n]|(.*?" + item + @")(.*?))*</HintPath>");
                 MatchCollection matches = regex.Matches(projectFileContent);
                 projectFileContent = regex.Replace(projectFileContent, "");
-                // ss adds up the match counts of all assemblies. That total decides whether
+                // matchCount adds up the match counts of all assemblies. That total decides whether
                 // the file is written.
-                ss += matches.Count;
+                matchCount += matches.Count;
             }
             try
             {
-                if (ss > 0)
+                if (matchCount > 0)
                 {
                     File.WriteAllText(projectFilePath, projectFileContent, _projectWizardBase.GetEncodingFormat(projectFilePath));
                 }

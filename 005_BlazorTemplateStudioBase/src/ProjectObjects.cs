@@ -192,7 +192,7 @@ namespace BlazorTemplateStudioBase
         public string ASPMVC4InstalledPath(ProjectVSVersion vsVersion)
         {
             string version = string.Empty;
-            string iltkpath = string.Empty;
+            string installPath = string.Empty;
             string subkey = string.Empty;
             // Only VS2015 and VS2013 map to a per-version subkey; any other version leaves subkey
             // empty, and the subkey lookup is then skipped.
@@ -213,23 +213,23 @@ namespace BlazorTemplateStudioBase
             if (key != null)
             {
                 path = (string)key.GetValue("InstallPath");
-                iltkpath = !string.IsNullOrEmpty(path) ? path : string.Empty;
+                installPath = !string.IsNullOrEmpty(path) ? path : string.Empty;
                 if (string.IsNullOrEmpty(path) && !string.IsNullOrEmpty(version))
                 {
                     key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\ASP.NET MVC 4\" + version);
                     path = key != null ? (string)key.GetValue("InstallPath") : null;
-                    iltkpath = !string.IsNullOrEmpty(path) ? path.Replace(version + "\\", string.Empty) : string.Empty;
+                    installPath = !string.IsNullOrEmpty(path) ? path.Replace(version + "\\", string.Empty) : string.Empty;
                 }
                 else if (vsVersion.ToString().Contains("2017"))
                 {
                     key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\ASP.NET MVC 4\Runtime");
                     path = key != null ? (string)key.GetValue("InstallPath") : null;
-                    iltkpath = !string.IsNullOrEmpty(path) ? path : string.Empty;
+                    installPath = !string.IsNullOrEmpty(path) ? path : string.Empty;
                 }
 
                 // If the Runtime key gave nothing, the VS2013 or VS2015 install path is used for
                 // 2017 instead, with its Visual Studio folder segment removed.
-                if (string.IsNullOrEmpty(iltkpath) && vsVersion.ToString().Contains("2017"))
+                if (string.IsNullOrEmpty(installPath) && vsVersion.ToString().Contains("2017"))
                 {
                     key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\ASP.NET MVC 4\Visual Studio 2013");
                     if (key == null)
@@ -240,23 +240,23 @@ namespace BlazorTemplateStudioBase
 
                     if (path != null && path.Contains("2015"))
                     {
-                        iltkpath = !string.IsNullOrEmpty(path) ? path.Replace("Visual Studio 2015\\", string.Empty) : string.Empty;
+                        installPath = !string.IsNullOrEmpty(path) ? path.Replace("Visual Studio 2015\\", string.Empty) : string.Empty;
                     }
                     else
                     {
-                        iltkpath = !string.IsNullOrEmpty(path) ? path.Replace("Visual Studio 2013\\", string.Empty) : string.Empty;
+                        installPath = !string.IsNullOrEmpty(path) ? path.Replace("Visual Studio 2013\\", string.Empty) : string.Empty;
                     }
 
                 }
                 // Returns an empty string unless the final path is an existing directory; an empty
                 // path also fails this check.
-                if(!System.IO.Directory.Exists(iltkpath))
+                if(!System.IO.Directory.Exists(installPath))
                 {
-                    iltkpath = "";
+                    installPath = "";
                 }
             
             }
-            return iltkpath;
+            return installPath;
         }
         #endregion
 
@@ -264,7 +264,7 @@ namespace BlazorTemplateStudioBase
 
         public string ASPMVC5InstalledPath()
         {
-            string iltkpath = string.Empty;
+            string installPath = string.Empty;
             // VS2013 and VS2015 are checked first, so when one of them is installed alongside a
             // newer version, the NuGet registry branch below is never reached.
             if (IsVS2013Installed() || IsVS2015Installed())
@@ -282,7 +282,7 @@ namespace BlazorTemplateStudioBase
                     // The result is lowercased. Only paths that contain a "visual studio 2013\" or
                     // "visual studio 2015\" segment are kept, with that segment removed; any other
                     // path gives an empty string.
-                    iltkpath = path != null && path.ToLower().Contains("visual studio 2013\\") ? path.ToLower().Replace("visual studio 2013\\", string.Empty) :
+                    installPath = path != null && path.ToLower().Contains("visual studio 2013\\") ? path.ToLower().Replace("visual studio 2013\\", string.Empty) :
                         path != null && path.ToLower().Contains("visual studio 2015\\") ? path.ToLower().Replace("visual studio 2015\\", string.Empty) :
                         string.Empty;
                 }
@@ -298,19 +298,19 @@ namespace BlazorTemplateStudioBase
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(subkey);
                 // Values are probed in the order VS15, VS16, VS17, and the first one present is
                 // returned.
-                object webFormsvs15 = key != null ? key.GetValue("WebFormsVS15") : null;
-                if (webFormsvs15 == null && key != null)
+                object webFormsPath = key != null ? key.GetValue("WebFormsVS15") : null;
+                if (webFormsPath == null && key != null)
                 {
-                    webFormsvs15 = key.GetValue("WebFormsVS16");
+                    webFormsPath = key.GetValue("WebFormsVS16");
                 }
-                if (webFormsvs15 == null && key != null)
+                if (webFormsPath == null && key != null)
                 {
-                    webFormsvs15 = key.GetValue("WebFormsVS17");
+                    webFormsPath = key.GetValue("WebFormsVS17");
                 }
-                iltkpath = webFormsvs15 != null ? webFormsvs15.ToString() : string.Empty;
+                installPath = webFormsPath != null ? webFormsPath.ToString() : string.Empty;
             }
 
-            return iltkpath;
+            return installPath;
         }
         #endregion
 

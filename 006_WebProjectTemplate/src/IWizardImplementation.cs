@@ -140,7 +140,7 @@ namespace WebProjectTemplate
         private MVCProjectVersions _projectMVCVersion;
         private MVCProjectLanguage _targetLanguage;
         private ProjectVSVersion _targetVisualStudio;
-        private int _mvcLanguageID;
+        private int _mvcVersionID;
         private int _languageID;
 
         public Dictionary<string, List<string>> ProductFeatures
@@ -718,7 +718,7 @@ namespace WebProjectTemplate
 
                     _projectMVCVersion = ProjectConfigurator.targetMVCVersion;
                     _targetLanguage = ProjectConfigurator.targetLanguage;
-                    _mvcLanguageID = (_projectMVCVersion == MVCProjectVersions.MVC3) ? (int)MVCProjectVersions.MVC3 :
+                    _mvcVersionID = (_projectMVCVersion == MVCProjectVersions.MVC3) ? (int)MVCProjectVersions.MVC3 :
                                      (_projectMVCVersion == MVCProjectVersions.MVC4) ? (int)MVCProjectVersions.MVC4 :
                                                                                        (int)MVCProjectVersions.MVC5;
                     _languageID = (_targetLanguage == MVCProjectLanguage.CSharp) ? (int)MVCProjectLanguage.CSharp : (int)MVCProjectLanguage.VisualBasic;

@@ -655,7 +655,7 @@ namespace WebProjectTemplate
         /// <returns></returns>
         public List<string> InstalledVersion(PlatFormName platform)
         {
-            var foo = PlatFormName.UnsupportedPlatform;
+            var matchedPlatform = PlatFormName.UnsupportedPlatform;
             string version = string.Empty;
             Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\InstalledVersions");
             // A missing registry key, for example when no build is installed, returns the list
@@ -675,14 +675,14 @@ namespace WebProjectTemplate
                         version = subKeyName;
                         if ((VersionKey.GetValue("ASP.NET MVC - EJ2") != null && platform == PlatFormName.MVC)
                             || (VersionKey.GetValue("ASP.NET CORE - EJ2") != null && platform == PlatFormName.ASPNETCORE))
-                            foo = platform == PlatFormName.ASPNETCORE ? PlatFormName.ASPNETCORE : platform == PlatFormName.MVC ? PlatFormName.MVC : PlatFormName.UnsupportedPlatform;
+                            matchedPlatform = platform == PlatFormName.ASPNETCORE ? PlatFormName.ASPNETCORE : platform == PlatFormName.MVC ? PlatFormName.MVC : PlatFormName.UnsupportedPlatform;
                         // Versions containing "16.1" are never listed.
-                        if (foo == platform && !Versionid.Contains(version) && !version.Contains("16.1"))
+                        if (matchedPlatform == platform && !Versionid.Contains(version) && !version.Contains("16.1"))
                             Versionid.Add(version);
                     }
                     // The match flag is reset for every subkey, so one matching version does not
                     // mark the next one.
-                    foo = PlatFormName.UnsupportedPlatform;
+                    matchedPlatform = PlatFormName.UnsupportedPlatform;
                 }
             }
             return Versionid;

@@ -401,16 +401,16 @@ namespace WebProjectTemplate
             object service = null;
             Microsoft.VisualStudio.OLE.Interop.IServiceProvider serviceProvider = null;
             IntPtr servicePtr;
-            int n = 0;
-            Guid tempyGuid = guid;
-            Guid riid = tempyGuid;
+            int hr = 0;
+            Guid serviceGuid = guid;
+            Guid riid = serviceGuid;
             serviceProvider = (Microsoft.VisualStudio.OLE.Interop.IServiceProvider)serviceProviderObject;
             try
             {
-                n = serviceProvider.QueryService(ref tempyGuid, ref riid, out servicePtr);
-                if (n != 0)
+                hr = serviceProvider.QueryService(ref serviceGuid, ref riid, out servicePtr);
+                if (hr != 0)
                 {
-                    Marshal.ThrowExceptionForHR(n);
+                    Marshal.ThrowExceptionForHR(hr);
                 }
                 else if (!servicePtr.Equals(IntPtr.Zero))
                 {

@@ -182,7 +182,7 @@ namespace ObleMex
                                         // This flag is reused by several duplicate checks below
                                         // and has to be reset before each new collection is
                                         // searched.
-                                        bool Isvalueexestet = false;
+                                        bool valueExists = false;
                                         // This stays true unless the "Data Context" combo is being
                                         // added while the "Data Source" combo already shows
                                         // "RemoteData".
@@ -236,25 +236,25 @@ namespace ObleMex
                                                 {
                                                     if (feature.Text == tbxf.Text)
                                                     {
-                                                        Isvalueexestet = true;
+                                                        valueExists = true;
                                                     }
                                                 }
-                                                if (!Isvalueexestet)
+                                                if (!valueExists)
                                                 {
                                                     product.DataBindingDataSourceTextBoxFeatures.Add(tbxf);
                                                 }
 
                                                 // Resetting here lets the second collection decide
                                                 // on its own whether it already has this entry.
-                                                Isvalueexestet = false;
+                                                valueExists = false;
                                                 foreach (TextBoxFeatures feature in product.DataBindingTextBoxFeatures)
                                                 {
                                                     if (feature.Text == tbxf.Text)
                                                     {
-                                                        Isvalueexestet = true;
+                                                        valueExists = true;
                                                     }
                                                 }
-                                                if (!Isvalueexestet)
+                                                if (!valueExists)
                                                 {
                                                     product.DataBindingTextBoxFeatures.Add(tbxf);
                                                 }
@@ -395,7 +395,7 @@ namespace ObleMex
                                                 {
                                                     if (feature.Text == dbcf.Text)
                                                     {
-                                                        Isvalueexestet = true;
+                                                        valueExists = true;
                                                     }
                                                 }
 
@@ -423,19 +423,19 @@ namespace ObleMex
                                                     // The data-source list skips duplicates and skips
                                                     // "Data Context" under RemoteData. The main list
                                                     // below only skips duplicates.
-                                                    if (!Isvalueexestet && isremoteDatacheck)
+                                                    if (!valueExists && isremoteDatacheck)
                                                     {
                                                         product.DataBindingDataSourceComboFeatures.Add(dbcf);
                                                     }
-                                                    Isvalueexestet = false;
+                                                    valueExists = false;
                                                     foreach (DataBindingComboFeatures feature in product.DataBindingComboFeatures)
                                                     {
                                                         if (feature.Text == dbcf.Text)
                                                         {
-                                                            Isvalueexestet = true;
+                                                            valueExists = true;
                                                         }
                                                     }
-                                                    if (!Isvalueexestet)
+                                                    if (!valueExists)
                                                     {
                                                         product.DataBindingComboFeatures.Add(dbcf);
                                                     }
@@ -460,10 +460,10 @@ namespace ObleMex
                                                 {
                                                     if (feature.Text == cbxf.Text)
                                                     {
-                                                        Isvalueexestet = true;
+                                                        valueExists = true;
                                                     }
                                                 }
-                                                if (!Isvalueexestet)
+                                                if (!valueExists)
                                                 {
                                                     product.ComboFeatures.Add(cbxf);
                                                 }
@@ -483,10 +483,10 @@ namespace ObleMex
                                             {
                                                 if (feature.Text == checkboxui.Text)
                                                 {
-                                                    Isvalueexestet = true;
+                                                    valueExists = true;
                                                 }
                                             }
-                                            if (!Isvalueexestet)
+                                            if (!valueExists)
                                             {
                                                 product.Feature.Add(checkboxui);
                                             }
@@ -518,26 +518,26 @@ namespace ObleMex
                                             {
                                                 if (feature.Text == dbcf.Text)
                                                 {
-                                                    Isvalueexestet = true;
+                                                    valueExists = true;
                                                 }
                                             }
                                             // The data-source list only takes the entry when
                                             // DataSource contains "localdata", case-insensitively.
                                             // DataSource must not be null here.
-                                            if (!Isvalueexestet && nestedproduct.DataSource.ToLower().Contains("localdata"))
+                                            if (!valueExists && nestedproduct.DataSource.ToLower().Contains("localdata"))
                                             {
                                                 product.DataBindingDataSourceMultiselectComboFeatures.Add(dbcf);
                                             }
 
-                                            Isvalueexestet = false;
+                                            valueExists = false;
                                             foreach (DataBindingMultiselctComboFeatures feature in product.DataBindingMultiselectComboFeatures)
                                             {
                                                 if (feature.Text == dbcf.Text)
                                                 {
-                                                    Isvalueexestet = true;
+                                                    valueExists = true;
                                                 }
                                             }
-                                            if (!Isvalueexestet)
+                                            if (!valueExists)
                                             {
                                                 product.DataBindingMultiselectComboFeatures.Add(dbcf);
                                             }
@@ -697,16 +697,16 @@ namespace ObleMex
                                                 {
                                                     // Only ComboFeatures is searched. An entry that
                                                     // lives only in UserComboFeatures stays.
-                                                    ComboFeatures ff = new ComboFeatures();
-                                                    foreach (ComboFeatures rty in product.ComboFeatures)
+                                                    ComboFeatures comboToRemove = new ComboFeatures();
+                                                    foreach (ComboFeatures combo in product.ComboFeatures)
                                                     {
-                                                        if (rty.Text == nestedproduct.Name)
+                                                        if (combo.Text == nestedproduct.Name)
                                                         {
-                                                            ff = rty;
+                                                            comboToRemove = combo;
                                                             break;
                                                         }
                                                     }
-                                                    product.ComboFeatures.Remove(ff);
+                                                    product.ComboFeatures.Remove(comboToRemove);
                                                     break;
                                                 }
                                             }
@@ -721,16 +721,16 @@ namespace ObleMex
                                         {
                                             if (text == item1)
                                             {
-                                                Feature ss = new Feature();
-                                                foreach (Feature fd in product.Feature)
+                                                Feature featureToRemove = new Feature();
+                                                foreach (Feature feature in product.Feature)
                                                 {
-                                                    if (fd.Text == nestedproduct.Name)
+                                                    if (feature.Text == nestedproduct.Name)
                                                     {
-                                                        ss = fd;
+                                                        featureToRemove = feature;
                                                         break;
                                                     }
                                                 }
-                                                product.Feature.Remove(ss);
+                                                product.Feature.Remove(featureToRemove);
                                                 break;
                                             }
                                         }

@@ -113,10 +113,10 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                 // its comma-separated ViewType attribute instead of being a feature itself.
                 if (featureNodeName.Contains("Views"))
                 {
-                    foreach (var viewstpye in featureNode.Attributes["ViewType"].Value.Split(','))
+                    foreach (var viewType in featureNode.Attributes["ViewType"].Value.Split(','))
                     {
                         Feature valueV = new Feature();
-                        valueV.Text = viewstpye;
+                        valueV.Text = viewType;
                         valueV.IsChecked = false;
                         viewsFeatureList.Add(valueV);
                     }

@@ -332,7 +332,7 @@ namespace Syncfusion.Notification.ViewModel
                },
                (ex) =>
                {
-                   this.AsynChrosnousError();
+                   this.AsynchronousError();
                });
             this.progressBar.Owner = Application.Current.MainWindow;
             this.progressBar.Top = SyncfusionNotificationProvider.progressBarTop;
@@ -385,7 +385,7 @@ namespace Syncfusion.Notification.ViewModel
         /// <summary>
         /// Run when an error occured.
         /// </summary>
-        public void AsynChrosnousError()
+        public void AsynchronousError()
         {
             Application.Current.Dispatcher.Invoke(() =>
               {
