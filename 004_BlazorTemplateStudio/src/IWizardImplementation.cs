@@ -23,7 +23,6 @@ using MessageBox = System.Windows.MessageBox;
 using Syncfusion.VSExtension.Logger;
 using log4net;
 using VSLangProj;
-using Uri = System;
 using System.Diagnostics;
 using Window = System.Windows.Window;
 using System.ComponentModel.Design;
@@ -1049,14 +1048,13 @@ namespace BlazorTemplateStudio
         /// </summary>
         public void LocalizationChanges(string projectPath, string projectName,string projectType,string coreVersion,bool isCallFromTestingAutomation)
         {
-            // CodeBase is a file URI, so System.Uri (reached through the Uri namespace alias)
-            // turns it into a local path.
-            string ResxFilesPath = new Uri.Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString() + "\\Resources\\ASP.NET Core\\ResxFiles\\";
-            string WebAssemblyFilesPath = new Uri.Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString() + "\\Resources\\ASP.NET Core\\WebAssemblyFiles\\";
-            string ServerAppFilesPath = new Uri.Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString() + "\\Resources\\ASP.NET Core\\ServerAppFiles\\";
-            string WebAppServerFilesPath = new Uri.Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString() + "\\Resources\\ASP.NET Core\\WebAppServerFiles\\";
-            string WebAppAutoWANoneFilesPath = new Uri.Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString() + "\\Resources\\ASP.NET Core\\WebAppAutoWANoneFiles\\";
-            string WebAppPerPageFilesPath = new Uri.Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString() + "\\Resources\\ASP.NET Core\\WebAppPerPageFiles\\";
+            // CodeBase is a file URI, so System.Uri turns it into a local path.
+            string ResxFilesPath = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath + "\\Resources\\ASP.NET Core\\ResxFiles\\";
+            string WebAssemblyFilesPath = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath + "\\Resources\\ASP.NET Core\\WebAssemblyFiles\\";
+            string ServerAppFilesPath = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath + "\\Resources\\ASP.NET Core\\ServerAppFiles\\";
+            string WebAppServerFilesPath = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath + "\\Resources\\ASP.NET Core\\WebAppServerFiles\\";
+            string WebAppAutoWANoneFilesPath = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath + "\\Resources\\ASP.NET Core\\WebAppAutoWANoneFiles\\";
+            string WebAppPerPageFilesPath = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath + "\\Resources\\ASP.NET Core\\WebAppPerPageFiles\\";
 
             var csText = string.Empty;
             string prjText = string.Empty;
@@ -1751,7 +1749,7 @@ namespace BlazorTemplateStudio
                         // PWAs.
                         if (!productName.Equals("PDFViewer") || (productName.Equals("PDFViewer") && !selectedProjectType.ToLower().Contains("syncfusion blazor webassembly app") && (!selectedProjectType.ToLower().Contains("syncfusion blazor pwa") || selectedProjectType.ToLower().Contains("hosted"))))
                         {
-                            imagePath = new Uri.Uri(templateFilePath + @"\" + productName + @"\Image").LocalPath;
+                            imagePath = new Uri(templateFilePath + @"\" + productName + @"\Image").LocalPath;
                             // These products serve their images from wwwroot. Other products get
                             // them at the project root.
                             if (productName.Equals("RichTextEditor") || productName.Equals("Maps") || productName.Equals("Chips") || productName.Equals("Carousel") || productName.Equals("Kanban") || productName.Equals("ListView") || productName.Equals("MenuBar") || productName.Equals("Charts") || productName.Equals("RangeSelector") || productName.Equals("PivotTable") || productName.Equals("ColorPicker") || productName.Equals("FileManager"))
@@ -1844,7 +1842,7 @@ namespace BlazorTemplateStudio
 
                     if (element.Attribute("Data").Value.ToString().Equals("True"))
                     {
-                        imagePath = new Uri.Uri(templateFilePath + @"\" + productName.Replace(" ", "") + @"\Data").LocalPath;
+                        imagePath = new Uri(templateFilePath + @"\" + productName.Replace(" ", "") + @"\Data").LocalPath;
                         // On a hosted client, FileManager data goes to the Server project.
                         imgPath = productName.Equals("FileManager") && projectPath.EndsWith("\\Client") ? projectPath.Replace("Client", "Server") + "\\Data" : projectPath + "\\Data";
                         if (productName.Equals("PDFViewer2"))
@@ -1892,7 +1890,7 @@ namespace BlazorTemplateStudio
                         }
                         if (productName.Equals("FileManager"))
                         {
-                            imagePath = new Uri.Uri(templateFilePath + @"\" + productName.Replace(" ", "") + @"\Controller").LocalPath;
+                            imagePath = new Uri(templateFilePath + @"\" + productName.Replace(" ", "") + @"\Controller").LocalPath;
                             // The FileManager controller always goes to the server side. The file
                             // must exist after the copy, or the reader throws.
                             imgPath = projectPath.EndsWith("\\Client") ? projectPath.Replace("Client", "Server") +@"\Controllers": projectPath + "\\Controllers";

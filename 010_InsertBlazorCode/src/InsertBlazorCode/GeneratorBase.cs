@@ -20,7 +20,6 @@ using System.Windows;
 using Microsoft.VisualStudio.Shell.Interop;
 using System.Linq.Expressions;
 using System.Diagnostics;
-using IVsServiceProvider = Microsoft.VisualStudio.Shell.IAsyncServiceProvider;
 using NuGet;
 using EnvDTE80;
 using System.Windows.Forms.VisualStyles;

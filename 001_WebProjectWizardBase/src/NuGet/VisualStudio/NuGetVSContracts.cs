@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Mi = System.Reflection.MemberInfo;
 using NuGet;
 
 namespace NuGet.VisualStudio
