@@ -13,8 +13,7 @@ using System.Xml.Linq;
 namespace WebProjectWizardBase
 {
     /// <summary>
-    /// The members this part calls that the Blazor template studio base holds in its own copy of
-    /// ProjectWizardBase, written here for this part's enums.
+    /// ASP.NET Core package entries, missing packages, and NuGet names and versions.
     /// </summary>
     public partial class ProjectWizardBase
     {

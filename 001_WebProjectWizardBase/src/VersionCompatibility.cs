@@ -127,7 +127,7 @@ namespace WebProjectWizardBase
                     if (sdk.ToLower().Contains("preview") || sdkversion.ToLower().Contains("preview") || sdk.ToLower().Contains("rc") || sdkversion.ToLower().Contains("rc"))
                     {
                         //compare only versions
-                        //Issue - 820836 - sdk version 2.1.300-rc1-008673 was considered as grater than 2.1.300
+                        //an rc SDK such as 2.1.300-rc1-008673 must not count as greater than 2.1.300
                         if (int.Parse(sdk.Split('-')[0].Replace(".",string.Empty)) < int.Parse(sdkversion.Split('-')[0].Replace(".", string.Empty)) && (sdk.Contains("rc") || sdkversion.Contains("rc")))
                         {
                             return "The .NET SDK Core version " + sdk + " is not supported by Syncfusion Blazor v" + selectedVersion + ". Upgrade to the .NET Core version.";

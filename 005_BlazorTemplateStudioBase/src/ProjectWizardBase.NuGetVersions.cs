@@ -16,7 +16,7 @@ namespace BlazorTemplateStudioBase
     /// </summary>
     public partial class ProjectWizardBase
     {
-        #region Constructor		
+        #region NuGet versions
         /// <summary>
         /// Get the Version for Nuget Name
         /// </summary>

@@ -275,7 +275,7 @@ namespace BlazorTemplateStudioBase
             }
         }
 
-        #region [PPDM inserted]
+        #region Hint paths
 
         /// <summary>
         /// Remove the HintPath reference instances from the project
@@ -410,9 +410,9 @@ namespace BlazorTemplateStudioBase
             File.WriteAllText(layoutFilePath, content, GetEncodingFormat(layoutFilePath));
         }
 
-        #endregion Reslease 14.1.move - productSelectionvm
+        #endregion
 
-        #region Release 14.1.move
+        #region Selected features
 
         /// <summary>
         /// Gets the selected feature names and adds it to the list instance
@@ -435,7 +435,7 @@ namespace BlazorTemplateStudioBase
             return features;
         }
 
-        #endregion Reslease 14.1.move - productSelectionvm 
+        #endregion
 
         public string RemoveWhitespace(string value)
         {
