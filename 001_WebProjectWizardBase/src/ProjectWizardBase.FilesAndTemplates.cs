@@ -383,7 +383,7 @@ namespace WebProjectWizardBase
             // warning is closed.
             if (!Directory.Exists(GetBuildInstalledLocation(platform) + "Utilities\\Sample Creator\\"))
             {
-                if ((int)platform == 0)
+                if (platform == PlatFormName.MVC)
                 {
                     MessageBox.Show("The platform \u201cASP.NET MVC\u201d  is not installed in your machine. ", "Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Environment.Exit(1);
@@ -715,9 +715,9 @@ namespace WebProjectWizardBase
             {
                 if (platformName != PlatFormName.ASPNET)
                 {
-                    if ((int)platformName == 0)
+                    if (platformName == PlatFormName.MVC)
                     {
-                        source_folder = MVCLanguageID == 1 ? assemblyPath + "\\Web\\Templates\\ASP.NET MVC\\CSharp" : assemblyPath + "\\Templates\\ASP.NET MVC\\VB";
+                        source_folder = MVCLanguageID == (int)MVCProjectLanguage.CSharp ? assemblyPath + "\\Web\\Templates\\ASP.NET MVC\\CSharp" : assemblyPath + "\\Templates\\ASP.NET MVC\\VB";
                     }
                     else
                     {
@@ -726,19 +726,19 @@ namespace WebProjectWizardBase
                 }
                 else if (((ASPProjectTemplate)ProjectTemplateID.Value).Equals(ASPProjectTemplate.WebApplication))
                 {
-                    source_folder = MVCLanguageID == 1 ? assemblyPath + "\\Templates\\ASP.NET\\WebApplication\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebApplication\\VB";
+                    source_folder = MVCLanguageID == (int)MVCProjectLanguage.CSharp ? assemblyPath + "\\Templates\\ASP.NET\\WebApplication\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebApplication\\VB";
                 }
                 else
                 {
-                    source_folder = MVCLanguageID == 1 ? assemblyPath + "\\Templates\\ASP.NET\\WebSite\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebSite\\VB";
+                    source_folder = MVCLanguageID == (int)MVCProjectLanguage.CSharp ? assemblyPath + "\\Templates\\ASP.NET\\WebSite\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebSite\\VB";
                 }
             }
             else
             {
                 // Platform 0 uses the MVC templates; ASP.NET uses WebApplication or WebSite; any
                 // other platform falls through to the ASP.NET WebSite folder.
-                string location = ((int)platformName != 0) ? platformName.Equals(PlatFormName.ASPNET) && ((ASPProjectTemplate)ProjectTemplateID.Value).Equals(ASPProjectTemplate.WebApplication) ? "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebApplication\\" : "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebSite\\" : "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET MVC\\";
-                source_folder = MVCLanguageID == 1 ? GetBuildInstalledLocation(platformName) + location + "CSharp" : GetBuildInstalledLocation(platformName) + location + "VB";
+                string location = (platformName != PlatFormName.MVC) ? platformName.Equals(PlatFormName.ASPNET) && ((ASPProjectTemplate)ProjectTemplateID.Value).Equals(ASPProjectTemplate.WebApplication) ? "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebApplication\\" : "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebSite\\" : "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET MVC\\";
+                source_folder = MVCLanguageID == (int)MVCProjectLanguage.CSharp ? GetBuildInstalledLocation(platformName) + location + "CSharp" : GetBuildInstalledLocation(platformName) + location + "VB";
             }
 
             return source_folder;
@@ -762,10 +762,10 @@ namespace WebProjectWizardBase
 
         internal string GetFilePath(PlatFormName platformName, bool IsCallFromSampleCreator)
         {
-            string filename = platformName == PlatFormName.ASPNET ? "\\ASPNETSamples.xml" : (int)platformName == 0 ? "\\ASPMVCSamples.xml" : "\\ASPNETCoreSamples.xml";
+            string filename = platformName == PlatFormName.ASPNET ? "\\ASPNETSamples.xml" : platformName == PlatFormName.MVC ? "\\ASPMVCSamples.xml" : "\\ASPNETCoreSamples.xml";
             // Every platform other than 0 reads its XML from the ASP.NET resources folder,
             // including ASP.NET Core.
-            string destination_folder = (int)platformName == 0 ? assemblyPath + "\\Resources\\ASP.NET MVC\\XmlFiles" : assemblyPath + "\\Resources\\ASP.NET\\XmlFiles";
+            string destination_folder = platformName == PlatFormName.MVC ? assemblyPath + "\\Resources\\ASP.NET MVC\\XmlFiles" : assemblyPath + "\\Resources\\ASP.NET\\XmlFiles";
             if (!IsCallFromSampleCreator)
             {
                 return destination_folder + filename;

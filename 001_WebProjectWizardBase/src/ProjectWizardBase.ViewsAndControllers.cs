@@ -92,7 +92,7 @@ namespace WebProjectWizardBase
                         ASP_FileReferenceCodeTemp = ASP_FileReferenceCodeTemp.Contains("3DChart") ? ASP_FileReferenceCodeTemp.Replace("3DChart", "ThreeDimensionalChart") : ASP_FileReferenceCodeTemp;
                         // Language ID 1 gives C# Razor (.cshtml). Any other ID with Razor gives
                         // .vbhtml, and non-Razor gives .aspx.
-                        ASP_FileReferenceCodeTemp = ASP_FileReferenceCodeTemp + (IsRazor ? (MVCLanguageID == 1 ? ".cshtml" : ".vbhtml") : ".aspx");
+                        ASP_FileReferenceCodeTemp = ASP_FileReferenceCodeTemp + (IsRazor ? (MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cshtml" : ".vbhtml") : ".aspx");
 
                         if (!platformName.Equals(PlatFormName.ASPNET))
                         {
@@ -111,9 +111,9 @@ namespace WebProjectWizardBase
 
                     // Every branch drops spaces from the product name. The file names here must
                     // match what ProcessCopy wrote.
-                    if (IsRazor && MVCLanguageID == 1)
+                    if (IsRazor && MVCLanguageID == (int)MVCProjectLanguage.CSharp)
                         featurePath = featurePath + "\\" + xProduct.Attribute("name").Value.ToString().Replace(" ", "") + "Features.cshtml";
-                    else if (IsRazor && MVCLanguageID != 1)
+                    else if (IsRazor && MVCLanguageID != (int)MVCProjectLanguage.CSharp)
                         featurePath = featurePath + "\\" + xProduct.Attribute("name").Value.ToString().Replace(" ", "") + "Features.vbhtml";
                     else
                         featurePath = featurePath + "\\" + xProduct.Attribute("name").Value.ToString().Replace(" ", "") + "Features.aspx";
@@ -353,7 +353,7 @@ namespace WebProjectWizardBase
                     ProcessCopy(dllGenFileName, controllerPath, IsCallFromSampleCreator);
                     // The extension is appended only after generating the template, because
                     // GenerateT4Template receives the name without it.
-                    controllerName += (MVCLanguageID == 1 ? ".cs" : ".vb");
+                    controllerName += (MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cs" : ".vb");
                     if (IsCallFromSampleCreator)
                     {
                         ASP_ClassReferenceCodeTemp = !platformName.Equals(PlatFormName.ASPNET) ? _fileReference.ControllerFile.Replace("$FileName$", controllerName).Replace('`', '"') : ASP_FileReferenceCode.Replace("$FileName$", controllerName).Replace('`', '"');
@@ -441,7 +441,7 @@ namespace WebProjectWizardBase
                     controllerName = controllerName + ".designer";
                     dllGenFileName = GenerateT4Template(dllGenPath, controllerName);
                     ProcessCopy(dllGenFileName, controllerPath, IsCallFromSampleCreator);
-                    controllerName += (MVCLanguageID == 1 ? ".cs" : ".vb");
+                    controllerName += (MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cs" : ".vb");
                     if (IsCallFromSampleCreator)
                     {
                         string designerControllerFile = ASP_FileReferenceCode.Replace("$FileName$", controllerName).Replace('`', '"');

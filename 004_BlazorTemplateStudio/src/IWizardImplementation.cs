@@ -2896,7 +2896,7 @@ namespace BlazorTemplateStudio
                     _projectMVCVersion = ProjectConfigurator.targetMVCVersion;
                     _targetLanguage = ProjectConfigurator.targetLanguage;
                     _mvcVersionID = _projectMVCVersion == MVCProjectVersions.MVC3 ? 1 : _projectMVCVersion == MVCProjectVersions.MVC4 ? 2 : 3;
-                    _languageID = _targetLanguage == MVCProjectLanguage.CSharp ? 1 : 2;
+                    _languageID = _targetLanguage == MVCProjectLanguage.CSharp ? (int)MVCProjectLanguage.CSharp : (int)MVCProjectLanguage.VisualBasic;
                     _assetsFrom = ProjectConfigurator.AssetLocation;
 
                     // An empty theme becomes "None" so the $DeskTheme$ replacement is never empty.

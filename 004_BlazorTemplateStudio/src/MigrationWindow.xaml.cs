@@ -944,7 +944,7 @@ namespace BlazorTemplateStudio
                 // A target platform of 0 or ASP.NET Core adds the "Common" product, so its shared
                 // packages are resolved too. selectedControls is static, so an entry remains from
                 // earlier runs.
-                if ((int)ProjectConfigurator.targetPlatform == 0 || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE)
+                if (ProjectConfigurator.targetPlatform == TargetPlatform.MVC || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE)
                     MainWindowViewModel.selectedControls.Add("Common");
                 string build_Version = string.Empty;
                 XElement xElement;
@@ -1182,7 +1182,7 @@ namespace BlazorTemplateStudio
                 XDocument aspnetcoreDocument = XDocument.Load(filename);
                 string artificateVersion = string.Empty;
                 MainWindowViewModel._tempXMLData = aspnetcoreDocument.ToString();
-                if ((int)ProjectConfigurator.targetPlatform == 0 || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE || ProjectConfigurator.targetPlatform == TargetPlatform.Blazor)
+                if (ProjectConfigurator.targetPlatform == TargetPlatform.MVC || ProjectConfigurator.targetPlatform == TargetPlatform.ASPNETCORE || ProjectConfigurator.targetPlatform == TargetPlatform.Blazor)
                     MainWindowViewModel.selectedControls.Add("Common");
                 string build_Version = string.Empty;
                 string cssName = string.Empty;

@@ -80,7 +80,7 @@ namespace BlazorTemplateStudioBase
                     ProcessCopy(aspxDestPath, controllerPath, IsCallFromSampleCreator);
                     // Language ID 1 means C#, and any other value means VB. For example, Grid
                     // gives GridFeatures.aspx.designer.cs.
-                    FileName2 = FileName2 + (MVCLanguageID == 1 ? ".cs" : ".vb");
+                    FileName2 = FileName2 + (MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cs" : ".vb");
 
                     if (IsCallFromSampleCreator)
                     {

@@ -150,16 +150,16 @@ namespace BlazorTemplateStudioBase
                 {
                     if (((ASPProjectTemplate)ProjectTemplateID.Value).Equals(ASPProjectTemplate.WebApplication))
                     {
-                        templatePath = MVCLanguageID == 1 ? assemblyPath + "\\Templates\\ASP.NET\\WebApplication\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebApplication\\VB";
+                        templatePath = MVCLanguageID == (int)MVCProjectLanguage.CSharp ? assemblyPath + "\\Templates\\ASP.NET\\WebApplication\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebApplication\\VB";
                     }
                     else
                     {
-                        templatePath = MVCLanguageID == 1 ? assemblyPath + "\\Templates\\ASP.NET\\WebSite\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebSite\\VB";
+                        templatePath = MVCLanguageID == (int)MVCProjectLanguage.CSharp ? assemblyPath + "\\Templates\\ASP.NET\\WebSite\\CSharp" : assemblyPath + "\\Templates\\ASP.NET\\WebSite\\VB";
                     }
                 }
                 else if (platformName == PlatFormName.MVC)
                 {
-                    templatePath = MVCLanguageID == 1 ? assemblyPath + "\\Web\\Templates\\ASP.NET MVC\\CSharp" : assemblyPath + "\\Templates\\ASP.NET MVC\\VB";
+                    templatePath = MVCLanguageID == (int)MVCProjectLanguage.CSharp ? assemblyPath + "\\Web\\Templates\\ASP.NET MVC\\CSharp" : assemblyPath + "\\Templates\\ASP.NET MVC\\VB";
                 }
                 else
                 {
@@ -181,7 +181,7 @@ namespace BlazorTemplateStudioBase
                 // the WebSite folder.
                 string sampleTemplatePath = platformName == PlatFormName.MVC ? "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET MVC\\" : platformName.Equals(PlatFormName.ASPNET) && ((ASPProjectTemplate)ProjectTemplateID.Value).Equals(ASPProjectTemplate.WebApplication) ? "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebApplication\\" : "Utilities\\Sample Creator\\Web\\Templates\\ASP.NET\\WebSite\\";
 
-                templatePath = MVCLanguageID == 1 ? GetBuildInstalledLocation(platformName) + sampleTemplatePath + "CSharp" : GetBuildInstalledLocation(platformName) + sampleTemplatePath + "VB";
+                templatePath = MVCLanguageID == (int)MVCProjectLanguage.CSharp ? GetBuildInstalledLocation(platformName) + sampleTemplatePath + "CSharp" : GetBuildInstalledLocation(platformName) + sampleTemplatePath + "VB";
             }
 
             return templatePath;
@@ -284,10 +284,10 @@ namespace BlazorTemplateStudioBase
                 // MVCVersionID 0 edits Global.asax; any other value edits App_Start\RouteConfig.
                 // The language then picks .cs or .vb.
                 FilePath = MVCVersionID == 0 ? projectFilePath + "\\Global.asax" : projectFilePath + "\\App_Start\\RouteConfig";
-                FilePath += MVCLanguageID == 1 ? ".cs" : ".vb";
+                FilePath += MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cs" : ".vb";
                 // The default route must match the template text exactly, including spacing, or
                 // nothing is replaced. Formatting below still runs either way.
-                if (MVCLanguageID == 1)
+                if (MVCLanguageID == (int)MVCProjectLanguage.CSharp)
                     FindAndReplace(FilePath, "{ controller = \"Home\", action = \"Index\", id = UrlParameter.Optional }", "{ controller = \"Layout\", action = \"ControlsInLayout\", id = UrlParameter.Optional }");
                 else
                     FindAndReplace(FilePath, "{.controller = \"Home\", .action = \"Index\", .id = UrlParameter.Optional}", "{.controller = \"Layout\", .action = \"ControlsInLayout\", .id = UrlParameter.Optional}");
@@ -312,7 +312,7 @@ namespace BlazorTemplateStudioBase
             try
             {
                 List<XElement> records = productsNode;
-                string extn = IsRazor ? (MVCLanguageID == 1 ? ".cshtml" : ".vbhtml") : ".aspx";
+                string extn = IsRazor ? (MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cshtml" : ".vbhtml") : ".aspx";
                 string indexPage = projPath + "\\Views\\Home\\Index" + extn;
                 string findString = "<!--SamplesToBeReplaced-->";
                 string platFormName = platform == PlatFormName.ASPNETCORE ? "ASP.NET Core" : "ASP.NET MVC";
@@ -462,7 +462,7 @@ namespace BlazorTemplateStudioBase
             {
                 string indexPage = string.Empty;
                 List<XElement> records = productsNode;
-                string extn = IsRazor ? (MVCLanguageID == 1 ? ".cshtml" : ".vbhtml") : ".aspx";
+                string extn = IsRazor ? (MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cshtml" : ".vbhtml") : ".aspx";
                 indexPage = ((ASPProjectTemplate)ProjectTemplateID).Equals(ASPProjectTemplate.WebSite) ? projPath + "\\" + ProjectName + "\\Default" + extn : projPath + "\\Default" + extn;
                 string findString = "<!--SamplesToBeReplaced-->";
                 string replaceString = "<table class=\"container\"><tr><td style=\"padding:25px;background-color:#eee\">" + System.Environment.NewLine;
@@ -552,7 +552,7 @@ namespace BlazorTemplateStudioBase
             {
                 // A language ID of 1 emits C# anonymous-object syntax; every other ID emits VB New
                 // With syntax.
-                if (MVCLanguageID.Equals(1))
+                if (MVCLanguageID.Equals((int)MVCProjectLanguage.CSharp))
                 {
                     actionLink += " \t" + (IsRazor ? "" : "<% ") + displayPrefix + "Html.ActionLink(\"" + displayName + "\",\"" + actionName + "\",\"" + controllerName + "\",null, new { Style = \"text-decoration:none;color:#616161;\"})" + (IsRazor ? "" : "%> ") + System.Environment.NewLine;
                 }

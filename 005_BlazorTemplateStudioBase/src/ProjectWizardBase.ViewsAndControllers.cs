@@ -59,7 +59,7 @@ namespace BlazorTemplateStudioBase
                         razorFile = !platformName.Equals(PlatFormName.ASPNET) && !subPlatform.Equals("Blazor") ? category + @"\" + category + "Features" : category + "Features";
                         // The extension is .cshtml for C# non-Blazor, .razor for C# Blazor,
                         // .vbhtml for any other language ID, and .aspx when not Razor.
-                        razorFile += IsRazor ? (MVCLanguageID == 1 && !subPlatform.Equals("Blazor")) ? ".cshtml" : (MVCLanguageID == 1 && subPlatform.Equals("Blazor")) ? ".razor" : ".vbhtml" : ".aspx";
+                        razorFile += IsRazor ? (MVCLanguageID == (int)MVCProjectLanguage.CSharp && !subPlatform.Equals("Blazor")) ? ".cshtml" : (MVCLanguageID == (int)MVCProjectLanguage.CSharp && subPlatform.Equals("Blazor")) ? ".razor" : ".vbhtml" : ".aspx";
                         if (!platformName.Equals(PlatFormName.ASPNET) && !subPlatform.Equals("Blazor"))
                         {
                             _fileReferenceWeb = _fileReference.ViewFile.Replace("$FileName$", razorFile).Replace('`', '"');
@@ -621,7 +621,7 @@ namespace BlazorTemplateStudioBase
 
                     // The language extension is added after template generation, because
                     // GenerateT4Template and ProcessCopy use the bare controller name.
-                    controllerName += MVCLanguageID == 1 ? ".cs" : ".vb";
+                    controllerName += MVCLanguageID == (int)MVCProjectLanguage.CSharp ? ".cs" : ".vb";
                     if (IsCallFromSampleCreator)
                     {
                         _fileReferenceWeb1 = (!platformName.Equals(PlatFormName.ASPNET)) ? _fileReference.ControllerFile.Replace("$FileName$", controllerName).Replace('`', '"') : _fileReferenceWeb.Replace("$FileName$", controllerName).Replace('`', '"');
