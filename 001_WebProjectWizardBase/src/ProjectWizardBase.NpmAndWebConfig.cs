@@ -24,8 +24,7 @@ namespace WebProjectWizardBase
             {
                 if (platform == PlatFormName.MVC)
                 {
-                    string webConfigPath = configPath;
-                    string webConfigStr = File.ReadAllText(webConfigPath).ToString();
+                    string webConfigStr = File.ReadAllText(configPath);
                     // A three-part version is padded with ".0" so that four parts can be indexed
                     // below. Example: 19.1.54 becomes 19.1.54.0.
                     string latestPackageVersion = (version.Split('.').Length > 3) ? version : version + ".0";

@@ -1587,8 +1587,7 @@ namespace Syncfusion.Web.Extension
             try
             {
                 RegistryKey key;
-                string stdyLocation = StudioLocation;
-                key = Registry.LocalMachine.OpenSubKey(stdyLocation);
+                key = Registry.LocalMachine.OpenSubKey(StudioLocation);
                 string location = string.Empty;
                 if (key != null)
                 {
@@ -1599,7 +1598,7 @@ namespace Syncfusion.Web.Extension
                         // one wins.
                         if (!System.Text.RegularExpressions.Regex.IsMatch(sName, "^[a-zA-Z]") && FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).ProductVersion.ToString() == sName)
                         {
-                            RegistryKey subKey = Registry.LocalMachine.OpenSubKey(stdyLocation + "\\" + sName);
+                            RegistryKey subKey = Registry.LocalMachine.OpenSubKey(StudioLocation + "\\" + sName);
                             // The unnamed default value is used as the install root. The file
                             // paths below are appended directly to it, so it needs a trailing
                             // separator.

@@ -15,7 +15,7 @@ namespace Syncfusion.VSExtension.Logger
         public static void Logger(string path,Exception exception,ILog log,string installationPath, string projectName)
         {
             //Configuring the logger with the xml file
-            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(Path.Combine(installationPath)));
+            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(installationPath));
             // Only a FileAppender named "RollingLogFileAppender" is redirected; if none exists,
             // the error still goes to whatever the configuration defines.
             var customAppender=log4net.LogManager.GetLoggerRepository().GetAppenders().OfType<log4net.Appender.FileAppender>().FirstOrDefault(fa=>fa.Name== "RollingLogFileAppender");

@@ -187,17 +187,17 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
             {
                 // Loaded can fire more than once, and these checks stop the same name being added
                 // twice.
-                if (!this.id.Items.Contains((object)property))
+                if (!this.id.Items.Contains(property))
                 {
-                    this.id.Items.Add((object)property);
+                    this.id.Items.Add(property);
                 }
-                if (!this.Parentid.Items.Contains((object)property))
+                if (!this.Parentid.Items.Contains(property))
                 {
-                    this.Parentid.Items.Add((object)property);
+                    this.Parentid.Items.Add(property);
                 }
-                if (!this.Content.Items.Contains((object)property))
+                if (!this.Content.Items.Contains(property))
                 {
-                    this.Content.Items.Add((object)property);
+                    this.Content.Items.Add(property);
                 }
             }
             // Add starts disabled and is enabled again only when all three fields have a
