@@ -363,47 +363,78 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
             bool controllerNameCollision = false;
             bool viewNameCollision = false;
             KeyValuePair<bool, string> nugetResult = default(KeyValuePair<bool, string>);
-            // loop to check the Controler View Name Collision
-            foreach (Project project in ((EnvDTE._Solution)((DTE)Context.ServiceProvider.GetService(typeof(DTE))).Solution).Projects)
+            // Solution folders, identified by this kind GUID, hold no files; the projects nested
+            // in them are scanned instead.
+            List<Project> projects = new List<Project>();
+            foreach (Project solutionProject in ((EnvDTE._Solution)((DTE)Context.ServiceProvider.GetService(typeof(DTE))).Solution).Projects)
             {
-
-                // Solution folders, identified by this kind GUID, hold no files; their nested
-                // projects are scanned in the else branch.
-                if (project.Kind != "{66A26720-8FB5-11D2-AA7E-00C04F688DDE}")
+                if (solutionProject.Kind != "{66A26720-8FB5-11D2-AA7E-00C04F688DDE}")
                 {
-                    // For loop for search the project Controller and View Name
-                    foreach (ProjectItem item in project.ProjectItems)
+                    projects.Add(solutionProject);
+                }
+                else
+                {
+                    foreach (var projItem in solutionProject.ProjectItems)
                     {
-                        // Remote data produces a controller under Controllers; any other data type
-                        // produces a service under Data.
-                        if (selectedType == "Remote Data")
+                        Project subProject = ((ProjectItem)projItem).SubProject;
+                        if (subProject != null)
                         {
-                            files0 = "Controllers";
-                            files1 = "Controller";
+                            projects.Add(subProject);
                         }
-                        else
+                    }
+                }
+            }
+            // loop to check the Controler View Name Collision
+            foreach (Project project in projects)
+            {
+                // For loop for search the project Controller and View Name
+                foreach (ProjectItem item in project.ProjectItems)
+                {
+                    // Remote data produces a controller under Controllers; any other data type
+                    // produces a service under Data.
+                    if (selectedType == "Remote Data")
+                    {
+                        files0 = "Controllers";
+                        files1 = "Controller";
+                    }
+                    else
+                    {
+                        files0 = "Data";
+                        files1 = "Service";
+                    }
+                    // Only the top level of each project is checked; a Data or Controllers
+                    // folder nested deeper is not seen.
+                    if (item.Name == files0)
+                    {
+                        foreach (var itemName in item.ProjectItems)
                         {
-                            files0 = "Data";
-                            files1 = "Service";
-                        }
-                        // Only the top level of each project is checked; a Data or Controllers
-                        // folder nested deeper is not seen.
-                        if (item.Name == files0)
-                        {
-                            foreach (var itemName in item.ProjectItems)
+                            // Example: controllerName "Order" with remote data matches
+                            // "OrderController.cs", otherwise "OrderService.cs".
+                            if (((ProjectItem)itemName).Name == SelectModelWindow.controllerName + files1 + ".cs")
                             {
-                                // Example: controllerName "Order" with remote data matches
-                                // "OrderController.cs", otherwise "OrderService.cs".
-                                if (((ProjectItem)itemName).Name == SelectModelWindow.controllerName + files1 + ".cs")
-                                {
-                                    controllerNameCollision = true;
-                                }
+                                controllerNameCollision = true;
                             }
                         }
+                    }
 
-                        if (item.Name == "Pages")
+                    if (item.Name == "Pages")
+                    {
+                        foreach (var itemName in item.ProjectItems)
                         {
-                            foreach (var itemName in item.ProjectItems)
+                            if (((ProjectItem)itemName).Name == SelectModelWindow.viewName + ".razor")
+                            {
+                                viewNameCollision = true;
+                            }
+                        }
+                    }
+
+                    // Razor pages under Components are one folder deeper, so each subfolder is
+                    // searched for the view name.
+                    if (item.Name == "Components")
+                    {
+                        foreach (var folder in item.ProjectItems)
+                        {
+                            foreach (var itemName in ((ProjectItem)folder).ProjectItems)
                             {
                                 if (((ProjectItem)itemName).Name == SelectModelWindow.viewName + ".razor")
                                 {
@@ -411,91 +442,14 @@ namespace Syncfusion.Blazor.Scaffolding.UI.UI
                                 }
                             }
                         }
-
-                        // Razor pages under Components are one folder deeper, so each subfolder is
-                        // searched for the view name.
-                        if (item.Name == "Components")
-                        {
-                            foreach (var folder in item.ProjectItems)
-                            {
-                                foreach (var itemName in ((ProjectItem)folder).ProjectItems)
-                                {
-                                    if (((ProjectItem)itemName).Name == SelectModelWindow.viewName + ".razor")
-                                    {
-                                        viewNameCollision = true;
-                                    }
-                                }
-                            }
-                        }
-                    }
-                    // Shared and Miscellaneous Files projects are not package targets and are
-                    // skipped.
-                    if (!project.Name.Contains(".Shared") && !project.Name.Contains("Miscellaneous Files") && project.UniqueName == Context.ActiveProject.UniqueName)
-                    {
-                        // Only the project being scaffolded into decides the package warning.
-                        nugetResult = CheckBlazorNugetIsPresent(project).FirstOrDefault();
                     }
                 }
-                else
+                // Shared and Miscellaneous Files projects are not package targets and are
+                // skipped.
+                if (!project.Name.Contains(".Shared") && !project.Name.Contains("Miscellaneous Files") && project.UniqueName == Context.ActiveProject.UniqueName)
                 {
-                    // The subproject check searches the same folders as the top-level case.
-                    foreach (var projItem in project.ProjectItems)
-                    {
-                        Project subProject = ((ProjectItem)projItem).SubProject;
-                        if (subProject != null)
-                        {
-                            foreach (ProjectItem item in subProject.ProjectItems)
-                            {
-                                if (selectedType == "Remote Data")
-                                {
-                                    files0 = "Controllers";
-                                    files1 = "Controller";
-                                }
-                                else
-                                {
-                                    files0 = "Data";
-                                    files1 = "Service";
-                                }
-                                if (item.Name == files0)
-                                {
-                                    foreach (var itemName in item.ProjectItems)
-                                    {
-                                        if (((ProjectItem)itemName).Name == SelectModelWindow.controllerName + files1 + ".cs")
-                                        {
-                                            controllerNameCollision = true;
-                                        }
-                                    }
-                                }
-                                if (item.Name == "Pages")
-                                {
-                                    foreach (var itemName in item.ProjectItems)
-                                    {
-                                        if (((ProjectItem)itemName).Name == SelectModelWindow.viewName + ".razor")
-                                        {
-                                            viewNameCollision = true;
-                                        }
-                                    }
-                                }
-                                if (item.Name == "Components")
-                                {
-                                    foreach (var folder in item.ProjectItems)
-                                    {
-                                        foreach (var itemName in ((ProjectItem)folder).ProjectItems)
-                                        {
-                                            if (((ProjectItem)itemName).Name == SelectModelWindow.viewName + ".razor")
-                                            {
-                                                viewNameCollision = true;
-                                            }
-                                        }
-                                    }
-                                }
-                            }
-                            if (!subProject.Name.Contains(".Shared") && !subProject.Name.Contains("Miscellaneous Files") && subProject.UniqueName == Context.ActiveProject.UniqueName)
-                            {
-                                nugetResult = CheckBlazorNugetIsPresent(subProject).FirstOrDefault();
-                            }
-                        }
-                    }
+                    // Only the project being scaffolded into decides the package warning.
+                    nugetResult = CheckBlazorNugetIsPresent(project).FirstOrDefault();
                 }
             }
             // The message names only the files that would be overwritten; PrepareWindow gets an
