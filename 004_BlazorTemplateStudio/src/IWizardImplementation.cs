@@ -349,7 +349,7 @@ namespace BlazorTemplateStudio
                 string scriptPath=string.Empty , jsonPath = string.Empty;
                 if (!string.IsNullOrEmpty(studioVersion))
                 {
-                    npmVersion = Regex.Replace(studioVersion, @"^([^.]*\.[^.]*\.)[^.]*\.", "$1");
+                    npmVersion = studioVersion.Replace("." + studioVersion.Split('.')[2] + ".", ".");
                 }
                 // Builds 16.3 and later use the es5 package and its scripts folder. Earlier builds
                 // use the combined ej2 package and its dist folder.
@@ -2633,11 +2633,11 @@ namespace BlazorTemplateStudio
                     {
                         // The CDN version drops the third part. From major version 18 on, a beta
                         // suffix is kept; earlier versions drop it.
-                        cdnVersion = Regex.Replace(buildVersion, @"^([^.]*\.[^.]*\.)[^.]*\.", "$1");
+                        cdnVersion = buildVersion.Replace("." + buildVersion.Split('.')[2] + ".", ".");
                     }
                     else
                     {
-                        cdnVersion = Regex.Replace(buildVersion, @"^([^.]*\.[^.]*\.)[^.]*\.", "$1").Replace("-beta","");
+                        cdnVersion = buildVersion.Replace("." + buildVersion.Split('.')[2] + ".", ".").Replace("-beta","");
                     }
                 }
                 LoadAssetEntries();

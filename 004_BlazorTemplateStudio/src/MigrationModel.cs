@@ -506,7 +506,7 @@ namespace BlazorTemplateStudio
                             if ((Convert.ToInt32(matches.Value.Split('.')[0]) == 16 && Convert.ToInt32(matches.Value.Split('.')[1]) > 2) ||
                                 Convert.ToInt32(matches.Value.Split('.')[0]) > 16)
                             {
-                                verList.Add(Regex.Replace(matches.Value.Replace("\"", string.Empty).Replace(" - Beta", "-beta"), "^(\\d{1,2}\\.\\d\\.)\\d\\.", "$1"));
+                                verList.Add(matches.Value.Replace("\"", string.Empty).Replace(" - Beta", "-beta").Replace("." + matches.Value.Split('.')[2] + ".", "."));
                             }
                         }
                     }

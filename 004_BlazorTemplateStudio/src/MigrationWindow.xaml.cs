@@ -673,7 +673,7 @@ namespace BlazorTemplateStudio
                 Match cdnLinkEntry = Regex.Match(content, "<link.*\"https://cdn.syncfusion.com/ej2/(.*?)/.*?\"\\s*/>");
                 if (cdnLinkEntry.Success)
                 {
-                    majorVersion = Regex.Replace(selectedComboVersion, @"^([^.]*\.[^.]*\.)[^.]*\.", "$1");
+                    majorVersion = selectedComboVersion.Replace("." + selectedComboVersion.Split('.')[2] + ".", ".");
                     if (_projectWizardBase.isBetaBuild(selectedComboVersion))
                     {
                         majorVersion += "-beta";
@@ -1657,7 +1657,7 @@ namespace BlazorTemplateStudio
                     // This derives the same short CDN version as RemoveExistingAssetEntries, but
                     // from the combo selection. The beta check below reads the
                     // selectedComboVersion field instead.
-                    string majorVersion = Regex.Replace(cmbversion.SelectedItem.ToString(), @"^([^.]*\.[^.]*\.)[^.]*\.", "$1");
+                    string majorVersion = cmbversion.SelectedItem.ToString().Replace("." + cmbversion.SelectedItem.ToString().Split('.')[2] + ".", ".");
                     if (_projectWizardBase.isBetaBuild(selectedComboVersion))
                     {
                         majorVersion += "-beta";

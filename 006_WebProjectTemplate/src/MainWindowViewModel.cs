@@ -2474,12 +2474,12 @@ namespace WebProjectTemplate
                         {
                             if (Convert.ToInt32(match.Value.Split('.')[1]) > 2)
                             {
-                                versionList.Add(Regex.Replace(match.Value.Replace("\"", string.Empty).Replace(" - Beta", "-beta"), "^(\\d{1,2}\\.\\d\\.)\\d\\.", "$1"));
+                                versionList.Add(match.Value.Replace("\"", string.Empty).Replace(" - Beta", "-beta").Replace("." + match.Value.Split('.')[2] + ".", "."));
                             }
                         }
                         else if (Convert.ToInt32(match.Value.Split('.')[0]) > 16)
                         {
-                            versionList.Add(Regex.Replace(match.Value.Replace("\"", string.Empty).Replace(" - Beta", "-beta"), "^(\\d{1,2}\\.\\d\\.)\\d\\.", "$1"));
+                            versionList.Add(match.Value.Replace("\"", string.Empty).Replace(" - Beta", "-beta").Replace("." + match.Value.Split('.')[2] + ".", "."));
                         }
                     }
 
