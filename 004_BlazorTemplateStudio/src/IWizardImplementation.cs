@@ -2569,12 +2569,21 @@ namespace BlazorTemplateStudio
                     file.Read(bom, 0, 4);
 
                     // Analyze the BOM
-                    if (bom[0] == 0xef && bom[1] == 0xbb && bom[2] == 0xbf || // utf-8
-                       (bom[0] == 0xff && bom[1] == 0xfe) || // ucs-2le, ucs-4le, and ucs-16le
-                       (bom[0] == 0xfe && bom[1] == 0xff) || // utf-16 and ucs-2
-                       (bom[0] == 0x00 && bom[1] == 0x00 && bom[2] == 0xfe && bom[3] == 0xff)) // ucs-4
+                    if (bom[0] == 0xef && bom[1] == 0xbb && bom[2] == 0xbf) // utf-8
                     {
-                        enc = bom[0] == 0xef ? Encoding.UTF8 : bom[0] == 0xff ? Encoding.Unicode : bom[0] == 0xfe ? Encoding.BigEndianUnicode : (Encoding)new UTF32Encoding(true, true);
+                        enc = Encoding.UTF8;
+                    }
+                    else if (bom[0] == 0xff && bom[1] == 0xfe) // ucs-2le, ucs-4le, and ucs-16le
+                    {
+                        enc = Encoding.Unicode;
+                    }
+                    else if (bom[0] == 0xfe && bom[1] == 0xff) // utf-16 and ucs-2
+                    {
+                        enc = Encoding.BigEndianUnicode;
+                    }
+                    else if (bom[0] == 0x00 && bom[1] == 0x00 && bom[2] == 0xfe && bom[3] == 0xff) // ucs-4
+                    {
+                        enc = new UTF32Encoding(true, true);
                     }
                     else
                     {
