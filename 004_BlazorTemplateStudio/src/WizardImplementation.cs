@@ -627,10 +627,15 @@ namespace BlazorTemplateStudio
                 if (conflictedPackageList.Count > 0)
                 {
                     isconfilctedPackagesProceed = new MissedAssembliesDialog(string.Empty, conflictedPackageList, 4).IsProceed;
+                    // Declining keeps the packages at their version, so the conversion stops
+                    // before the assets, layout and license steps move to the new one.
+                    if (!isconfilctedPackagesProceed)
+                    {
+                        return;
+                    }
                 }
                 // Conversion proceeds either when there are no conflicts or when the user agreed
-                // in the conflict dialog. The later asset, layout and license steps run in both
-                // cases.
+                // in the conflict dialog.
                 if ((isconfilctedPackagesProceed && conflictedPackageList.Count > 0) || conflictedPackageList.Count == 0)
                 {
                     currentVersionNumber = currentVersionNumber.Replace("-beta", string.Empty);

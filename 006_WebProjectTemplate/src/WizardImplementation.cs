@@ -681,9 +681,14 @@ namespace WebProjectTemplate
                 {
                     MissedAssembliesDialog dialog = new MissedAssembliesDialog(string.Empty, conflictControls, 4);
                     isPackagesInstallProceed = dialog.IsProceed;
+                    // Declining keeps the packages at their version, so the conversion stops
+                    // before the assets, layout, references and config move to the new one.
+                    if (!isPackagesInstallProceed)
+                    {
+                        return;
+                    }
                 }
-                // The package step runs when there are no conflicts or the user agreed. Steps from
-                // the asset step onward run either way, even after the user declined.
+                // The package step runs when there are no conflicts or the user agreed.
                 if ((isPackagesInstallProceed && conflictControls.Count > 0) || conflictControls.Count == 0)
                 {
                     executingAssemblyVersion = executingAssemblyVersion.Replace("-beta", string.Empty);
