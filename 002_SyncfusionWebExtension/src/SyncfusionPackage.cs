@@ -1254,10 +1254,16 @@ namespace Syncfusion.Web.Extension
                         return;
                     }
                 }
-                // These flags hold state for one query only. They are cleared here so the next
-                // BeforeQueryStatus call starts from false. The early return when no DTE is found
-                // and any exception both skip this reset, so the flags then keep whatever values
-                // they reached.
+            }
+            catch (Exception ex)
+            {
+                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
+            }
+            finally
+            {
+                // These flags hold state for one query only. They are cleared here, also after an
+                // early return or an exception, so the next BeforeQueryStatus call starts from
+                // false.
                 _isMvcEJ2Project = false;
                 _isMvcEJ1Project = false;
                 _isASPNETCoreEJ2Project = false;
@@ -1270,10 +1276,6 @@ namespace Syncfusion.Web.Extension
                 _isAngularConversion = false;
                 _isReactProject = false;
                 _isReactConversion = false;
-            }
-            catch (Exception ex)
-            {
-                SyncfusionLogger.Logger(BlazorTemplateStudioBase.ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(SyncfusionPackage)), BlazorTemplateStudioBase.ProjectConfig.log4NetConfig, BlazorTemplateStudioBase.ProjectConfig.projectName);
             }
 
         }
