@@ -46,5 +46,23 @@ namespace Extensions.Tests
 
             Assert.Equal(new[] { "Shop.Client", "Shop.Shared" }, Command().GetDependencyProjects(projectFile, project));
         }
+
+        [Fact]
+        public void GetEntitySet_FindsNoSetBeforeTheProjectIsBuilt()
+        {
+            string folder = TestFolder.New();
+            File.WriteAllText(Path.Combine(folder, "Shop.csproj"), "<Project Sdk=\"Microsoft.NET.Sdk.Web\"></Project>");
+            var values = new Dictionary<string, object> { { "FullPath", folder + Path.DirectorySeparatorChar }, { "OutputPath", Path.Combine("bin", "Debug") }, { "OutputFileName", "Shop.dll" } };
+            var properties = HostFake.Of<EnvDTE.Properties>((name, args) => HostFake.Of<EnvDTE.Property>(new Dictionary<string, object> { { "get_Value", values[(string)args[0]] } }));
+            var configuration = HostFake.Of<EnvDTE.Configuration>(new Dictionary<string, object> { { "get_Properties", properties } });
+            var project = HostFake.Of<EnvDTE.Project>(new Dictionary<string, object>
+            {
+                { "get_FullName", Path.Combine(folder, "Shop.csproj") },
+                { "get_Properties", properties },
+                { "get_ConfigurationManager", HostFake.Of<EnvDTE.ConfigurationManager>(new Dictionary<string, object> { { "get_ActiveConfiguration", configuration } }) },
+            });
+
+            Assert.Null(new InsertBlazorCode.PropertyClass.ModelProperty(project).GetEntitySet("Shop.Data.ShopContext", "Shop.Models.Order"));
+        }
     }
 }

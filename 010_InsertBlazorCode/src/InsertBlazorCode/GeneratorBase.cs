@@ -561,6 +561,12 @@ namespace InsertBlazorCode.PropertyClass
         {
             var DBContextProperty = GetProperties(dbContextTypeName);
             var DBModelProperty = GetProperties(dbModelTypeName);
+            // GetProperties returns null when a type isn't found or the project can't be read
+            // (for example before its first build); there is then no entity set.
+            if (DBContextProperty == null || DBModelProperty == null)
+            {
+                return null;
+            }
             var modelTypeName = string.Empty;
             // An array model is matched as "Element[]" and a non-generic type by its plain name. A
             // generic model leaves the name empty.

@@ -217,11 +217,16 @@ namespace Syncfusion.Blazor.Scaffolding.PropertyClass
             var dTE = (EnvDTE.DTE)SyncfusionCodeGenerator._anotherContext.ServiceProvider.GetService(typeof(EnvDTE.DTE));
             dTE.Solution.SolutionBuild.Clean(true);
             dTE.Solution.SolutionBuild.Build(true);
-            // This returns null if the context type is not found. Using classobject below would
-            // then throw.
+            // This returns null if the context or model type is not found; there is then no
+            // entity set.
             PropertyType classobject = this.GetProperties(dbContextTypeName.TypeName);
 
             PropertyType type = this.GetProperties(dbModelTypeName.TypeName);
+            if (classobject == null || type == null)
+            {
+                return null;
+            }
+
             string modelTypeName = string.Empty;
 
             // For an array model, the name becomes "Element[]".
