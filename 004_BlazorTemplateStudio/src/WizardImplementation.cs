@@ -896,15 +896,16 @@ namespace BlazorTemplateStudio
                         }
                         _projectWizardBase.UpdateRequiredJSValues(tempVariable);
                         ProjectItem pItem = null;
+                        ProjectItems folderItems = _projectItems;
                         try
                         {
                             // This walks the target folder path one segment at a time, narrowing
-                            // both the EnvDTE item and _projectItems. _projectItems stays pointed
-                            // at that folder afterwards.
+                            // both the EnvDTE item and folderItems. _projectItems stays at the
+                            // project's root for the next resource and the later searches.
                             foreach (string childFolder in targetFolder.Split('\\'))
                             {
                                 pItem = GetProjectItem(_project, pItem, childFolder);
-                                _projectItems = _projectItems.Item(childFolder).ProjectItems;
+                                folderItems = folderItems.Item(childFolder).ProjectItems;
                             }
                             string existingFilePath = pItem.get_FileNames(0) + ExtractFileName(s);
                             string fileInProject = targetFolder + "\\" + ExtractFileName(s);
@@ -914,7 +915,7 @@ namespace BlazorTemplateStudio
                                 {
                                     File.Delete(existingFilePath);
                                 }
-                                _projectItems.AddFromFileCopy(tempVariable);
+                                folderItems.AddFromFileCopy(tempVariable);
                             }
 
                             File.Delete(tempVariable);

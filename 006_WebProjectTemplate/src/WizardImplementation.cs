@@ -978,16 +978,17 @@ namespace WebProjectTemplate
                             System.IO.File.AppendAllText(tempFilePath, sr.ReadToEnd());
                         }
                         ProjectItem projectItem = null;
+                        ProjectItems folderItems = _projectItems;
                         try
                         {
-                            // This walks the target folder path one segment at a time. It also
-                            // moves the _projectItems field down into that folder, so later calls
-                            // on this instance start from the new folder. Any failure ends the
-                            // whole method silently, and later resources are skipped.
+                            // This walks the target folder path one segment at a time, and
+                            // folderItems down into that folder; the _projectItems field stays at
+                            // the project's root. Any failure ends the whole method silently, and
+                            // later resources are skipped.
                             foreach (string folder in targetFolder.Split(new char[] { '\\' }))
                             {
                                 projectItem = GetProjectItem(_project, projectItem, folder);
-                                _projectItems = _projectItems.Item(folder).ProjectItems;
+                                folderItems = folderItems.Item(folder).ProjectItems;
                             }
                             string copiedFilePath = projectItem.get_FileNames(0) + ExtractFileName(resource);
                             string targetFilePath = targetFolder + "\\" + ExtractFileName(resource);
@@ -1000,7 +1001,7 @@ namespace WebProjectTemplate
                                 // The file is added only when its relative path is not already
                                 // text in the project file. A file already on disk but outside the
                                 // project is deleted first, so the copy can take its place.
-                                _projectItems.AddFromFileCopy(tempFilePath);
+                                folderItems.AddFromFileCopy(tempFilePath);
                             }
                             System.IO.File.Delete(tempFilePath);
                         }
