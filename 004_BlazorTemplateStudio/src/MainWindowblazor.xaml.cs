@@ -1457,14 +1457,15 @@ namespace BlazorTemplateStudio
             if (selectedControlDetails.Equals("Syncfusion Blazor Web App"))
             {
                 // Example: [".NET 7.0", ".NET 6.0"] becomes [".NET 8.0"] with TargetCoreVersion
-                // ".NET 8.0". A list that holds only .NET 8.0 is left unchanged.
+                // ".NET 8.0". A list that holds only .NET 8.0 is left unchanged. The target moves
+                // to 8.0 before the older entries are removed, so it never points at one of them.
                 if (viewModel.SupportedVersions.Contains(".NET 7.0") || viewModel.SupportedVersions.Contains(".NET 6.0"))
                 {
                     if(!viewModel.SupportedVersions.Contains(".NET 8.0"))
                     {
                         viewModel.SupportedVersions.Add(".NET 8.0");
-                        viewModel.TargetCoreVersion = ".NET 8.0";
                     }
+                    viewModel.TargetCoreVersion = ".NET 8.0";
                     viewModel.SupportedVersions.Remove(".NET 6.0");
                     viewModel.SupportedVersions.Remove(".NET 7.0");
                 }
