@@ -140,8 +140,8 @@ namespace ObleMex
                     }
 
                     // Any combo marked as required in IsComboMust that still shows "Select" forces
-                    // the stored value back to false. The branch below still tests the incoming
-                    // value, so sub-options are added even when the box is reset this way.
+                    // the stored value back to false. The branch below tests the stored value, so
+                    // a box reset this way adds no sub-options.
                     foreach (ComboFeatures item in this.Product.ComboFeatures)
                     {
                         foreach (KeyValuePair<string, bool> key in item.IsComboMust)
@@ -161,7 +161,7 @@ namespace ObleMex
                     }
 
                     // Only true adds sub-options. Both false and null take the removal branch.
-                    if (value == true)
+                    if (isChecked == true)
                     {
                         // This collects the latest "Data Source" selection and carries it across
                         // the whole loop. A later sub-option can therefore see a value found while
