@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -192,6 +193,20 @@ namespace Extensions.Tests
             NewWizardBase().FeatureCodeReplacementInViews(categories, new XElement("Product", new XAttribute("name", "Grid")), "Grid", string.Empty, new[] { "Paging", "Sorting" }, "Same", view, string.Empty, null, 1, 1);
 
             Assert.Equal("AllowPaging AllowSorting <!--featureCode-->", File.ReadAllText(view));
+        }
+
+        // The ASP.NET index page of a Razor project gets each product's sample link as an anchor.
+        [Fact]
+        public void ModifyASPIndexPage_LinksEachProductWithAnAnchorOnARazorPage()
+        {
+            string folder = TestFolder.New();
+            string page = TestFolder.WriteProjectFile(folder, "Default.cshtml", "<!--SamplesToBeReplaced-->");
+            var products = new List<XElement> { XElement.Parse("<Product name='Grid'><Category action='Paging' controller='Grid' displayname='Paging' /></Product>") };
+            var templates = new ObservableCollection<ProjectTemplate> { new ProjectTemplate { ProjectTemplateID = (int)ASPProjectTemplate.WebApplication, ProjectDesc = "WebApplication" } };
+
+            NewWizardBase().ModifyASPIndexPage(products, folder, true, 1, (int)ASPProjectTemplate.WebApplication, false, templates, "Shop");
+
+            Assert.Contains("<a runat=\"server\" href=\"~/Grid/GridFeatures.aspx\" style=\"text-decoration:none\">Grid</a> ", File.ReadAllText(page));
         }
     }
 }

@@ -209,15 +209,14 @@ namespace WebProjectWizardBase
 
         /// <summary>
         /// displayName and actionName build the URL path ~/display/action.aspx, and controllerName
-        /// is the visible link text. When the page is Razor, the opening and closing angle brackets
-        /// are left out.
+        /// is the visible link text. The anchor is the same on a Razor page.
         /// </summary>
         public string FormatASPActionLinks(string displayName, string actionName, string controllerName, int MVCLanguageID, bool IsRazor)
         {
             string result = string.Empty;
             result += "\t<div class=\"col-md-3\">" + Environment.NewLine;
             result += "\t<li>" + Environment.NewLine;
-            result += " \t" + (!IsRazor ? "<" : "") + "a runat=\"server\" href=\"~/" + displayName + "/" + actionName + ".aspx\" style=\"text-decoration:none\">" + controllerName + "</a" + (!IsRazor ? "> " : "") + Environment.NewLine;
+            result += " \t<a runat=\"server\" href=\"~/" + displayName + "/" + actionName + ".aspx\" style=\"text-decoration:none\">" + controllerName + "</a> " + Environment.NewLine;
             result += "\t</li>" + Environment.NewLine;
             result += "\t</div>" + Environment.NewLine;
             return result;

@@ -531,10 +531,9 @@ namespace BlazorTemplateStudioBase
             string actionLink = string.Empty;
             actionLink += "\t<div class=\"col-md-3\">" + System.Environment.NewLine;
             actionLink += "\t<li>" + System.Environment.NewLine;
-            // For Razor the leading "<" and closing ">" are both omitted, so the anchor is written
-            // without its angle brackets. The link target is ~/displayName/actionName.aspx and the
-            // text shown is controllerName.
-            actionLink += " \t" + (IsRazor ? "" : "<") + "a runat=\"server\" href=\"~/" + displayName + "/" + actionName + ".aspx\" style=\"text-decoration:none\">" + controllerName + "</a" + (IsRazor ? "" : "> ") + System.Environment.NewLine;
+            // The anchor is the same on a Razor page. The link target is
+            // ~/displayName/actionName.aspx and the text shown is controllerName.
+            actionLink += " \t<a runat=\"server\" href=\"~/" + displayName + "/" + actionName + ".aspx\" style=\"text-decoration:none\">" + controllerName + "</a> " + System.Environment.NewLine;
             actionLink += "\t</li>" + System.Environment.NewLine;
             actionLink += "\t</div>" + System.Environment.NewLine;
             return actionLink;
