@@ -624,8 +624,8 @@ namespace WebProjectWizardBase
                     {
                         string packageVersion = packageElement.Attribute("version").Value;
                         // Any 3.0.x or 4.0.x package version is written as 3.0.0 or 4.0.0; other
-                        // versions are kept. The dots are unescaped, so they match any character.
-                        packageVersion = Regex.IsMatch(packageVersion, "3.0.[\\d]") ? "3.0.0" : Regex.IsMatch(packageVersion, "4.0.[\\d]") ? "4.0.0" : packageVersion;
+                        // versions, such as 13.0.1, are kept.
+                        packageVersion = Regex.IsMatch(packageVersion, "^3\\.0\\.[\\d]") ? "3.0.0" : Regex.IsMatch(packageVersion, "^4\\.0\\.[\\d]") ? "4.0.0" : packageVersion;
                         FindAndReplace(viewConfigPath, "$PackageVersion$", packageVersion, false);
                         break;
                     }

@@ -34,11 +34,9 @@ namespace BlazorTemplateStudioBase
                     if (product.Attribute("id") != null && product.Attribute("id").Value.Equals(package))
                     {
                         string version = product.Attribute("version").Value;
-                        // Versions matching 3.0.x or 4.0.x collapse to "3.0.0" or "4.0.0"; any
-                        // other version is written unchanged. The dots in the pattern are
-                        // unescaped and it is not anchored, so any character may stand between the
-                        // digits, and text around the match is allowed.
-                        version = Regex.IsMatch(version, "3.0.[\\d]")? "3.0.0" : Regex.IsMatch(version, "4.0.[\\d]") ? "4.0.0" : version;
+                        // Versions 3.0.x or 4.0.x collapse to "3.0.0" or "4.0.0"; any other
+                        // version, such as 13.0.1, is written unchanged.
+                        version = Regex.IsMatch(version, "^3\\.0\\.[\\d]")? "3.0.0" : Regex.IsMatch(version, "^4\\.0\\.[\\d]") ? "4.0.0" : version;
                         FindAndReplace(viewConfigPath, "$PackageVersion$", version, false);
                         break;
                     }
