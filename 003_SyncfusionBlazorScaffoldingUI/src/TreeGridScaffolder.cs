@@ -64,8 +64,9 @@ namespace Syncfusion.Blazor.Scaffolding.UI
         /// </summary>
         public TreeGridScaffolder(CodeGenerationContext Context, SyncfusionViewModel ViewModel, bool checkModel)
         {
-            // Only these two static lists are reset here. The other type lists keep their entries
-            // across instances.
+            // The static type lists are reset here, so a new scaffold starts from the new model.
+            stringProperties.Clear();
+            dateTimeProperties.Clear();
             intProperties.Clear();
             boolProperties.Clear();
             this.Context = Context;
